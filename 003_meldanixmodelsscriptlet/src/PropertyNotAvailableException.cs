@@ -1,0 +1,11 @@
+using System;
+
+namespace meldanix.models.scriptlet
+{
+    public class PropertyNotAvailableException : Exception
+    {
+        public PropertyNotAvailableException()
+        {
+        }
+    }
+}

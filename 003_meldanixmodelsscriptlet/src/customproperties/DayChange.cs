@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+using PelviMex.Launcher;
+using meldanix.helpers.externalinterfaces;
+using meldanix.models.scriptlet.jdoc;
+using com.pelvimex.pcdcsharpcommon.io;
+using com.pelvimex.pcdcsharpcommon.patterns;
+using com.pelvimex.pcdcsharpcommon.platform;
+using meldanix.models.scriptlet.external;
+using meldanix.models.scriptlet.scriptletprops;
+
+namespace meldanix.models.scriptlet.customproperties
+{
+    /// <summary>
+    /// Gives the day of the year and reruns waiting scripts at local midnight, when that value
+    /// changes.
+    /// </summary>
+    class DayChange
+    {
+        public static String CurrentDay(ExecuteOperationDelegate onReload)
+        {
+            BeginObservation(onReload);
+            // Ranges from 1 to 366; it repeats each year, so it shows a change of day, not a date.
+            return DateTime.Today.DayOfYear.ToString();
+        }
+
+        /// <summary>
+        /// Guarded by its own lock; each callback fires once and must be registered again by
+        /// querying CurrentDay.
+        /// </summary>
+        static List<ExecuteOperationDelegate> midnightOps_ = new List<ExecuteOperationDelegate>();
+        static System.Threading.Timer timer_ = null;
+        private static void BeginObservation(ExecuteOperationDelegate onReload)
+        {
+            lock (midnightOps_)
+            {
+                midnightOps_.Add(onReload);
+                StartTimer();
+            }
+        }
+        private static void StartTimer()
+        {
+            // Only one timer is ever created; after the first run it fires every 24 hours from
+            // that point.
+            if (timer_ == null)
+            {
+                System.DateTime nextMidnight = DateTime.Today.AddDays(1);
+                System.DateTime now = DateTime.Now;
+                // At 22:30 the first tick is due 1.5 hours later, at 00:00.
+                System.TimeSpan span = nextMidnight.Subtract(now);
+
+                timer_ = new System.Threading.Timer(new System.Threading.TimerCallback(RunAtMidnight),
+                                                     null, span,
+                                                     TimeSpan.FromDays(1));
+
+            }
+        }
+        private static void RunAtMidnight(object o)
+        {
+            List<ExecuteOperationDelegate> work = new List<ExecuteOperationDelegate>();
+            // Callbacks are taken out under the lock and run outside it, so a callback that
+            // queries CurrentDay again can re-register without deadlocking.
+            lock (midnightOps_)
+            {
+                work = new List<ExecuteOperationDelegate>(midnightOps_);
+                midnightOps_.Clear();
+            }
+            foreach (ExecuteOperationDelegate exop in work)
+            {
+                exop();
+            }
+
+        }   
+               
+
+    }
+}

@@ -1,0 +1,48 @@
+namespace Meldanix.DataStore {
+using meldanix;
+
+/// <summary>
+/// Holds the native IdDoesntExistException object. It implements IDisposable, not System.Exception,
+/// so the throw statement does not accept it.
+/// </summary>
+public class IdDoesntExistException : global::System.IDisposable {
+  private global::System.Runtime.InteropServices.HandleRef swigCPtr;
+  protected bool swigCMemOwn;
+
+  internal IdDoesntExistException(global::System.IntPtr cPtr, bool cMemoryOwn) {
+    swigCMemOwn = cMemoryOwn;
+    swigCPtr = new global::System.Runtime.InteropServices.HandleRef(this, cPtr);
+  }
+
+  internal static global::System.Runtime.InteropServices.HandleRef getCPtr(IdDoesntExistException obj) {
+    return (obj == null) ? new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+  }
+
+  ~IdDoesntExistException() {
+    Dispose();
+  }
+
+  /// <summary>
+  /// Deletes the native object at most once and only if owned, then zeroes the handle.
+  /// </summary>
+  public virtual void Dispose() {
+    lock(this) {
+      if(swigCPtr.Handle != global::System.IntPtr.Zero && swigCMemOwn) {
+        swigCMemOwn = false;
+        datastorecsharpPINVOKE.delete_IdDoesntExistException(swigCPtr);
+      }
+      swigCPtr = new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
+      global::System.GC.SuppressFinalize(this);
+    }
+  }
+
+  /// <summary>
+  /// msg is passed to the native constructor, and this wrapper owns the result.
+  /// </summary>
+  public IdDoesntExistException(string msg) : this(datastorecsharpPINVOKE.new_IdDoesntExistException(msg), true) {
+    if (datastorecsharpPINVOKE.SWIGPendingException.Pending) throw datastorecsharpPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+}
+
+}

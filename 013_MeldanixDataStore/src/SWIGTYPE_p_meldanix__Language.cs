@@ -1,0 +1,26 @@
+namespace Meldanix.DataStore {
+
+/// <summary>
+/// Opaque handle with no Dispose or finalizer, so it never frees what it points at. The futureUse
+/// argument is ignored.
+/// </summary>
+public class SWIGTYPE_p_meldanix__Language {
+  private global::System.Runtime.InteropServices.HandleRef swigCPtr;
+
+  internal SWIGTYPE_p_meldanix__Language(global::System.IntPtr cPtr, bool futureUse) {
+    swigCPtr = new global::System.Runtime.InteropServices.HandleRef(this, cPtr);
+  }
+
+  /// <summary>
+  /// Leaves a zero handle, so passing such an instance gives the native side a null pointer.
+  /// </summary>
+  protected SWIGTYPE_p_meldanix__Language() {
+    swigCPtr = new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
+  }
+
+  internal static global::System.Runtime.InteropServices.HandleRef getCPtr(SWIGTYPE_p_meldanix__Language obj) {
+    return (obj == null) ? new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero) : obj.swigCPtr;
+  }
+}
+
+}

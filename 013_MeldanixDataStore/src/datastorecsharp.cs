@@ -1,0 +1,8 @@
+namespace Meldanix.DataStore {
+/// <summary>
+/// Declares no members, so instances carry no state or behaviour.
+/// </summary>
+public class datastorecsharp {
+}
+
+}
