@@ -7,6 +7,7 @@ using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Diagnostics;
+using meldanix.models.properties;
 
 namespace FilterDriverFix
 {

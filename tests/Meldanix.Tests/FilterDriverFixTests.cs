@@ -1,0 +1,111 @@
+extern alias filterdriverfix;
+
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Meldanix.Tests
+{
+	public class FilterDriverFixTests : IDisposable
+	{
+		// Spelled as Form1 spells it: Mono's registry keeps one cache a spelling of a key's path.
+		private const string ClassKey = @"SYSTEM\\CurrentControlSet\\Control\\Class\\{4D36E965-E325-11CE-BFC1-08002BE10318}";
+		private const string ServicesKey = @"SYSTEM\CurrentControlSet\services";
+
+		private readonly string windir_ = Path.Combine( Path.GetTempPath(), "fdf-windir-" + Guid.NewGuid().ToString( "N" ) );
+		private readonly string oldWindir_ = Environment.GetEnvironmentVariable( "windir" );
+
+		public FilterDriverFixTests()
+		{
+			Directory.CreateDirectory( Path.Combine( windir_, "system32", "Drivers" ) );
+			Environment.SetEnvironmentVariable( "windir", windir_ );
+			Registry.LocalMachine.DeleteSubKeyTree( ClassKey, false );
+		}
+
+		public void Dispose()
+		{
+			Registry.LocalMachine.DeleteSubKeyTree( ClassKey, false );
+			Registry.LocalMachine.DeleteSubKeyTree( ServicesKey, false );
+			Environment.SetEnvironmentVariable( "windir", oldWindir_ );
+			Directory.Delete( windir_, true );
+		}
+
+		private void InstallDriver( string name, string imagePath )
+		{
+			File.WriteAllText( Path.Combine( windir_, "system32", "Drivers", name + ".sys" ), "" );
+			if ( imagePath != null )
+			{
+				using ( RegistryKey service = Registry.LocalMachine.CreateSubKey( ServicesKey + @"\" + name ) )
+				{
+					service.SetValue( "ImagePath", imagePath );
+				}
+			}
+		}
+
+		private static void SetFilters( string name, params string[] drivers )
+		{
+			using ( RegistryKey key = Registry.LocalMachine.CreateSubKey( ClassKey ) )
+			{
+				key.SetValue( name, drivers, RegistryValueKind.MultiString );
+			}
+		}
+
+		private static string[] Filters( string name )
+		{
+			using ( RegistryKey key = Registry.LocalMachine.OpenSubKey( ClassKey ) )
+			{
+				return (string[])key.GetValue( name );
+			}
+		}
+
+		/// <summary>
+		/// Runs FilterDriverFix as its Main does and answers each message box it shows.
+		/// </summary>
+		private static int RunFilterDriverFix()
+		{
+			int messages = 0;
+			using ( var closer = new Timer { Interval = 200 } )
+			{
+				closer.Tick += delegate {
+					foreach ( Form form in Application.OpenForms )
+					{
+						messages++;
+						form.Close();
+						break;
+					}
+				};
+				closer.Start();
+				new filterdriverfix::FilterDriverFix.Form1();
+			}
+			return messages;
+		}
+
+		[Fact]
+		public void RemovesMissingDriversAndDeletesAnEmptiedValue()
+		{
+			InstallDriver( "presentdrv", @"system32\Drivers\presentdrv.sys" );
+			InstallDriver( "plaindrv", null );
+			SetFilters( "UpperFilters", "presentdrv", "missingdrv", "plaindrv" );
+			SetFilters( "LowerFilters", "gonedrv" );
+
+			Assert.Equal( 1, RunFilterDriverFix() );
+
+			Assert.Equal( new[] { "presentdrv", "plaindrv" }, Filters( "UpperFilters" ) );
+			Assert.Null( Filters( "LowerFilters" ) );
+		}
+
+		[Fact]
+		public void LeavesAWholeChainAsItIs()
+		{
+			InstallDriver( "presentdrv", @"system32\Drivers\presentdrv.sys" );
+			SetFilters( "UpperFilters", "presentdrv" );
+
+			Assert.Equal( 0, RunFilterDriverFix() );
+
+			Assert.Equal( new[] { "presentdrv" }, Filters( "UpperFilters" ) );
+			Assert.Null( Filters( "LowerFilters" ) );
+		}
+	}
+}
