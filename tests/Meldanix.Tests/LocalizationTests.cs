@@ -7,10 +7,10 @@ namespace Meldanix.Tests
 	public class LocalizationTests
 	{
 		[Fact]
-		public void GetStringAnswersTheFileTextOrTheKey()
+		public void GetStringAnswersTheFileTextOrMissingString()
 		{
 			Assert.Equal( "Cancel", MeldanixLocalization.GetString( "cancel" ) );
-			Assert.Equal( "no.such.key", MeldanixLocalization.GetString( "no.such.key" ) );
+			Assert.Equal( "Missing String: no.such.key", MeldanixLocalization.GetString( "no.such.key" ) );
 		}
 
 		[Fact]

@@ -16,6 +16,11 @@ namespace meldanix.models.properties
 		public const string STRINGS_FILE = "strings.txt";
 
 		/// <summary>
+		/// What GetString answers for a key the file lacks, followed by the key.
+		/// </summary>
+		public const string MISSING_STRING = "Missing String: ";
+
+		/// <summary>
 		/// What GetAlternateString answers for a key its bundle lacks.
 		/// </summary>
 		public const string MISSING_ALTERNATE = "NULL";
@@ -29,12 +34,11 @@ namespace meldanix.models.properties
 		}
 
 		/// <summary>
-		/// The text of a key of the main bundle, or the key itself when the file lacks it.
+		/// The text of a key of the main bundle, or MISSING_STRING and the key when the file lacks it.
 		/// </summary>
 		public static string GetString( string key )
 		{
-			string text = Lookup( "", key );
-			return text ?? key;
+			return Lookup( "", key ) ?? MISSING_STRING + key;
 		}
 
 		public static string GetString( string key, Dictionary<string, string> parameters )

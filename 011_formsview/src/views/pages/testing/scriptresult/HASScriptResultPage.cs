@@ -240,7 +240,7 @@ namespace formsview.views.pages.testing.scriptresult
             additionalInfoLabel.Text = MeldanixLocalization.GetString("TestResultsPage.additionalInformation");
             testResultInformation.Text = MeldanixLocalization.GetString("TestResultsPage.testResults");
             quickLinksBox.Text = MeldanixLocalization.GetString("CUIWindow.quickLink");
-            testLogLink.Text = MeldanixLocalization.GetString("\tTestResultsPage.helpCtrLogLink");
+            testLogLink.Text = MeldanixLocalization.GetString("TestResultsPage.helpCtrLogLink");
             testLogLinkImage.Image = ImageManager.GetImage32("log");
             previousPageLink.Text = MeldanixLocalization.GetString("TestResultsPage.returnToPreviousDeviceCategory");
             // For right-to-left languages the back arrow points right so it still points backwards
