@@ -11,6 +11,9 @@ namespace meldanix.systemmonitor {
         CORE,
         VOLUME,
         HARDDRIVE,
-        FAN
+        FAN,
+        HARD_DRIVE = HARDDRIVE,
+        DEVICE_TYPE_STORAGE_DRIVE = HARDDRIVE,
+        CPU_CORE = CORE
     };
 }

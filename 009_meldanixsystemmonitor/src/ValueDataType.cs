@@ -5,6 +5,9 @@ namespace meldanix.systemmonitor {
     public enum ValueDataType {
         STRING,
         INT,
-        DOUBLE
+        DOUBLE,
+        String = STRING,
+        Integer = INT,
+        Double = DOUBLE
     }
 }

@@ -195,7 +195,8 @@ public class AlertType : IDisposable {
     /// before it shifts every later number.
     /// </summary>
     AlertType_MAX,
-    AlertType_UNDEFINED = AlertType_MAX
+    AlertType_UNDEFINED = AlertType_MAX,
+    AlertType_LASTVALUE = AlertType_MAX
   }
 
 }

@@ -46,6 +46,7 @@ public class ApplicationRunType : IDisposable {
     /// </summary>
     ApplicationRunType_MAX = 3,
     ApplicationRunType_UNDEFINED = 3,
+    ApplicationRunType_LASTVALUE = 3,
   }
 
   public ApplicationRunType(ApplicationRunType_ENUM enum_val) : this(asapicsharpPINVOKE.new_ApplicationRunType__SWIG_0((int)enum_val), true) {

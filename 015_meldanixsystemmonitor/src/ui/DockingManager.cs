@@ -314,10 +314,17 @@ namespace meldanix.systemmonitor.ui
             Process parentApp = null;
             foreach (Process p in processes)
             {
-                // Prefix match, case-sensitive.
-                if (p.ProcessName.StartsWith("melvato5cuiw32"))
+                // Prefix match, case-sensitive. A process that ended after the list was taken has
+                // no name to read any more (Mono reads it only now and throws), and is passed over.
+                try
                 {
-                    parentApp = p;
+                    if (p.ProcessName.StartsWith("melvato5cuiw32"))
+                    {
+                        parentApp = p;
+                    }
+                }
+                catch (InvalidOperationException)
+                {
                 }
             }
             if (parentApp != null)
