@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 
 using PelviMex.Actions;
+using PelviMex.AddOn;
 using PelviMex.Utilities.Ui.Presentation.Helpers;
 using PelviMex.View;
 

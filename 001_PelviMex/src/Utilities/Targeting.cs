@@ -8,7 +8,7 @@ namespace PelviMex.Utilities
     {
         public static bool LanguageExactlyMatches(string language)
         {
-            var systemLanguage = Core.Instance.Localization.GetLanguage();
+            var systemLanguage = Core.Instance.Localization.Language;
             return systemLanguage.Equals(language, System.StringComparison.InvariantCultureIgnoreCase);
         }
 

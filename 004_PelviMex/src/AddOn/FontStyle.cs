@@ -6,6 +6,6 @@ namespace PelviMex.AddOn {
 		Regular,
 		Bold,
 		Italic,
-		Underlined
+		Underline
 	}
 }

@@ -23,11 +23,15 @@ namespace PelviMex.GAPI.Forms
 		#region Add Element Infos To Container
 
 		/// <summary>
-		/// The container argument is not used; only Control instances are accepted, anything else
-		/// throws.
+		/// The container argument is not used; Control instances and element holders (such as the
+		/// holders of scriptlet-drawn elements) are accepted, anything else throws.
 		/// </summary>
 		IUIElementInfo2 AddElementInfoToContainer(ElementContainer elementContainer, object actionableElement)
 		{
+			if (actionableElement is IElementInfoGroupContainer)
+			{
+				return (actionableElement as IElementInfoGroupContainer).GetGAPIProviderElementInfo(actionSequencesToBringIntoView);
+			}
 			if (actionableElement is Control)
 			{
 				return GAPIProviderHelper.CreateUIElementInfo(actionableElement as Control, null, actionSequencesToBringIntoView);

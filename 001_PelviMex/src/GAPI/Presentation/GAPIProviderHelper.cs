@@ -7,6 +7,7 @@ using System.Windows.Documents;
 using PelviMex.View;
 using PelviMex.DynamicGeometry;
 using PelviMex.Actions;
+using PelviMex.AddOn;
 
 namespace PelviMex.GAPI.Presentation
 {

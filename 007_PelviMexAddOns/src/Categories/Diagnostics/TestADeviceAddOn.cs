@@ -6,7 +6,7 @@ using PelviMex.Utilities;
 using PelviMex.Utilities.AddOn;
 using PelviMex.Utilities.AddOn.Navigation;
 using PelviMex.Utilities.AddOn.Text;
-using PelviMex.AddOn.Adapater;
+using PelviMex.AddOn.Adapter;
 
 namespace PelviMex.AddOns.Categories.Diagnostics
 {
@@ -32,7 +32,7 @@ namespace PelviMex.AddOns.Categories.Diagnostics
 
             // Only the expander container type gets a body; any other container returns before the
             // base call, so nothing is added to it.
-            switch (MissingInterfaceHandler.GetIdFromIProcessUniqueIdentification(viewContainer.ViewContainerType))
+            switch (MissingInterfaceHandler.GetProcessUniqueId(viewContainer.ViewContainerType))
             {
                 // The id is matched as an exact, case-sensitive string; renaming the container
                 // type stops this add-on from rendering.

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using PelviMex.AddOn;
+
+namespace PelviMex.Utilities.AddOn.Text
+{
+	public class TextBlock : ITextBlock
+	{
+		public ICollection<IParagraph> Paragraphs { get; set; }
+	}
+}
