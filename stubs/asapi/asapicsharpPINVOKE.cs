@@ -13,32 +13,12 @@ namespace asapi {
 partial class asapicsharpPINVOKE {
   public static void addDiagLogAppender__SWIG_0(HandleRef p0) { }
   public static void addDiagLogAppender__SWIG_1(HandleRef p0) { }
-  public static IntPtr Alert_device(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Alert_guid(HandleRef p0) { return S(""); }
-  public static IntPtr Alert_key(HandleRef p0) { return S(""); }
-  public static IntPtr Alert_message(HandleRef p0) { return S(""); }
   public static IntPtr Alert_operatorAssign(HandleRef p0, HandleRef p1) { return IntPtr.Zero; }
-  public static uint Alert_timeTriggered(HandleRef p0) { return 0; }
-  public static IntPtr Alert_tip(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static uint Alert_tipCount(HandleRef p0) { return 0; }
-  public static IntPtr Alert_title(HandleRef p0) { return S(""); }
-  public static IntPtr Alert_type(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr AlertList_get(HandleRef p0, uint p1) { return IntPtr.Zero; }
   public static IntPtr AlertList_operatorAssign(HandleRef p0, HandleRef p1) { return IntPtr.Zero; }
-  public static uint AlertList_size(HandleRef p0) { return 0; }
-  public static IntPtr AlertLog_deviceName(HandleRef p0) { return S(""); }
-  public static IntPtr AlertLog_key(HandleRef p0) { return S(""); }
-  public static IntPtr AlertLog_message(HandleRef p0) { return S(""); }
-  public static IntPtr AlertLog_timeStamp(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr AlertLog_title(HandleRef p0) { return S(""); }
-  public static IntPtr AlertLog_type(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr AlertLogList_get(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static uint AlertLogList_size(HandleRef p0) { return 0; }
   public static IntPtr AlertNode_alert(HandleRef p0) { return IntPtr.Zero; }
   public static bool AlertNode_dispatchToHandler(HandleRef p0, HandleRef p1) { return false; }
   public static int AlertNode_type(HandleRef p0) { return 0; }
   public static IntPtr AlertNodeUpcast(IntPtr p0) { return p0; }
-  public static IntPtr alerts() { return IntPtr.Zero; }
   public static IntPtr AlertType_ALL() { return EnumValue.Named(typeof(AlertType.AlertType_ENUM), "ALL_VAL"); }
   public static IntPtr AlertType_APPLICATION_CRASH() { return EnumValue.Named(typeof(AlertType.AlertType_ENUM), "APPLICATION_CRASH_VAL"); }
   public static uint AlertType_constantCount() { return EnumValue.Count(typeof(AlertType.AlertType_ENUM)); }
@@ -60,9 +40,6 @@ partial class asapicsharpPINVOKE {
   public static IntPtr AlertType_stringValue(HandleRef p0) { return EnumValue.NameOf(p0); }
   public static IntPtr AlertType_toString(HandleRef p0) { return EnumValue.NameOf(p0); }
   public static IntPtr allowedLanguage(uint p0) { return S(""); }
-  public static IntPtr ApplicationRunLog_endTime(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr ApplicationRunLog_startTime(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr ApplicationRunLog_type(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr ApplicationRunType_All() { return EnumValue.Named(typeof(ApplicationRunType.ApplicationRunType_ENUM), "All_VAL"); }
   public static uint ApplicationRunType_constantCount() { return EnumValue.Count(typeof(ApplicationRunType.ApplicationRunType_ENUM)); }
   public static int ApplicationRunType_enumValue(HandleRef p0) { return EnumValue.ValueOf(p0); }
@@ -75,12 +52,6 @@ partial class asapicsharpPINVOKE {
   public static IntPtr ApplicationRunType_Scheduled() { return EnumValue.Named(typeof(ApplicationRunType.ApplicationRunType_ENUM), "Scheduled_VAL"); }
   public static IntPtr ApplicationRunType_stringValue(HandleRef p0) { return EnumValue.NameOf(p0); }
   public static IntPtr ApplicationRunType_toString(HandleRef p0) { return EnumValue.NameOf(p0); }
-  public static bool areTestsRunning() { return false; }
-  public static IntPtr AsapiLocale_customer(HandleRef p0) { return S(""); }
-  public static IntPtr AsapiLocale_language(HandleRef p0) { return S(""); }
-  public static IntPtr AsapiLocale_variant(HandleRef p0) { return S(""); }
-  public static IntPtr benchmarkByGuid(string p0) { return IntPtr.Zero; }
-  public static IntPtr benchmarkByModuleGuidAndBenchmarkKey(string p0, string p1) { return IntPtr.Zero; }
   public static IntPtr BenchmarkMatchUpcast(IntPtr p0) { return p0; }
   public static void BenchmarkToRun_applySetting(HandleRef p0, HandleRef p1) { }
   public static bool BenchmarkToRun_canAssociateWith(HandleRef p0, HandleRef p1) { return false; }
@@ -96,26 +67,8 @@ partial class asapicsharpPINVOKE {
   public static IntPtr BenchmarkToRun_parameters(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr BenchmarkToRun_sourceScriptElement(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr BenchmarkToRunUpcast(IntPtr p0) { return p0; }
-  public static bool cacheEnumerationData(string p0) { return false; }
-  public static IntPtr Categorizer_getString__SWIG_0(HandleRef p0, string p1) { return S(""); }
-  public static bool Categorizer_getString__SWIG_1(HandleRef p0, string p1, HandleRef p2) { return false; }
-  public static void Categorizer_iterate(HandleRef p0, HandleRef p1) { }
-  public static IntPtr Categorizer_root(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr CategoryNode_description(HandleRef p0) { return S(""); }
-  public static bool CategoryNode_dispatchToHandler(HandleRef p0, HandleRef p1) { return false; }
-  public static IntPtr CategoryNode_icon(HandleRef p0) { return S(""); }
-  public static IntPtr CategoryNode_key(HandleRef p0) { return S(""); }
-  public static IntPtr CategoryNode_ModuleAtIndex(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static uint CategoryNode_ModuleCount(HandleRef p0) { return 0; }
-  public static IntPtr CategoryNode_name(HandleRef p0) { return S(""); }
-  public static IntPtr CategoryNode_script__SWIG_0(HandleRef p0, HandleRef p1) { return IntPtr.Zero; }
-  public static IntPtr CategoryNode_script__SWIG_1(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr CategoryNode_title(HandleRef p0) { return S(""); }
-  public static int CategoryNode_type(HandleRef p0) { return 0; }
   public static IntPtr CategoryNodeUpcast(IntPtr p0) { return p0; }
   public static bool changeCurrentDirectory(string p0) { return false; }
-  public static void closeConnection__SWIG_0(bool p0) { }
-  public static void closeConnection__SWIG_1() { }
   public static IntPtr DataType_BOOLEAN() { return EnumValue.Named(typeof(DataType.DataType_ENUM), "BOOLEAN_VAL"); }
   public static uint DataType_constantCount() { return EnumValue.Count(typeof(DataType.DataType_ENUM)); }
   public static IntPtr DataType_DISCRETEMEASUREMENT() { return EnumValue.Named(typeof(DataType.DataType_ENUM), "DISCRETEMEASUREMENT_VAL"); }
@@ -142,8 +95,6 @@ partial class asapicsharpPINVOKE {
   public static IntPtr DataType_UINT32ARRAY() { return EnumValue.Named(typeof(DataType.DataType_ENUM), "UINT32ARRAY_VAL"); }
   public static IntPtr DataType_UINT64() { return EnumValue.Named(typeof(DataType.DataType_ENUM), "UINT64_VAL"); }
   public static IntPtr DataTypeUpcast(IntPtr p0) { return p0; }
-  public static int DateTime_getUnixTimeStamp(HandleRef p0) { return 0; }
-  public static bool DateTime_operatorEquals(HandleRef p0, HandleRef p1) { return false; }
   public static void delete_Alert(HandleRef p0) { NativeHeap.Free(p0); }
   public static void delete_AlertList(HandleRef p0) { NativeHeap.Free(p0); }
   public static void delete_AlertLog(HandleRef p0) { NativeHeap.Free(p0); }
@@ -251,45 +202,16 @@ partial class asapicsharpPINVOKE {
   public static void delete_Version(HandleRef p0) { NativeHeap.Free(p0); }
   public static void delete_XmlAppender(HandleRef p0) { NativeHeap.Free(p0); }
   public static void delete_XmlScript(HandleRef p0) { NativeHeap.Free(p0); }
-  public static IntPtr Device_capabilities(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Device_description(HandleRef p0) { return S(""); }
-  public static IntPtr Device_deviceState(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Device_deviceType(HandleRef p0) { return IntPtr.Zero; }
   public static void Device_ejectOpticalDrive(HandleRef p0) { }
-  public static IntPtr Device_firstBenchmark(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Device_firstChild(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Device_firstModule(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Device_firstProperty(HandleRef p0, HandleRef p1) { return IntPtr.Zero; }
-  public static IntPtr Device_firstTest(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr Device_getImp(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Device_guid(HandleRef p0) { return S(""); }
-  public static IntPtr Device_hwLocator(HandleRef p0) { return S(""); }
-  public static IntPtr Device_manufacturer(HandleRef p0) { return S(""); }
-  public static IntPtr Device_name(HandleRef p0) { return S(""); }
-  public static IntPtr Device_nextBenchmark(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Device_nextChild(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Device_nextModule(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Device_nextProperty(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Device_nextTest(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr Device_observerAtIndex(HandleRef p0, uint p1) { return IntPtr.Zero; }
   public static uint Device_observerCount(HandleRef p0) { return 0; }
   public static IntPtr Device_observerLock(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr Device_operatorAssign(HandleRef p0, HandleRef p1) { return IntPtr.Zero; }
-  public static IntPtr Device_osLocator(HandleRef p0) { return S(""); }
-  public static IntPtr Device_parent(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Device_property(HandleRef p0, string p1) { return IntPtr.Zero; }
-  public static void Device_registerObserver(HandleRef p0, HandleRef p1) { }
-  public static IntPtr Device_topProperty(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static uint Device_topPropertyCount(HandleRef p0) { return 0; }
   public static IntPtr Device_toString__SWIG_0(HandleRef p0, uint p1, bool p2, bool p3) { return S(""); }
   public static IntPtr Device_toString__SWIG_1(HandleRef p0, uint p1, bool p2) { return S(""); }
   public static IntPtr Device_toString__SWIG_2(HandleRef p0, uint p1) { return S(""); }
-  public static IntPtr Device_toString__SWIG_3(HandleRef p0) { return S(""); }
-  public static void Device_unRegisterObserver(HandleRef p0, HandleRef p1) { }
-  public static IntPtr DeviceAdded_device(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr DeviceAddedUpcast(IntPtr p0) { return p0; }
-  public static IntPtr deviceByGuid(string p0) { return IntPtr.Zero; }
-  public static IntPtr deviceByIndex(uint p0) { return IntPtr.Zero; }
   public static IntPtr DeviceCapability_ADSLTest() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "ADSLTest_VAL"); }
   public static IntPtr DeviceCapability_AGP() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "AGP_VAL"); }
   public static IntPtr DeviceCapability_AGP1X() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "AGP1X_VAL"); }
@@ -374,7 +296,6 @@ partial class asapicsharpPINVOKE {
   public static IntPtr DeviceCapability_getFromAllPrimitiveCapabilities(uint p0) { return IntPtr.Zero; }
   public static IntPtr DeviceCapability_getHighestPriorityCapabilities(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr DeviceCapability_getImp(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr DeviceCapability_getPrimitiveCapability(HandleRef p0, uint p1) { return IntPtr.Zero; }
   public static IntPtr DeviceCapability_GPS() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "GPS_VAL"); }
   public static IntPtr DeviceCapability_HardDrive() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "HardDrive_VAL"); }
   public static IntPtr DeviceCapability_Hardware() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "Hardware_VAL"); }
@@ -386,7 +307,6 @@ partial class asapicsharpPINVOKE {
   public static IntPtr DeviceCapability_HT() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "HT_VAL"); }
   public static IntPtr DeviceCapability_HUB() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "HUB_VAL"); }
   public static IntPtr DeviceCapability_I2CBus() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "I2CBus_VAL"); }
-  public static IntPtr DeviceCapability_iconName(HandleRef p0) { return S(""); }
   public static IntPtr DeviceCapability_IDE() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "IDE_VAL"); }
   public static IntPtr DeviceCapability_IdeBus() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "IdeBus_VAL"); }
   public static IntPtr DeviceCapability_IEEE1394() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "IEEE1394_VAL"); }
@@ -395,16 +315,13 @@ partial class asapicsharpPINVOKE {
   public static IntPtr DeviceCapability_IEEE1394Controller() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "IEEE1394Controller_VAL"); }
   public static IntPtr DeviceCapability_InfraredPort() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "InfraredPort_VAL"); }
   public static IntPtr DeviceCapability_InternalHub() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "InternalHub_VAL"); }
-  public static bool DeviceCapability_intersect(HandleRef p0, HandleRef p1) { return false; }
   public static IntPtr DeviceCapability_INVALID() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "INVALID_VAL"); }
   public static IntPtr DeviceCapability_IsaBus() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "IsaBus_VAL"); }
-  public static bool DeviceCapability_isCapable(HandleRef p0, HandleRef p1) { return false; }
   public static IntPtr DeviceCapability_ISDNAdapter() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "ISDNAdapter_VAL"); }
   public static IntPtr DeviceCapability_Joystick() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "Joystick_VAL"); }
   public static IntPtr DeviceCapability_Keyboard() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "Keyboard_VAL"); }
   public static IntPtr DeviceCapability_KeyboardTest() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "KeyboardTest_VAL"); }
   public static IntPtr DeviceCapability_LidSensor() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "LidSensor_VAL"); }
-  public static IntPtr DeviceCapability_localizedDescription(HandleRef p0) { return S(""); }
   public static IntPtr DeviceCapability_LptBus() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "LptBus_VAL"); }
   public static IntPtr DeviceCapability_LSDRIVE() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "LSDRIVE_VAL"); }
   public static IntPtr DeviceCapability_MassStorageController() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "MassStorageController_VAL"); }
@@ -438,9 +355,6 @@ partial class asapicsharpPINVOKE {
   public static IntPtr DeviceCapability_OnBoardDevice() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "OnBoardDevice_VAL"); }
   public static IntPtr DeviceCapability_OperatingSystem() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "OperatingSystem_VAL"); }
   public static IntPtr DeviceCapability_operatorAssign(HandleRef p0, HandleRef p1) { return IntPtr.Zero; }
-  public static bool DeviceCapability_operatorEquals(HandleRef p0, HandleRef p1) { return EnumValue.Equal(p0, p1); }
-  public static bool DeviceCapability_operatorNotEquals(HandleRef p0, HandleRef p1) { return !EnumValue.Equal(p0, p1); }
-  public static IntPtr DeviceCapability_operatorOr(HandleRef p0, HandleRef p1) { return IntPtr.Zero; }
   public static IntPtr DeviceCapability_Optical() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "Optical_VAL"); }
   public static IntPtr DeviceCapability_Other() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "Other_VAL"); }
   public static IntPtr DeviceCapability_ParallelPort() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "ParallelPort_VAL"); }
@@ -463,7 +377,6 @@ partial class asapicsharpPINVOKE {
   public static IntPtr DeviceCapability_PhysicsCard() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "PhysicsCard_VAL"); }
   public static IntPtr DeviceCapability_Port() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "Port_VAL"); }
   public static IntPtr DeviceCapability_PowerSupply() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "PowerSupply_VAL"); }
-  public static uint DeviceCapability_primitiveCapabilityCount(HandleRef p0) { return 0; }
   public static IntPtr DeviceCapability_Printer() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "Printer_VAL"); }
   public static int DeviceCapability_priorityLevel(HandleRef p0) { return 0; }
   public static IntPtr DeviceCapability_PS2Bus() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "PS2Bus_VAL"); }
@@ -529,7 +442,6 @@ partial class asapicsharpPINVOKE {
   public static IntPtr DeviceCapability_TempSensor() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "TempSensor_VAL"); }
   public static IntPtr DeviceCapability_ThermalZone() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "ThermalZone_VAL"); }
   public static IntPtr DeviceCapability_TokenRing() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "TokenRing_VAL"); }
-  public static IntPtr DeviceCapability_toString(HandleRef p0) { return EnumValue.NameOf(p0); }
   public static IntPtr DeviceCapability_TouchScreen() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "TouchScreen_VAL"); }
   public static IntPtr DeviceCapability_TVTuner() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "TVTuner_VAL"); }
   public static IntPtr DeviceCapability_UHCI() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "UHCI_VAL"); }
@@ -575,10 +487,7 @@ partial class asapicsharpPINVOKE {
   public static IntPtr DeviceCapability_WirelessNetworkCardTest() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "WirelessNetworkCardTest_VAL"); }
   public static IntPtr DeviceCapability_ZipDrive() { return EnumValue.Named(typeof(DeviceCapability.DeviceCapability_ENUM), "ZipDrive_VAL"); }
   public static IntPtr DeviceCapabilityUpcast(IntPtr p0) { return p0; }
-  public static IntPtr DeviceChanged_newDevice(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr DeviceChanged_oldDevice(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr DeviceChangedUpcast(IntPtr p0) { return p0; }
-  public static uint deviceCount() { return 0; }
   public static IntPtr DeviceMatch_capabilities(HandleRef p0) { return S(""); }
   public static int DeviceMatch_classId(HandleRef p0) { return 0; }
   public static IntPtr DeviceMatch_createFromXmlNode(HandleRef p0) { return IntPtr.Zero; }
@@ -609,15 +518,6 @@ partial class asapicsharpPINVOKE {
   public static IntPtr DeviceMoved_newDevice(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr DeviceMoved_oldDevice(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr DeviceMovedUpcast(IntPtr p0) { return p0; }
-  public static IntPtr DeviceNode_description(HandleRef p0) { return S(""); }
-  public static IntPtr DeviceNode_device(HandleRef p0) { return IntPtr.Zero; }
-  public static bool DeviceNode_dispatchToHandler(HandleRef p0, HandleRef p1) { return false; }
-  public static IntPtr DeviceNode_icon(HandleRef p0) { return S(""); }
-  public static IntPtr DeviceNode_name(HandleRef p0) { return S(""); }
-  public static IntPtr DeviceNode_script__SWIG_0(HandleRef p0, HandleRef p1) { return IntPtr.Zero; }
-  public static IntPtr DeviceNode_script__SWIG_1(HandleRef p0) { return IntPtr.Zero; }
-  public static bool DeviceNode_showHeader(HandleRef p0) { return false; }
-  public static int DeviceNode_type(HandleRef p0) { return 0; }
   public static IntPtr DeviceNodeUpcast(IntPtr p0) { return p0; }
   public static void DeviceObserver_director_connect(HandleRef p0, DeviceObserver.SwigDelegateDeviceObserver_0 p1, DeviceObserver.SwigDelegateDeviceObserver_1 p2, DeviceObserver.SwigDelegateDeviceObserver_2 p3, DeviceObserver.SwigDelegateDeviceObserver_3 p4, DeviceObserver.SwigDelegateDeviceObserver_4 p5, DeviceObserver.SwigDelegateDeviceObserver_5 p6, DeviceObserver.SwigDelegateDeviceObserver_6 p7) { DirectorObject.Connect(p0, p1, p2, p3, p4, p5, p6, p7); }
   public static void DeviceObserver_handleDeviceAboutToBeRemoved(HandleRef p0, HandleRef p1) { }
@@ -634,27 +534,16 @@ partial class asapicsharpPINVOKE {
   public static void DeviceObserver_handlePropertyAboutToBeRemovedSwigExplicitDeviceObserver(HandleRef p0, HandleRef p1, HandleRef p2) { }
   public static void DeviceObserver_handlePropertyChanged(HandleRef p0, HandleRef p1, HandleRef p2) { }
   public static void DeviceObserver_handlePropertyChangedSwigExplicitDeviceObserver(HandleRef p0, HandleRef p1, HandleRef p2) { }
-  public static IntPtr DeviceProperty_category(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr DeviceProperty_childProperty(HandleRef p0, int p1) { return IntPtr.Zero; }
   public static IntPtr DeviceProperty_childPropertyByKey(HandleRef p0, string p1) { return IntPtr.Zero; }
-  public static uint DeviceProperty_childPropertyCount(HandleRef p0) { return 0; }
-  public static IntPtr DeviceProperty_deviceGuid(HandleRef p0) { return S(""); }
   public static IntPtr DeviceProperty_getImp(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr DeviceProperty_key(HandleRef p0) { return S(""); }
-  public static IntPtr DeviceProperty_localizedDescription(HandleRef p0) { return S(""); }
-  public static IntPtr DeviceProperty_localizedName(HandleRef p0) { return S(""); }
   public static IntPtr DeviceProperty_observerAtIndex(HandleRef p0, uint p1) { return IntPtr.Zero; }
   public static uint DeviceProperty_observerCount(HandleRef p0) { return 0; }
   public static IntPtr DeviceProperty_observerLock(HandleRef p0) { return IntPtr.Zero; }
-  public static void DeviceProperty_registerObserver(HandleRef p0, HandleRef p1) { }
   public static IntPtr DeviceProperty_sourceModule(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr DeviceProperty_toArray(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr DeviceProperty_type(HandleRef p0) { return IntPtr.Zero; }
-  public static void DeviceProperty_unRegisterObserver(HandleRef p0, HandleRef p1) { }
-  public static IntPtr DeviceProperty_value(HandleRef p0) { return IntPtr.Zero; }
   public static bool DeviceProperty_willBeDiscoveredLater(HandleRef p0) { return false; }
   public static IntPtr DevicePropertyUpcast(IntPtr p0) { return p0; }
-  public static IntPtr DeviceRemoved_device(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr DeviceRemovedUpcast(IntPtr p0) { return p0; }
   public static uint DeviceState_constantCount() { return EnumValue.Count(typeof(DeviceState.DeviceState_ENUM)); }
   public static IntPtr DeviceState_DISABLED() { return EnumValue.Named(typeof(DeviceState.DeviceState_ENUM), "DISABLED_VAL"); }
@@ -684,15 +573,8 @@ partial class asapicsharpPINVOKE {
   public static IntPtr DeviceToTest_sourceScriptElement(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr DeviceToTestUpcast(IntPtr p0) { return p0; }
   public static IntPtr DeviceUpcast(IntPtr p0) { return p0; }
-  public static void DiagLog_handleScriptlet(HandleRef p0, string p1, HandleRef p2, HandleRef p3) { }
-  public static void DiagLog_handleTypeOfApplicationRun(HandleRef p0) { }
-  public static IntPtr Diff_locale(HandleRef p0) { return IntPtr.Zero; }
-  public static uint Diff_numberOfChanges(HandleRef p0) { return 0; }
-  public static IntPtr Diff_toString(HandleRef p0) { return S(""); }
-  public static void Diff_visit(HandleRef p0, HandleRef p1) { }
   public static void enableLogging__SWIG_0(bool p0, string p1) { }
   public static void enableLogging__SWIG_1(bool p0) { }
-  public static bool engineRunning() { return false; }
   public static void EnumerationObserver_director_connect(HandleRef p0, EnumerationObserver.SwigDelegateEnumerationObserver_0 p1, EnumerationObserver.SwigDelegateEnumerationObserver_1 p2, EnumerationObserver.SwigDelegateEnumerationObserver_2 p3, EnumerationObserver.SwigDelegateEnumerationObserver_3 p4, EnumerationObserver.SwigDelegateEnumerationObserver_4 p5, EnumerationObserver.SwigDelegateEnumerationObserver_5 p6, EnumerationObserver.SwigDelegateEnumerationObserver_6 p7, EnumerationObserver.SwigDelegateEnumerationObserver_7 p8, EnumerationObserver.SwigDelegateEnumerationObserver_8 p9, EnumerationObserver.SwigDelegateEnumerationObserver_9 p10, EnumerationObserver.SwigDelegateEnumerationObserver_10 p11, EnumerationObserver.SwigDelegateEnumerationObserver_11 p12, EnumerationObserver.SwigDelegateEnumerationObserver_12 p13, EnumerationObserver.SwigDelegateEnumerationObserver_13 p14, EnumerationObserver.SwigDelegateEnumerationObserver_14 p15) { DirectorObject.Connect(p0, p1, p2, p3, p4, p5, p6, p7, p8, p9, p10, p11, p12, p13, p14, p15); }
   public static void EnumerationObserver_handleAlert(HandleRef p0, HandleRef p1) { }
   public static void EnumerationObserver_handleAlertAboutToBeRemoved(HandleRef p0, HandleRef p1) { }
@@ -720,37 +602,6 @@ partial class asapicsharpPINVOKE {
   public static void EnumerationObserver_handlePropertyChangedSwigExplicitEnumerationObserver(HandleRef p0, HandleRef p1, HandleRef p2) { }
   public static void EnumerationObserver_handleTestEnumerationCompleted(HandleRef p0, string p1, uint p2, double p3) { }
   public static void EnumerationObserver_handleTestEnumerationFailed(HandleRef p0, string p1, string p2, double p3) { }
-  public static IntPtr EventDataStore_alerts__SWIG_0(HandleRef p0, HandleRef p1, HandleRef p2, HandleRef p3, uint p4) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_alerts__SWIG_1(HandleRef p0, HandleRef p1, HandleRef p2, HandleRef p3) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_alerts__SWIG_2(HandleRef p0, HandleRef p1, HandleRef p2) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_alerts__SWIG_3(HandleRef p0, HandleRef p1) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_alerts__SWIG_4(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_firstAlert(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_firstApplicationRun(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_firstApplicationRunLog__SWIG_0(HandleRef p0, HandleRef p1) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_firstApplicationRunLog__SWIG_1(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_getRecentFails(HandleRef p0, HandleRef p1) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_lastApplicationRun(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_lastApplicationRunLog__SWIG_0(HandleRef p0, HandleRef p1) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_lastApplicationRunLog__SWIG_1(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_profilerDiffs__SWIG_0(HandleRef p0, HandleRef p1, HandleRef p2, string p3, uint p4) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_profilerDiffs__SWIG_1(HandleRef p0, HandleRef p1, HandleRef p2, string p3) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_profilerDiffs__SWIG_2(HandleRef p0, HandleRef p1, HandleRef p2) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_profilerDiffs__SWIG_3(HandleRef p0, HandleRef p1) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_profilerDiffs__SWIG_4(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_scriptletResults__SWIG_0(HandleRef p0, HandleRef p1, HandleRef p2, HandleRef p3, HandleRef p4, string p5, uint p6) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_scriptletResults__SWIG_1(HandleRef p0, HandleRef p1, HandleRef p2, HandleRef p3, HandleRef p4, string p5) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_scriptletResults__SWIG_2(HandleRef p0, HandleRef p1, HandleRef p2, HandleRef p3, HandleRef p4) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_scriptletResults__SWIG_3(HandleRef p0, HandleRef p1, HandleRef p2, HandleRef p3) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_scriptletResults__SWIG_4(HandleRef p0, HandleRef p1, HandleRef p2) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_scriptletResults__SWIG_5(HandleRef p0, HandleRef p1) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_scriptletResults__SWIG_6(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_scriptResults__SWIG_0(HandleRef p0, HandleRef p1, HandleRef p2, HandleRef p3, string p4, uint p5) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_scriptResults__SWIG_1(HandleRef p0, HandleRef p1, HandleRef p2, HandleRef p3, string p4) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_scriptResults__SWIG_2(HandleRef p0, HandleRef p1, HandleRef p2, HandleRef p3) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_scriptResults__SWIG_3(HandleRef p0, HandleRef p1, HandleRef p2) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_scriptResults__SWIG_4(HandleRef p0, HandleRef p1) { return IntPtr.Zero; }
-  public static IntPtr EventDataStore_scriptResults__SWIG_5(HandleRef p0) { return IntPtr.Zero; }
   public static uint EventType_constantCount() { return EnumValue.Count(typeof(EventType.EventType_ENUM)); }
   public static int EventType_enumValue(HandleRef p0) { return EnumValue.ValueOf(p0); }
   public static IntPtr EventType_ERR() { return EnumValue.Named(typeof(EventType.EventType_ENUM), "ERR_VAL"); }
@@ -776,14 +627,6 @@ partial class asapicsharpPINVOKE {
   public static IntPtr ExcludeTestMatch_toShortString(HandleRef p0) { return S(""); }
   public static IntPtr ExcludeTestMatch_toString(HandleRef p0) { return S(""); }
   public static IntPtr ExcludeTestMatchUpcast(IntPtr p0) { return p0; }
-  public static IntPtr findDeviceProperty(HandleRef p0, string p1) { return IntPtr.Zero; }
-  public static IntPtr firstBenchmark__SWIG_0(string p0) { return IntPtr.Zero; }
-  public static IntPtr firstBenchmark__SWIG_1() { return IntPtr.Zero; }
-  public static IntPtr firstDevice__SWIG_0(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr firstDevice__SWIG_1() { return IntPtr.Zero; }
-  public static IntPtr firstModule() { return IntPtr.Zero; }
-  public static IntPtr firstTest__SWIG_0(string p0) { return IntPtr.Zero; }
-  public static IntPtr firstTest__SWIG_1() { return IntPtr.Zero; }
   public static IntPtr firstTestRun__SWIG_0(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr firstTestRun__SWIG_1() { return IntPtr.Zero; }
   public static IntPtr GenericDeviceAdded_device(HandleRef p0) { return IntPtr.Zero; }
@@ -796,14 +639,7 @@ partial class asapicsharpPINVOKE {
   public static bool getCopyrightString(HandleRef p0) { return false; }
   public static bool getDisabledCommands__SWIG_0(HandleRef p0, HandleRef p1) { return false; }
   public static bool getDisabledCommands__SWIG_1(HandleRef p0) { return false; }
-  public static bool getEnumerationData__SWIG_0(HandleRef p0, bool p1, bool p2, bool p3) { return false; }
-  public static bool getEnumerationData__SWIG_1(HandleRef p0, bool p1, bool p2) { return false; }
-  public static bool getEnumerationData__SWIG_2(HandleRef p0, bool p1) { return false; }
-  public static bool getEnumerationData__SWIG_3(HandleRef p0) { return false; }
-  public static bool getEnumerationData__SWIG_4() { return false; }
-  public static bool getEnumerationDataEx() { return false; }
   public static bool getFailReasons(HandleRef p0) { return false; }
-  public static IntPtr getHelpProvider() { return IntPtr.Zero; }
   public static bool getManufacturerStr(HandleRef p0) { return false; }
   public static void getServer(HandleRef p0, HandleRef p1) { }
   public static bool getSplashText(HandleRef p0) { return false; }
@@ -812,21 +648,11 @@ partial class asapicsharpPINVOKE {
   public static bool GetSplashText__SWIG_2(HandleRef p0, string p1) { return false; }
   public static bool GetSplashText__SWIG_3(HandleRef p0) { return false; }
   public static IntPtr getSystemDefaultLang() { return IntPtr.Zero; }
-  public static bool getTestData__SWIG_0(string p0) { return false; }
-  public static bool getTestData__SWIG_1() { return false; }
   public static bool getTestRuns__SWIG_0(HandleRef p0) { return false; }
   public static bool getTestRuns__SWIG_1() { return false; }
   public static IntPtr getUserDefaultLang() { return IntPtr.Zero; }
   public static IntPtr getValue(string p0) { return S(""); }
-  public static IntPtr HelpNode_childAt(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static IntPtr HelpNode_content(HandleRef p0) { return S(""); }
-  public static IntPtr HelpNode_key(HandleRef p0) { return S(""); }
-  public static IntPtr HelpNode_name(HandleRef p0) { return S(""); }
-  public static uint HelpNode_numChildren(HandleRef p0) { return 0; }
   public static IntPtr HelpNode_operatorAssign(HandleRef p0, HandleRef p1) { return IntPtr.Zero; }
-  public static IntPtr HelpProvider_childAt(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static uint HelpProvider_numChildren(HandleRef p0) { return 0; }
-  public static IntPtr homeDir() { return S(""); }
   public static void ICategoryHandler_director_connect(HandleRef p0, ICategoryHandler.SwigDelegateICategoryHandler_0 p1, ICategoryHandler.SwigDelegateICategoryHandler_1 p2, ICategoryHandler.SwigDelegateICategoryHandler_2 p3, ICategoryHandler.SwigDelegateICategoryHandler_3 p4, ICategoryHandler.SwigDelegateICategoryHandler_4 p5, ICategoryHandler.SwigDelegateICategoryHandler_5 p6, ICategoryHandler.SwigDelegateICategoryHandler_6 p7, ICategoryHandler.SwigDelegateICategoryHandler_7 p8, ICategoryHandler.SwigDelegateICategoryHandler_8 p9) { DirectorObject.Connect(p0, p1, p2, p3, p4, p5, p6, p7, p8, p9); }
   public static bool ICategoryHandler_handleAlert(HandleRef p0, HandleRef p1) { return false; }
   public static bool ICategoryHandler_handleAlertSwigExplicitICategoryHandler(HandleRef p0, HandleRef p1) { return false; }
@@ -846,18 +672,6 @@ partial class asapicsharpPINVOKE {
   public static bool ICategoryHandler_handleToolSwigExplicitICategoryHandler(HandleRef p0, HandleRef p1) { return false; }
   public static bool ICategoryHandler_handleUIElement(HandleRef p0, HandleRef p1) { return false; }
   public static bool ICategoryHandler_handleUIElementSwigExplicitICategoryHandler(HandleRef p0, HandleRef p1) { return false; }
-  public static IntPtr ICategoryNode_childAt(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static uint ICategoryNode_childrenCount(HandleRef p0) { return 0; }
-  public static IntPtr ICategoryNode_description(HandleRef p0) { return S(""); }
-  public static bool ICategoryNode_dispatchToHandler(HandleRef p0, HandleRef p1) { return false; }
-  public static bool ICategoryNode_hasExplicitScript(HandleRef p0) { return false; }
-  public static IntPtr ICategoryNode_icon(HandleRef p0) { return S(""); }
-  public static void ICategoryNode_iterate(HandleRef p0, HandleRef p1) { }
-  public static IntPtr ICategoryNode_name(HandleRef p0) { return S(""); }
-  public static IntPtr ICategoryNode_script__SWIG_0(HandleRef p0, HandleRef p1) { return IntPtr.Zero; }
-  public static IntPtr ICategoryNode_script__SWIG_1(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr ICategoryNode_title(HandleRef p0) { return S(""); }
-  public static int ICategoryNode_type(HandleRef p0) { return 0; }
   public static IntPtr IDeviceChangedUpcast(IntPtr p0) { return p0; }
   public static IntPtr IDeviceChangeUpcast(IntPtr p0) { return p0; }
   public static void IProfilingChangeVisitor_director_connect(HandleRef p0, IProfilingChangeVisitor.SwigDelegateIProfilingChangeVisitor_0 p1, IProfilingChangeVisitor.SwigDelegateIProfilingChangeVisitor_1 p2, IProfilingChangeVisitor.SwigDelegateIProfilingChangeVisitor_2 p3, IProfilingChangeVisitor.SwigDelegateIProfilingChangeVisitor_3 p4, IProfilingChangeVisitor.SwigDelegateIProfilingChangeVisitor_4 p5, IProfilingChangeVisitor.SwigDelegateIProfilingChangeVisitor_5 p6, IProfilingChangeVisitor.SwigDelegateIProfilingChangeVisitor_6 p7, IProfilingChangeVisitor.SwigDelegateIProfilingChangeVisitor_7 p8, IProfilingChangeVisitor.SwigDelegateIProfilingChangeVisitor_8 p9, IProfilingChangeVisitor.SwigDelegateIProfilingChangeVisitor_9 p10) { DirectorObject.Connect(p0, p1, p2, p3, p4, p5, p6, p7, p8, p9, p10); }
@@ -882,80 +696,30 @@ partial class asapicsharpPINVOKE {
   public static void IProfilingChangeVisitor_visitPropertyChanged(HandleRef p0, HandleRef p1) { }
   public static void IProfilingChangeVisitor_visitPropertyChangedSwigExplicitIProfilingChangeVisitor(HandleRef p0, HandleRef p1) { }
   public static IntPtr IPropertyChangeUpcast(IntPtr p0) { return p0; }
-  public static bool isConnectionActive() { return false; }
   public static bool isDemo() { return false; }
   public static bool isDemoSysinfo() { return false; }
-  public static bool isEnumerating() { return false; }
-  public static bool isEnumerationComplete() { return false; }
   public static bool isProfilerEnabled() { return false; }
   public static bool isSeparateProcess() { return false; }
   public static bool IsSplashRequired(bool p0) { return false; }
-  public static IntPtr iterateDevices__SWIG_0(ref uint p0, HandleRef p1) { return IntPtr.Zero; }
-  public static IntPtr iterateDevices__SWIG_1(ref uint p0) { return IntPtr.Zero; }
-  public static bool launchBackgroundSystemInformation() { return false; }
   public static bool loadPlugin(string p0) { return false; }
-  public static IntPtr locale() { return IntPtr.Zero; }
   public static IntPtr loggingBaseDir() { return S(""); }
   public static void MessageBox2__predestruct(HandleRef p0) { }
-  public static bool MessageBox2_cancel(HandleRef p0) { return false; }
-  public static bool MessageBox2_cancelSwigExplicitMessageBox2(HandleRef p0) { return false; }
   public static void MessageBox2_director_connect(HandleRef p0, MessageBox2.SwigDelegateMessageBox2_0 p1, MessageBox2.SwigDelegateMessageBox2_1 p2, MessageBox2.SwigDelegateMessageBox2_2 p3) { DirectorObject.Connect(p0, p1, p2, p3); }
-  public static bool MessageBox2_display(HandleRef p0) { return false; }
   public static bool MessageBox2_doDisplay(HandleRef p0) { return false; }
   public static bool MessageBox2_doDisplaySwigExplicitMessageBox2(HandleRef p0) { return false; }
   public static bool MessageBox2_doDisplayThread(HandleRef p0) { return false; }
   public static bool MessageBox2_doDisplayThreadSwigExplicitMessageBox2(HandleRef p0) { return false; }
-  public static IntPtr MessageBox2_getRequestData(HandleRef p0) { return IntPtr.Zero; }
-  public static uint MessageBox2_getUniqueId(HandleRef p0) { return 0; }
-  public static void MessageBox2_setResultData(HandleRef p0, HandleRef p1) { }
-  public static bool MessageBox2_testCancel__SWIG_0(HandleRef p0) { return false; }
-  public static bool MessageBox2_testCancel__SWIG_1(HandleRef p0, uint p1) { return false; }
   public static void MessageBox2_toString(HandleRef p0, HandleRef p1) { }
-  public static bool MessageBox2_tryWait(HandleRef p0) { return false; }
-  public static bool MessageBox2_wait__SWIG_0(HandleRef p0, uint p1) { return false; }
-  public static bool MessageBox2_wait__SWIG_1(HandleRef p0) { return false; }
   public static bool MessageBox2Observer_addToTestRun(HandleRef p0, HandleRef p1, string p2) { return false; }
   public static bool MessageBox2Observer_createMessageBox2(HandleRef p0, HandleRef p1, string p2, uint p3) { return false; }
   public static void MessageBox2Observer_director_connect(HandleRef p0, MessageBox2Observer.SwigDelegateMessageBox2Observer_0 p1) { DirectorObject.Connect(p0, p1); }
   public static bool MessageBox2Observer_handleCancel(HandleRef p0) { return false; }
   public static bool MessageBox2Observer_handleRequest(HandleRef p0) { return false; }
-  public static void MessageBox2Observer_registerObserver(HandleRef p0) { }
-  public static void MessageBox2Observer_unregisterObserver(HandleRef p0) { }
-  public static IntPtr MessageBox2Request_getMessage(HandleRef p0) { return S(""); }
-  public static IntPtr MessageBox2Request_getTitle(HandleRef p0) { return S(""); }
-  public static int MessageBox2Request_look_get(HandleRef p0) { return 0; }
-  public static void MessageBox2Request_look_set(HandleRef p0, int p1) { }
-  public static bool MessageBox2Request_modal_get(HandleRef p0) { return false; }
-  public static void MessageBox2Request_modal_set(HandleRef p0, bool p1) { }
-  public static int MessageBox2Request_option_get(HandleRef p0) { return 0; }
-  public static void MessageBox2Request_option_set(HandleRef p0, int p1) { }
-  public static int MessageBox2Request_type_get(HandleRef p0) { return 0; }
-  public static void MessageBox2Request_type_set(HandleRef p0, int p1) { }
-  public static int MessageBox2Result_returnValue_get(HandleRef p0) { return 0; }
-  public static void MessageBox2Result_returnValue_set(HandleRef p0, int p1) { }
-  public static void MessageBox2Result_setInput(HandleRef p0, string p1) { }
   public static IntPtr Module_buildDate(HandleRef p0) { return S(""); }
-  public static IntPtr Module_company(HandleRef p0) { return S(""); }
-  public static IntPtr Module_firstBenchmark(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Module_firstDevice(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Module_firstTest(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr Module_getImp(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Module_guid(HandleRef p0) { return S(""); }
-  public static IntPtr Module_helpConcept(HandleRef p0) { return S(""); }
-  public static IntPtr Module_localizedDescription(HandleRef p0) { return S(""); }
-  public static IntPtr Module_localizedName(HandleRef p0) { return S(""); }
-  public static IntPtr Module_nextBenchmark(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Module_nextDevice(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Module_nextTest(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Module_supportedCapabilities(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Module_tip(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static uint Module_tipCount(HandleRef p0) { return 0; }
   public static IntPtr Module_toString__SWIG_0(HandleRef p0, uint p1, bool p2) { return S(""); }
   public static IntPtr Module_toString__SWIG_1(HandleRef p0, uint p1) { return S(""); }
-  public static IntPtr Module_toString__SWIG_2(HandleRef p0) { return S(""); }
   public static IntPtr Module_type(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Module_version(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr moduleByGuid(string p0) { return IntPtr.Zero; }
   public static IntPtr ModuleType_ALL() { return EnumValue.Named(typeof(ModuleType.ModuleType_ENUM), "ALL_VAL"); }
   public static uint ModuleType_constantCount() { return EnumValue.Count(typeof(ModuleType.ModuleType_ENUM)); }
   public static IntPtr ModuleType_DIAG() { return EnumValue.Named(typeof(ModuleType.ModuleType_ENUM), "DIAG_VAL"); }
@@ -971,38 +735,18 @@ partial class asapicsharpPINVOKE {
   public static IntPtr ModuleType_toString(HandleRef p0) { return EnumValue.NameOf(p0); }
   public static IntPtr ModuleTypeUpcast(IntPtr p0) { return p0; }
   public static IntPtr ModuleUpcast(IntPtr p0) { return p0; }
-  public static uint MultiPassTestRun_completedPasses(HandleRef p0) { return 0; }
-  public static uint MultiPassTestRun_currentPass(HandleRef p0) { return 0; }
-  public static uint MultiPassTestRun_endTimeForPass(HandleRef p0, uint p1) { return 0; }
-  public static uint MultiPassTestRun_errorCountForPass(HandleRef p0, uint p1) { return 0; }
   public static uint MultiPassTestRun_estimatedTimeLeftForPass(HandleRef p0, uint p1) { return 0; }
   public static IntPtr MultiPassTestRun_eventAtForPass(HandleRef p0, uint p1, uint p2) { return IntPtr.Zero; }
   public static uint MultiPassTestRun_eventCountForPass(HandleRef p0, uint p1) { return 0; }
   public static uint MultiPassTestRun_getElapsedTime(HandleRef p0) { return 0; }
-  public static IntPtr MultiPassTestRun_getErrorCode(HandleRef p0) { return S(""); }
   public static bool MultiPassTestRun_hasEventForPass(HandleRef p0, uint p1) { return false; }
-  public static bool MultiPassTestRun_isPassCompleted(HandleRef p0, uint p1) { return false; }
-  public static bool MultiPassTestRun_isPassInProgress(HandleRef p0, uint p1) { return false; }
-  public static bool MultiPassTestRun_isPassNotStarted(HandleRef p0, uint p1) { return false; }
-  public static uint MultiPassTestRun_overallPercentComplete(HandleRef p0) { return 0; }
-  public static IntPtr MultiPassTestRun_overallResult(HandleRef p0) { return IntPtr.Zero; }
-  public static uint MultiPassTestRun_passes(HandleRef p0) { return 0; }
-  public static uint MultiPassTestRun_percentCompleteForPass(HandleRef p0, uint p1) { return 0; }
-  public static IntPtr MultiPassTestRun_progressInformationForPass(HandleRef p0, uint p1) { return S(""); }
   public static IntPtr MultiPassTestRun_removeNextEventForPass(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static IntPtr MultiPassTestRun_resultForPass(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static void MultiPassTestRun_setErrorCode(HandleRef p0, string p1) { }
-  public static uint MultiPassTestRun_startTimeForPass(HandleRef p0, uint p1) { return 0; }
-  public static IntPtr MultiPassTestRun_stateForPass(HandleRef p0, uint p1) { return IntPtr.Zero; }
   public static IntPtr MultiPassTestRun_testResultType(HandleRef p0, uint p1) { return IntPtr.Zero; }
   public static uint MultiPassTestRun_testResultTypeCount(HandleRef p0) { return 0; }
   public static uint MultiPassTestRun_testResultTypeOccurrences(HandleRef p0, uint p1) { return 0; }
-  public static IntPtr MultiPassTestRun_testRunSpec(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr MultiPassTestRun_toString__SWIG_0(HandleRef p0, uint p1, bool p2) { return S(""); }
   public static IntPtr MultiPassTestRun_toString__SWIG_1(HandleRef p0, uint p1) { return S(""); }
-  public static IntPtr MultiPassTestRun_toString__SWIG_2(HandleRef p0) { return S(""); }
   public static IntPtr new_Alert__SWIG_0(HandleRef p0) { return New("Alert"); }
-  public static IntPtr new_Alert__SWIG_1(HandleRef p0) { return New("Alert"); }
   public static IntPtr new_AlertList__SWIG_0() { return New("AlertList"); }
   public static IntPtr new_AlertList__SWIG_1(HandleRef p0) { return New("AlertList"); }
   public static IntPtr new_AlertLog(HandleRef p0) { return New("AlertLog"); }
@@ -1016,35 +760,19 @@ partial class asapicsharpPINVOKE {
   public static IntPtr new_BenchmarkToRun__SWIG_0() { return New("BenchmarkToRun"); }
   public static IntPtr new_BenchmarkToRun__SWIG_1(HandleRef p0, HandleRef p1, bool p2) { return New("BenchmarkToRun"); }
   public static IntPtr new_BenchmarkToRun__SWIG_2(HandleRef p0) { return New("BenchmarkToRun"); }
-  public static IntPtr new_Categorizer__SWIG_0(string p0, HandleRef p1) { return New("Categorizer"); }
-  public static IntPtr new_Categorizer__SWIG_1(string p0) { return New("Categorizer"); }
-  public static IntPtr new_Categorizer__SWIG_2(string p0, string p1, HandleRef p2, string p3, string p4) { return New("Categorizer"); }
-  public static IntPtr new_Categorizer__SWIG_3(string p0, string p1, HandleRef p2, string p3) { return New("Categorizer"); }
-  public static IntPtr new_Categorizer__SWIG_4(string p0, string p1, HandleRef p2) { return New("Categorizer"); }
-  public static IntPtr new_Categorizer__SWIG_5(string p0, string p1) { return New("Categorizer"); }
-  public static IntPtr new_Categorizer__SWIG_6(HandleRef p0) { return New("Categorizer"); }
-  public static IntPtr new_CategoryNode(HandleRef p0) { return New("CategoryNode"); }
   public static IntPtr new_DataType__SWIG_0(int p0) { return EnumValue.Of(typeof(DataType.DataType_ENUM), p0); }
   public static IntPtr new_DataType__SWIG_1(HandleRef p0) { return EnumValue.Copy(p0); }
-  public static IntPtr new_DateTime__SWIG_0(int p0) { return New("DateTime"); }
-  public static IntPtr new_DateTime__SWIG_1() { return New("DateTime"); }
-  public static IntPtr new_DateTime__SWIG_2(HandleRef p0) { return New("DateTime"); }
   public static IntPtr new_Device__SWIG_0() { return New("Device"); }
-  public static IntPtr new_Device__SWIG_1(HandleRef p0) { return New("Device"); }
-  public static IntPtr new_Device__SWIG_2(HandleRef p0) { return New("Device"); }
   public static IntPtr new_DeviceAdded__SWIG_0() { return New("DeviceAdded"); }
   public static IntPtr new_DeviceAdded__SWIG_1(HandleRef p0) { return New("DeviceAdded"); }
   public static IntPtr new_DeviceCapability__SWIG_0(int p0) { return EnumValue.Of(typeof(DeviceCapability.DeviceCapability_ENUM), p0); }
-  public static IntPtr new_DeviceCapability__SWIG_1(HandleRef p0) { return EnumValue.Copy(p0); }
   public static IntPtr new_DeviceCapability__SWIG_2(HandleRef p0) { return New("DeviceCapability"); }
-  public static IntPtr new_DeviceCapability__SWIG_3(string p0) { return EnumValue.ByName(typeof(DeviceCapability.DeviceCapability_ENUM), p0, true); }
   public static IntPtr new_DeviceChanged__SWIG_0() { return New("DeviceChanged"); }
   public static IntPtr new_DeviceChanged__SWIG_1(HandleRef p0) { return New("DeviceChanged"); }
   public static IntPtr new_DeviceMatch__SWIG_0() { return New("DeviceMatch"); }
   public static IntPtr new_DeviceMatch__SWIG_1(HandleRef p0) { return New("DeviceMatch"); }
   public static IntPtr new_DeviceMoved__SWIG_0() { return New("DeviceMoved"); }
   public static IntPtr new_DeviceMoved__SWIG_1(HandleRef p0) { return New("DeviceMoved"); }
-  public static IntPtr new_DeviceNode(HandleRef p0) { return New("DeviceNode"); }
   public static IntPtr new_DeviceObserver__SWIG_0() { return NativeHeap.Ptr(new DirectorObject("DeviceObserver")); }
   public static IntPtr new_DeviceObserver__SWIG_1(HandleRef p0) { return NativeHeap.Ptr(new DirectorObject("DeviceObserver")); }
   public static IntPtr new_DeviceProperty(HandleRef p0) { return New("DeviceProperty"); }
@@ -1057,11 +785,8 @@ partial class asapicsharpPINVOKE {
   public static IntPtr new_DeviceToTest__SWIG_2(HandleRef p0) { return New("DeviceToTest"); }
   public static IntPtr new_DiagLog__SWIG_0() { return New("DiagLog"); }
   public static IntPtr new_DiagLog__SWIG_1(HandleRef p0) { return New("DiagLog"); }
-  public static IntPtr new_Diff__SWIG_0() { return New("Diff"); }
-  public static IntPtr new_Diff__SWIG_1(HandleRef p0) { return New("Diff"); }
   public static IntPtr new_EnumerationObserver__SWIG_0() { return NativeHeap.Ptr(new DirectorObject("EnumerationObserver")); }
   public static IntPtr new_EnumerationObserver__SWIG_1(HandleRef p0) { return NativeHeap.Ptr(new DirectorObject("EnumerationObserver")); }
-  public static IntPtr new_EventDataStore() { return New("EventDataStore"); }
   public static IntPtr new_EventType__SWIG_0(int p0) { return EnumValue.Of(typeof(EventType.EventType_ENUM), p0); }
   public static IntPtr new_EventType__SWIG_1(HandleRef p0) { return EnumValue.Copy(p0); }
   public static IntPtr new_ExcludeTestMatch__SWIG_0() { return New("ExcludeTestMatch"); }
@@ -1073,8 +798,6 @@ partial class asapicsharpPINVOKE {
   public static IntPtr new_GenericDeviceRemoved__SWIG_0() { return New("GenericDeviceRemoved"); }
   public static IntPtr new_GenericDeviceRemoved__SWIG_1(HandleRef p0) { return New("GenericDeviceRemoved"); }
   public static IntPtr new_HelpNode__SWIG_0() { return New("HelpNode"); }
-  public static IntPtr new_HelpNode__SWIG_1(HandleRef p0) { return New("HelpNode"); }
-  public static IntPtr new_HelpProvider() { return New("HelpProvider"); }
   public static IntPtr new_ICategoryHandler__SWIG_0() { return NativeHeap.Ptr(new DirectorObject("ICategoryHandler")); }
   public static IntPtr new_ICategoryHandler__SWIG_1(HandleRef p0) { return NativeHeap.Ptr(new DirectorObject("ICategoryHandler")); }
   public static IntPtr new_IDeviceChange__SWIG_0() { return New("IDeviceChange"); }
@@ -1090,14 +813,9 @@ partial class asapicsharpPINVOKE {
   public static IntPtr new_IPropertyChange__SWIG_1(HandleRef p0) { return New("IPropertyChange"); }
   public static IntPtr new_ISystemInformationChange__SWIG_0() { return New("ISystemInformationChange"); }
   public static IntPtr new_ISystemInformationChange__SWIG_1(HandleRef p0) { return New("ISystemInformationChange"); }
-  public static IntPtr new_MessageBox2__SWIG_0(HandleRef p0, string p1, uint p2, bool p3) { return NativeHeap.Ptr(new DirectorObject("MessageBox2")); }
-  public static IntPtr new_MessageBox2__SWIG_1(HandleRef p0, string p1, uint p2) { return NativeHeap.Ptr(new DirectorObject("MessageBox2")); }
   public static IntPtr new_MessageBox2Observer__SWIG_0() { return NativeHeap.Ptr(new DirectorObject("MessageBox2Observer")); }
   public static IntPtr new_MessageBox2Observer__SWIG_1(HandleRef p0) { return NativeHeap.Ptr(new DirectorObject("MessageBox2Observer")); }
   public static IntPtr new_MessageBox2Request__SWIG_0(HandleRef p0) { return New("MessageBox2Request"); }
-  public static IntPtr new_MessageBox2Request__SWIG_1(HandleRef p0) { return New("MessageBox2Request"); }
-  public static IntPtr new_MessageBox2Result__SWIG_0() { return New("MessageBox2Result"); }
-  public static IntPtr new_MessageBox2Result__SWIG_1(HandleRef p0) { return New("MessageBox2Result"); }
   public static IntPtr new_Module__SWIG_0() { return New("Module"); }
   public static IntPtr new_Module__SWIG_1(HandleRef p0) { return New("Module"); }
   public static IntPtr new_ModuleType__SWIG_0(int p0) { return EnumValue.Of(typeof(ModuleType.ModuleType_ENUM), p0); }
@@ -1118,15 +836,10 @@ partial class asapicsharpPINVOKE {
   public static IntPtr new_PropertyNode(HandleRef p0) { return New("PropertyNode"); }
   public static IntPtr new_PropertyObserver__SWIG_0() { return NativeHeap.Ptr(new DirectorObject("PropertyObserver")); }
   public static IntPtr new_PropertyObserver__SWIG_1(HandleRef p0) { return NativeHeap.Ptr(new DirectorObject("PropertyObserver")); }
-  public static IntPtr new_Script__SWIG_0() { return New("Script"); }
-  public static IntPtr new_Script__SWIG_1(HandleRef p0) { return New("Script"); }
   public static IntPtr new_ScriptElementDispatch__SWIG_0() { return New("ScriptElementDispatch"); }
   public static IntPtr new_ScriptElementDispatch__SWIG_1(HandleRef p0) { return New("ScriptElementDispatch"); }
   public static IntPtr new_ScriptObserver__SWIG_0() { return NativeHeap.Ptr(new DirectorObject("ScriptObserver")); }
   public static IntPtr new_ScriptObserver__SWIG_1(HandleRef p0) { return NativeHeap.Ptr(new DirectorObject("ScriptObserver")); }
-  public static IntPtr new_Snapshot__SWIG_0() { return New("Snapshot"); }
-  public static IntPtr new_Snapshot__SWIG_1(HandleRef p0) { return New("Snapshot"); }
-  public static IntPtr new_SnapshotList__SWIG_0() { return New("SnapshotList"); }
   public static IntPtr new_SnapshotList__SWIG_1(HandleRef p0) { return New("SnapshotList"); }
   public static IntPtr new_Test__SWIG_0() { return New("Test"); }
   public static IntPtr new_Test__SWIG_1(HandleRef p0) { return New("Test"); }
@@ -1140,12 +853,9 @@ partial class asapicsharpPINVOKE {
   public static IntPtr new_TestParameterNotPresent__SWIG_1(HandleRef p0) { return New("TestParameterNotPresent"); }
   public static IntPtr new_TestResult__SWIG_0(int p0) { return EnumValue.Of(typeof(TestResult.TestResult_ENUM), p0); }
   public static IntPtr new_TestResult__SWIG_1(HandleRef p0) { return EnumValue.Copy(p0); }
-  public static IntPtr new_TestRunLog(HandleRef p0) { return New("TestRunLog"); }
   public static IntPtr new_TestRunObserver__SWIG_0() { return NativeHeap.Ptr(new DirectorObject("TestRunObserver")); }
   public static IntPtr new_TestRunObserver__SWIG_1(HandleRef p0) { return NativeHeap.Ptr(new DirectorObject("TestRunObserver")); }
   public static IntPtr new_TestRunResultLogList(HandleRef p0) { return New("TestRunResultLogList"); }
-  public static IntPtr new_TestRunSpec__SWIG_0(HandleRef p0, HandleRef p1) { return New("TestRunSpec"); }
-  public static IntPtr new_TestRunSpec__SWIG_1(HandleRef p0) { return New("TestRunSpec"); }
   public static IntPtr new_TestSet__SWIG_0(string p0, string p1, string p2, string p3, string p4) { return New("TestSet"); }
   public static IntPtr new_TestSet__SWIG_1(string p0, string p1, string p2, string p3) { return New("TestSet"); }
   public static IntPtr new_TestSet__SWIG_2(string p0, string p1, string p2) { return New("TestSet"); }
@@ -1153,24 +863,8 @@ partial class asapicsharpPINVOKE {
   public static IntPtr new_TestSet__SWIG_4(string p0) { return New("TestSet"); }
   public static IntPtr new_TestSet__SWIG_5() { return New("TestSet"); }
   public static IntPtr new_TestSet__SWIG_6(HandleRef p0) { return New("TestSet"); }
-  public static IntPtr nextBenchmark() { return IntPtr.Zero; }
-  public static IntPtr nextModule() { return IntPtr.Zero; }
-  public static IntPtr nextTest() { return IntPtr.Zero; }
   public static IntPtr nextTestRun() { return IntPtr.Zero; }
   public static uint numOfAllowedLanguages() { return 0; }
-  public static void openConnection__SWIG_0(string p0, bool p1) { }
-  public static void openConnection__SWIG_1(string p0) { }
-  public static void openConnection__SWIG_2() { }
-  public static void openConnectionAndEnumerate__SWIG_0(HandleRef p0, bool p1, bool p2, string p3, bool p4) { }
-  public static void openConnectionAndEnumerate__SWIG_1(HandleRef p0, bool p1, bool p2, string p3) { }
-  public static void openConnectionAndEnumerate__SWIG_2(HandleRef p0, bool p1, bool p2) { }
-  public static void openConnectionAndEnumerate__SWIG_3(HandleRef p0, bool p1) { }
-  public static void openConnectionAndEnumerate__SWIG_4(HandleRef p0) { }
-  public static void openConnectionAndEnumerate__SWIG_5() { }
-  public static bool openConnectionAndLoadCache__SWIG_0(string p0, bool p1, string p2, bool p3) { return false; }
-  public static bool openConnectionAndLoadCache__SWIG_1(string p0, bool p1, string p2) { return false; }
-  public static bool openConnectionAndLoadCache__SWIG_2(string p0, bool p1) { return false; }
-  public static bool openConnectionAndLoadCache__SWIG_3(string p0) { return false; }
   public static IntPtr optimalLanguage() { return S(""); }
   public static IntPtr ParameterSource_CLIENT() { return EnumValue.Named(typeof(ParameterSource.ParameterSource_ENUM), "CLIENT_VAL"); }
   public static uint ParameterSource_constantCount() { return EnumValue.Count(typeof(ParameterSource.ParameterSource_ENUM)); }
@@ -1185,11 +879,6 @@ partial class asapicsharpPINVOKE {
   public static IntPtr ParameterSource_stringValue(HandleRef p0) { return EnumValue.NameOf(p0); }
   public static IntPtr ParameterSource_toString(HandleRef p0) { return EnumValue.NameOf(p0); }
   public static IntPtr ParameterSourceUpcast(IntPtr p0) { return p0; }
-  public static bool pauseBackgroundSystemInformation() { return false; }
-  public static uint ProfilerDiffLog_numberOfChanges(HandleRef p0) { return 0; }
-  public static IntPtr ProfilerDiffLog_timeStamp(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr ProfilerDiffLogList_get(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static uint ProfilerDiffLogList_size(HandleRef p0) { return 0; }
   public static IntPtr PropertyCategory_ALL() { return EnumValue.Named(typeof(PropertyCategory.PropertyCategory_ENUM), "ALL_VAL"); }
   public static IntPtr PropertyCategory_ArchitectureVersion() { return EnumValue.Named(typeof(PropertyCategory.PropertyCategory_ENUM), "ArchitectureVersion_VAL"); }
   public static IntPtr PropertyCategory_ChildBusId() { return EnumValue.Named(typeof(PropertyCategory.PropertyCategory_ENUM), "ChildBusId_VAL"); }
@@ -1206,7 +895,6 @@ partial class asapicsharpPINVOKE {
   public static IntPtr PropertyCategory_Internal() { return EnumValue.Named(typeof(PropertyCategory.PropertyCategory_ENUM), "Internal_VAL"); }
   public static IntPtr PropertyCategory_INVALID() { return EnumValue.Named(typeof(PropertyCategory.PropertyCategory_ENUM), "INVALID_VAL"); }
   public static IntPtr PropertyCategory_Inventory() { return EnumValue.Named(typeof(PropertyCategory.PropertyCategory_ENUM), "Inventory_VAL"); }
-  public static bool PropertyCategory_isCapable(HandleRef p0, HandleRef p1) { return false; }
   public static IntPtr PropertyCategory_Key() { return EnumValue.Named(typeof(PropertyCategory.PropertyCategory_ENUM), "Key_VAL"); }
   public static IntPtr PropertyCategory_LinkInFromDevice() { return EnumValue.Named(typeof(PropertyCategory.PropertyCategory_ENUM), "LinkInFromDevice_VAL"); }
   public static IntPtr PropertyCategory_operatorAssign(HandleRef p0, HandleRef p1) { return IntPtr.Zero; }
@@ -1228,16 +916,9 @@ partial class asapicsharpPINVOKE {
   public static IntPtr PropertyCategory_toString(HandleRef p0) { return EnumValue.NameOf(p0); }
   public static IntPtr PropertyCategory_Volatile() { return EnumValue.Named(typeof(PropertyCategory.PropertyCategory_ENUM), "Volatile_VAL"); }
   public static IntPtr PropertyCategoryUpcast(IntPtr p0) { return p0; }
-  public static IntPtr PropertyChange_getTimeStamp(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr PropertyChange_getValueStr(HandleRef p0) { return S(""); }
   public static IntPtr PropertyChanged_newProperty(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr PropertyChanged_oldProperty(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr PropertyChangedUpcast(IntPtr p0) { return p0; }
-  public static IntPtr PropertyChangeLog_description(HandleRef p0) { return S(""); }
-  public static uint PropertyChangeLog_getChangeCount(HandleRef p0) { return 0; }
-  public static IntPtr PropertyChangeLog_getChangeId(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static IntPtr PropertyChangeLog_name(HandleRef p0) { return S(""); }
-  public static IntPtr PropertyChangeLog_propertyKey(HandleRef p0) { return S(""); }
   public static ulong PropertyChangeLog_testRunModificationId(HandleRef p0) { return 0; }
   public static IntPtr PropertyNode_description(HandleRef p0) { return S(""); }
   public static bool PropertyNode_dispatchToHandler(HandleRef p0, HandleRef p1) { return false; }
@@ -1255,90 +936,23 @@ partial class asapicsharpPINVOKE {
   public static void PropertyObserver_handlePropertyChanged(HandleRef p0, HandleRef p1, HandleRef p2) { }
   public static void PropertyObserver_handlePropertyChangedSwigExplicitPropertyObserver(HandleRef p0, HandleRef p1, HandleRef p2) { }
   public static void registerAuthenticationObserver(HandleRef p0) { }
-  public static void registerEnumerationObserver(HandleRef p0) { }
-  public static void registerPropertyObserver(HandleRef p0, string p1, string p2, HandleRef p3) { }
   public static void removeDiagLogAppender__SWIG_0(HandleRef p0) { }
   public static void removeDiagLogAppender__SWIG_1(HandleRef p0) { }
-  public static void requestSystemInformationRefresh__SWIG_0(HandleRef p0) { }
-  public static void requestSystemInformationRefresh__SWIG_1(HandleRef p0) { }
-  public static void requestSystemInformationRefresh__SWIG_2(HandleRef p0, string p1) { }
-  public static bool resumeBackgroundSystemInformation() { return false; }
-  public static IntPtr rootDevice() { return IntPtr.Zero; }
-  public static void Script_abort(HandleRef p0) { }
   public static void Script_aborted(HandleRef p0) { }
-  public static void Script_addHaltOnAllResultsExcept(HandleRef p0, HandleRef p1) { }
-  public static void Script_addHaltOnResult(HandleRef p0, HandleRef p1) { }
-  public static void Script_addSkipDevicesOnResult(HandleRef p0, HandleRef p1) { }
-  public static void Script_append(HandleRef p0, HandleRef p1) { }
-  public static uint Script_beginningTimeStamp(HandleRef p0) { return 0; }
   public static void Script_checkResultConditions(HandleRef p0, HandleRef p1) { }
-  public static void Script_clearTestRunSpecs(HandleRef p0) { }
-  public static uint Script_currentPass(HandleRef p0) { return 0; }
-  public static IntPtr Script_description(HandleRef p0) { return S(""); }
-  public static bool Script_ejectOpticalsAtEnd(HandleRef p0) { return false; }
-  public static uint Script_elapsedTimeInSeconds(HandleRef p0) { return 0; }
-  public static uint Script_errorCount(HandleRef p0) { return 0; }
-  public static uint Script_errorLimit(HandleRef p0) { return 0; }
-  public static IntPtr Script_finalSummary(HandleRef p0) { return S(""); }
   public static IntPtr Script_getDevicesUsed(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr Script_getTestsUsed(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Script_getXmlScript(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Script_haltOnAllResultsExceptAtIndex(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static uint Script_haltOnAllResultsExceptCount(HandleRef p0) { return 0; }
-  public static IntPtr Script_haltOnResultAtIndex(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static uint Script_haltOnResultCount(HandleRef p0) { return 0; }
   public static bool Script_handleClear(HandleRef p0) { return false; }
-  public static void Script_insert(HandleRef p0, uint p1, HandleRef p2) { }
   public static bool Script_isParallelOrMinTimePerTest(HandleRef p0) { return false; }
-  public static bool Script_isTestRunning(HandleRef p0, HandleRef p1) { return false; }
-  public static void Script_loadFromFile(HandleRef p0, string p1) { }
   public static void Script_loadFromScript(HandleRef p0, HandleRef p1) { }
-  public static void Script_loadFromString(HandleRef p0, string p1) { }
-  public static uint Script_maxTimePerPassInSeconds(HandleRef p0) { return 0; }
-  public static uint Script_maxTimePerTestInSeconds(HandleRef p0) { return 0; }
   public static void Script_maxTimeReachs(HandleRef p0) { }
-  public static uint Script_minTimePerTestInSeconds(HandleRef p0) { return 0; }
-  public static bool Script_msgBoxSupported(HandleRef p0) { return false; }
-  public static IntPtr Script_multiPassTestRunAtIndex__SWIG_0(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static uint Script_multiPassTestRunCount(HandleRef p0) { return 0; }
-  public static IntPtr Script_name(HandleRef p0) { return S(""); }
   public static uint Script_NOT_SET_VALUE() { return 0; }
-  public static IntPtr Script_operatorAssign(HandleRef p0, HandleRef p1) { return IntPtr.Zero; }
-  public static uint Script_passes(HandleRef p0) { return 0; }
-  public static uint Script_percentComplete__SWIG_0(HandleRef p0, bool p1) { return 0; }
-  public static uint Script_percentComplete__SWIG_1(HandleRef p0) { return 0; }
-  public static IntPtr Script_productVersion(HandleRef p0) { return S(""); }
   public static bool Script_promptingEnabled(HandleRef p0) { return false; }
-  public static bool Script_referenceEquals(HandleRef p0, HandleRef p1) { return false; }
-  public static void Script_registerScriptObserver(HandleRef p0, HandleRef p1) { }
-  public static void Script_registerTestRunObserver(HandleRef p0, HandleRef p1) { }
-  public static void Script_remove(HandleRef p0, uint p1) { }
-  public static IntPtr Script_result(HandleRef p0) { return IntPtr.Zero; }
-  public static void Script_run(HandleRef p0) { }
   public static void Script_save(HandleRef p0, string p1) { }
   public static void Script_saveToString(HandleRef p0, HandleRef p1) { }
-  public static IntPtr Script_scriptVersion(HandleRef p0) { return S(""); }
   public static void Script_sendMissingItemMessages(HandleRef p0) { }
-  public static void Script_setDescription(HandleRef p0, string p1) { }
-  public static void Script_setEjectOpticalsAtEnd(HandleRef p0, bool p1) { }
-  public static void Script_setErrorLimit(HandleRef p0, uint p1) { }
-  public static void Script_setMaxTimePerPassInSeconds(HandleRef p0, uint p1) { }
-  public static void Script_setMaxTimePerTestInSeconds(HandleRef p0, uint p1) { }
-  public static void Script_setMinTimePerTestInSeconds(HandleRef p0, uint p1) { }
-  public static void Script_setMsgBoxSupported(HandleRef p0, bool p1) { }
-  public static void Script_setName(HandleRef p0, string p1) { }
-  public static void Script_setPasses(HandleRef p0, uint p1) { }
-  public static void Script_setProductVersion(HandleRef p0, string p1) { }
   public static void Script_setPrompting(HandleRef p0, HandleRef p1) { }
-  public static void Script_setScriptVersion(HandleRef p0, string p1) { }
   public static void Script_setStateManager(HandleRef p0, HandleRef p1) { }
-  public static IntPtr Script_skipDevicesOnResultAtIndex(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static uint Script_skipDevicesOnResultCount(HandleRef p0) { return 0; }
-  public static IntPtr Script_state(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Script_testRunSpecAtIndex(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static uint Script_testRunSpecCount(HandleRef p0) { return 0; }
-  public static void Script_unRegisterScriptObserver(HandleRef p0, HandleRef p1) { }
-  public static void Script_unRegisterTestRunObserver(HandleRef p0, HandleRef p1) { }
   public static int ScriptElement_classId(HandleRef p0) { return 0; }
   public static IntPtr ScriptElement_createXmlNode(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr ScriptElement_enumerateSystemObjects(HandleRef p0) { return IntPtr.Zero; }
@@ -1358,13 +972,6 @@ partial class asapicsharpPINVOKE {
   public static IntPtr ScriptletCategory_HEALTH() { return EnumValue.Named(typeof(ScriptletCategory.ScriptletCategory_ENUM), "HEALTH_VAL"); }
   public static IntPtr ScriptletCategory_SECURITY() { return EnumValue.Named(typeof(ScriptletCategory.ScriptletCategory_ENUM), "SECURITY_VAL"); }
   public static IntPtr ScriptletCategory_toString(HandleRef p0) { return EnumValue.NameOf(p0); }
-  public static IntPtr ScriptletLog_category(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr ScriptletLog_key(HandleRef p0) { return S(""); }
-  public static IntPtr ScriptletLog_result(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr ScriptletLog_status(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr ScriptletLog_timeStamp(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr ScriptletLogList_get(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static uint ScriptletLogList_size(HandleRef p0) { return 0; }
   public static IntPtr ScriptletStatus_ALL() { return EnumValue.Named(typeof(ScriptletStatus.ScriptletStatus_ENUM), "ALL_VAL"); }
   public static IntPtr ScriptletStatus_ATTENTION() { return EnumValue.Named(typeof(ScriptletStatus.ScriptletStatus_ENUM), "ATTENTION_VAL"); }
   public static uint ScriptletStatus_constantCount() { return EnumValue.Count(typeof(ScriptletStatus.ScriptletStatus_ENUM)); }
@@ -1374,13 +981,6 @@ partial class asapicsharpPINVOKE {
   public static IntPtr ScriptletStatus_getConstantByString(string p0) { return EnumValue.ByName(typeof(ScriptletStatus.ScriptletStatus_ENUM), p0, true); }
   public static IntPtr ScriptletStatus_PASS() { return EnumValue.Named(typeof(ScriptletStatus.ScriptletStatus_ENUM), "PASS_VAL"); }
   public static IntPtr ScriptletStatus_toString(HandleRef p0) { return EnumValue.NameOf(p0); }
-  public static IntPtr ScriptLog_name(HandleRef p0) { return S(""); }
-  public static IntPtr ScriptLog_result(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr ScriptLog_testRunLogAtIndex(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static uint ScriptLog_testRunLogCount(HandleRef p0) { return 0; }
-  public static IntPtr ScriptLog_timeStamp(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr ScriptLogList_get(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static uint ScriptLogList_size(HandleRef p0) { return 0; }
   public static void ScriptObserver_director_connect(HandleRef p0, ScriptObserver.SwigDelegateScriptObserver_0 p1, ScriptObserver.SwigDelegateScriptObserver_1 p2, ScriptObserver.SwigDelegateScriptObserver_2 p3, ScriptObserver.SwigDelegateScriptObserver_3 p4, ScriptObserver.SwigDelegateScriptObserver_4 p5, ScriptObserver.SwigDelegateScriptObserver_5 p6, ScriptObserver.SwigDelegateScriptObserver_6 p7, ScriptObserver.SwigDelegateScriptObserver_7 p8, ScriptObserver.SwigDelegateScriptObserver_8 p9, ScriptObserver.SwigDelegateScriptObserver_9 p10, ScriptObserver.SwigDelegateScriptObserver_10 p11, ScriptObserver.SwigDelegateScriptObserver_11 p12, ScriptObserver.SwigDelegateScriptObserver_12 p13) { DirectorObject.Connect(p0, p1, p2, p3, p4, p5, p6, p7, p8, p9, p10, p11, p12, p13); }
   public static void ScriptObserver_handleEngineShutDown(HandleRef p0, HandleRef p1) { }
   public static void ScriptObserver_handleEngineShutDownSwigExplicitScriptObserver(HandleRef p0, HandleRef p1) { }
@@ -1408,15 +1008,6 @@ partial class asapicsharpPINVOKE {
   public static void ScriptObserver_handleScriptStartSwigExplicitScriptObserver(HandleRef p0, HandleRef p1) { }
   public static void ScriptObserver_handleTestProgressMessage(HandleRef p0, HandleRef p1) { }
   public static void ScriptObserver_handleTestProgressMessageSwigExplicitScriptObserver(HandleRef p0, HandleRef p1) { }
-  public static void ScriptRunner_abort(HandleRef p0) { }
-  public static bool ScriptRunner_areTestsRunning(HandleRef p0) { return false; }
-  public static void ScriptRunner_clear__SWIG_0(HandleRef p0, bool p1) { }
-  public static void ScriptRunner_clear__SWIG_1(HandleRef p0) { }
-  public static IntPtr ScriptRunner_currentScript(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr ScriptRunner_instance() { return IntPtr.Zero; }
-  public static void ScriptRunner_runScript__SWIG_0(HandleRef p0) { }
-  public static void ScriptRunner_runScript__SWIG_1(HandleRef p0, HandleRef p1) { }
-  public static void ScriptRunner_setScript(HandleRef p0, HandleRef p1) { }
   public static bool ScriptSystemObject_canAssociateWith(HandleRef p0, HandleRef p1) { return false; }
   public static bool ScriptSystemObject_canAssociateWithDefault(HandleRef p0, HandleRef p1) { return false; }
   public static int ScriptSystemObject_classId(HandleRef p0) { return 0; }
@@ -1435,49 +1026,22 @@ partial class asapicsharpPINVOKE {
   public static IntPtr ScriptTestSetting_toString(HandleRef p0) { return S(""); }
   public static IntPtr ScriptTestSetting_value(HandleRef p0) { return S(""); }
   public static void setInternetAccessAllowed(bool p0) { }
-  public static void setLocale(HandleRef p0) { }
   public static void setSeparateProcess(bool p0) { }
   public static void setServer(string p0, ushort p1) { }
   public static void setUserDefaultLang(HandleRef p0) { }
-  public static IntPtr Snapshot_deviceAtIndex(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static uint Snapshot_deviceCount(HandleRef p0) { return 0; }
-  public static IntPtr Snapshot_locale(HandleRef p0) { return IntPtr.Zero; }
-  public static void Snapshot_remove(HandleRef p0) { }
-  public static void Snapshot_save(HandleRef p0) { }
-  public static IntPtr Snapshot_timeStamp(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr SnapshotList_get(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static uint SnapshotList_size(HandleRef p0) { return 0; }
   public static bool stopEngine__SWIG_0(string p0) { return false; }
   public static bool stopEngine__SWIG_1() { return false; }
   public static void stopTestRuns(HandleRef p0) { }
   public static bool Test_createsOwnGUI(HandleRef p0) { return false; }
   public static IntPtr Test_customerErrorCode(HandleRef p0) { return S(""); }
-  public static IntPtr Test_deviceCapabilitiesSupported(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr Test_disabledOperatingSystems(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Test_firstDevice(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr Test_firstParameter(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr Test_getImp(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Test_guid(HandleRef p0) { return S(""); }
-  public static IntPtr Test_helpConcept(HandleRef p0) { return S(""); }
-  public static bool Test_isDestructive(HandleRef p0) { return false; }
-  public static bool Test_isEnabled(HandleRef p0) { return false; }
-  public static bool Test_isInteractive(HandleRef p0) { return false; }
-  public static IntPtr Test_keyInModule(HandleRef p0) { return S(""); }
-  public static IntPtr Test_localizedDescription(HandleRef p0) { return S(""); }
-  public static IntPtr Test_localizedName(HandleRef p0) { return S(""); }
-  public static IntPtr Test_module(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr Test_nextDevice(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr Test_nextParameter(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr Test_parameter(HandleRef p0, string p1) { return IntPtr.Zero; }
   public static bool Test_supportsParallelTesting(HandleRef p0) { return false; }
-  public static IntPtr Test_tip(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static uint Test_tipCount(HandleRef p0) { return 0; }
   public static IntPtr Test_toString__SWIG_0(HandleRef p0, uint p1, bool p2) { return S(""); }
   public static IntPtr Test_toString__SWIG_1(HandleRef p0, uint p1) { return S(""); }
-  public static IntPtr Test_toString__SWIG_2(HandleRef p0) { return S(""); }
-  public static int Test_type(HandleRef p0) { return 0; }
-  public static IntPtr testByGuid(string p0) { return IntPtr.Zero; }
-  public static IntPtr testByModuleGuidAndTestKey(string p0, string p1) { return IntPtr.Zero; }
   public static IntPtr TestMatch_capabilities(HandleRef p0) { return S(""); }
   public static int TestMatch_classId(HandleRef p0) { return 0; }
   public static IntPtr TestMatch_createFromXmlNode(HandleRef p0) { return IntPtr.Zero; }
@@ -1593,22 +1157,8 @@ partial class asapicsharpPINVOKE {
   public static IntPtr TestResult_USERABORTED() { return EnumValue.Named(typeof(TestResult.TestResult_ENUM), "USERABORTED_VAL"); }
   public static int TestResult_value(HandleRef p0) { return 0; }
   public static IntPtr TestResult_WARN() { return EnumValue.Named(typeof(TestResult.TestResult_ENUM), "WARN_VAL"); }
-  public static uint TestRunInfo_percentComplete(HandleRef p0) { return 0; }
-  public static IntPtr TestRunInfo_progressInformation(HandleRef p0) { return S(""); }
-  public static IntPtr TestRunInfo_result(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr TestRunInfo_test(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr TestRunLog_deviceGuid(HandleRef p0) { return S(""); }
-  public static IntPtr TestRunLog_deviceName(HandleRef p0) { return S(""); }
-  public static IntPtr TestRunLog_deviceType(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr TestRunLog_errorCode(HandleRef p0) { return S(""); }
-  public static IntPtr TestRunLog_getPropertyChangeLog(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static uint TestRunLog_propertiesChangedCount(HandleRef p0) { return 0; }
-  public static IntPtr TestRunLog_result(HandleRef p0) { return IntPtr.Zero; }
-  public static IntPtr TestRunLog_testGuid(HandleRef p0) { return S(""); }
-  public static IntPtr TestRunLog_testName(HandleRef p0) { return S(""); }
   public static IntPtr TestRunLog_testRunEventLogAtIndex(HandleRef p0, uint p1) { return IntPtr.Zero; }
   public static uint TestRunLog_testRunEventLogCount(HandleRef p0) { return 0; }
-  public static IntPtr TestRunLog_timeStamp(HandleRef p0) { return IntPtr.Zero; }
   public static void TestRunObserver_director_connect(HandleRef p0, TestRunObserver.SwigDelegateTestRunObserver_0 p1, TestRunObserver.SwigDelegateTestRunObserver_1 p2, TestRunObserver.SwigDelegateTestRunObserver_2 p3, TestRunObserver.SwigDelegateTestRunObserver_3 p4, TestRunObserver.SwigDelegateTestRunObserver_4 p5, TestRunObserver.SwigDelegateTestRunObserver_5 p6, TestRunObserver.SwigDelegateTestRunObserver_6 p7, TestRunObserver.SwigDelegateTestRunObserver_7 p8, TestRunObserver.SwigDelegateTestRunObserver_8 p9) { DirectorObject.Connect(p0, p1, p2, p3, p4, p5, p6, p7, p8, p9); }
   public static void TestRunObserver_handleTestAborted(HandleRef p0, HandleRef p1) { }
   public static void TestRunObserver_handleTestAbortedSwigExplicitTestRunObserver(HandleRef p0, HandleRef p1) { }
@@ -1628,35 +1178,14 @@ partial class asapicsharpPINVOKE {
   public static void TestRunObserver_handleTestProgressMessageSwigExplicitTestRunObserver(HandleRef p0, HandleRef p1) { }
   public static void TestRunObserver_handleTestStart(HandleRef p0, HandleRef p1) { }
   public static void TestRunObserver_handleTestStartSwigExplicitTestRunObserver(HandleRef p0, HandleRef p1) { }
-  public static IntPtr TestRunResultLogList_testRunLogAtIndex(HandleRef p0, uint p1) { return IntPtr.Zero; }
-  public static uint TestRunResultLogList_testRunLogCount(HandleRef p0) { return 0; }
-  public static void TestRunSpec_applyMaxTime(HandleRef p0, uint p1) { }
-  public static void TestRunSpec_applyMinTime(HandleRef p0, uint p1) { }
   public static void TestRunSpec_applyPromptingEnabled(HandleRef p0, bool p1) { }
   public static void TestRunSpec_applySetting(HandleRef p0, HandleRef p1) { }
-  public static void TestRunSpec_clearTestRunObservers(HandleRef p0) { }
-  public static IntPtr TestRunSpec_device(HandleRef p0) { return IntPtr.Zero; }
-  public static bool TestRunSpec_enabled(HandleRef p0) { return false; }
-  public static uint TestRunSpec_errorLimit(HandleRef p0) { return 0; }
-  public static uint TestRunSpec_idInScript(HandleRef p0) { return 0; }
-  public static uint TestRunSpec_indexInScript(HandleRef p0) { return 0; }
-  public static bool TestRunSpec_isParallel(HandleRef p0) { return false; }
-  public static uint TestRunSpec_maxTime(HandleRef p0) { return 0; }
-  public static bool TestRunSpec_messageBoxSupported(HandleRef p0) { return false; }
-  public static uint TestRunSpec_minTime(HandleRef p0) { return 0; }
-  public static IntPtr TestRunSpec_multiPassTestRun(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr TestRunSpec_parameter(HandleRef p0, string p1) { return IntPtr.Zero; }
   public static IntPtr TestRunSpec_parameterAtIndex(HandleRef p0, uint p1) { return IntPtr.Zero; }
   public static uint TestRunSpec_parameterCount(HandleRef p0) { return 0; }
-  public static void TestRunSpec_registerTestRunObserver(HandleRef p0, HandleRef p1) { }
   public static void TestRunSpec_removeParameter(HandleRef p0, HandleRef p1) { }
-  public static void TestRunSpec_setEnabled(HandleRef p0, bool p1) { }
-  public static void TestRunSpec_setErrorLimit(HandleRef p0, uint p1) { }
-  public static void TestRunSpec_setIsParallel(HandleRef p0, bool p1) { }
-  public static void TestRunSpec_setMessageBoxSupported(HandleRef p0, bool p1) { }
   public static void TestRunSpec_setParameter(HandleRef p0, HandleRef p1, HandleRef p2) { }
   public static void TestRunSpec_setStateManager(HandleRef p0, HandleRef p1) { }
-  public static IntPtr TestRunSpec_test(HandleRef p0) { return IntPtr.Zero; }
   public static bool TestRunSpec_testHasSetting(HandleRef p0, string p1) { return false; }
   public static int TestSet_classId(HandleRef p0) { return 0; }
   public static IntPtr TestSet_createFromXmlNode(HandleRef p0) { return IntPtr.Zero; }
@@ -1684,10 +1213,6 @@ partial class asapicsharpPINVOKE {
   public static void TestSet_viewAssociations(HandleRef p0, HandleRef p1) { }
   public static IntPtr TestSetUpcast(IntPtr p0) { return p0; }
   public static IntPtr TestUpcast(IntPtr p0) { return p0; }
-  public static IntPtr Tip_extended_text(HandleRef p0) { return S(""); }
-  public static IntPtr Tip_text(HandleRef p0) { return S(""); }
-  public static IntPtr Tip_title(HandleRef p0) { return S(""); }
-  public static IntPtr Tip_type(HandleRef p0) { return IntPtr.Zero; }
   public static IntPtr TipType_APP_LAUNCHER_AND_REFRESH_SYSINFO_TIP() { return EnumValue.Named(typeof(TipType.TipType_ENUM), "APP_LAUNCHER_AND_REFRESH_SYSINFO_TIP_VAL"); }
   public static IntPtr TipType_APP_LAUNCHER_TIP() { return EnumValue.Named(typeof(TipType.TipType_ENUM), "APP_LAUNCHER_TIP_VAL"); }
   public static IntPtr TipType_DEV_PROP_PAGE_LAUNCHER_TIP() { return EnumValue.Named(typeof(TipType.TipType_ENUM), "DEV_PROP_PAGE_LAUNCHER_TIP_VAL"); }
@@ -1716,21 +1241,10 @@ partial class asapicsharpPINVOKE {
   public static int UIElementNode_type(HandleRef p0) { return 0; }
   public static IntPtr UIElementNodeUpcast(IntPtr p0) { return p0; }
   public static void unregisterAuthenticationObserver(HandleRef p0) { }
-  public static void unregisterEnumerationObserver(HandleRef p0) { }
-  public static void unRegisterPropertyObserver(HandleRef p0) { }
   public static bool useNFRelay() { return false; }
   public static bool utilizeNFCA() { return false; }
   public static uint VALUE_NOT_SET() { return 0; }
   public static IntPtr VALUE_NOT_SET_STRING() { return S(""); }
-  public static bool Value_toBool(HandleRef p0) { return false; }
-  public static IntPtr Value_toString(HandleRef p0) { return S(""); }
-  public static uint Version_buildid(HandleRef p0) { return 0; }
-  public static IntPtr Version_engineVersion() { return IntPtr.Zero; }
-  public static uint Version_major(HandleRef p0) { return 0; }
-  public static uint Version_minor(HandleRef p0) { return 0; }
-  public static uint Version_revision(HandleRef p0) { return 0; }
-  public static bool waitForStart(uint p0) { return false; }
-  public static IntPtr XmlScript_getName(HandleRef p0) { return S(""); }
   public static IntPtr XmlScriptUpcast(IntPtr p0) { return p0; }
 }
 

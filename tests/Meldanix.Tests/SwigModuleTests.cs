@@ -211,11 +211,5 @@ namespace Meldanix.Tests
 			Assert.Equal( AlertType.AlertType_ENUM.AlertType_LASTVALUE, AlertType.getConstantByString( "NO_SUCH_TYPE" ).enumValue() );
 			Assert.True( AlertType.getConstantByString( "DRIVER_ISSUE" ).operatorEquals( AlertType.DRIVER_ISSUE() ) );
 		}
-
-		[Fact]
-		public void LicenceCheckRefuses()
-		{
-			Assert.ThrowsAny<Exception>( () => asapicsharp.checkAuthentication() );
-		}
 	}
 }

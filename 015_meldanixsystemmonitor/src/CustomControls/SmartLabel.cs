@@ -12,7 +12,7 @@ namespace meldanix.systemmonitor.CustomControls
     /// Label that can grow its height to fit wrapped text at its current width. When RightToLeft is
     /// Yes, it also inserts direction marks into its text.
     /// </summary>
-    class SmartLabel : Label
+    public class SmartLabel : Label
     {
         private bool autoSizeVertical;
         private bool rtlChanging;

@@ -197,11 +197,6 @@ namespace formsview.views.windows.main {
             set { this.Margin = value; }
         }
 
-        void meldanix.views.windows.main.IMainWindow.set_Bounds(System.Drawing.Rectangle bounds)
-        {
-            this.Bounds = bounds;
-        }
-
         System.Windows.Forms.FormStartPosition meldanix.views.windows.main.IMainWindow.StartPosition {
             get { return this.StartPosition; }
             set { this.StartPosition = value; }

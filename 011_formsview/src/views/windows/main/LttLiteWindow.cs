@@ -725,6 +725,7 @@ namespace formsview.views.windows.main
 
         Rectangle IMainWindow.Bounds
         {
+            get { return this.Bounds; }
             set
             {
                 this.Bounds = value;

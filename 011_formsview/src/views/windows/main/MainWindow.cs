@@ -205,11 +205,6 @@ namespace formsview.views.windows.main
             set { this.Margin = value; }
         }
 
-        void IMainWindow.set_Bounds(Rectangle value)
-        {
-            this.Bounds = value;
-        }
-
         FormStartPosition IMainWindow.StartPosition
         {
             get { return this.StartPosition; }

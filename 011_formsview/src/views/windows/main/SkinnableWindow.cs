@@ -946,6 +946,7 @@ namespace formsview.views.windows.main
 		}
 
 		Rectangle IMainWindow.Bounds {
+			get { return Bounds; }
 			set { Bounds = value; }
 		}
 

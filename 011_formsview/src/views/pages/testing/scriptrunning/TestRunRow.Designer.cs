@@ -239,5 +239,17 @@ namespace formsview.views.pages.testing.scriptrunning
 
         #endregion
         #endregion
+
+        private meldanix.views.custom.controls.DoubleBufferedTableLayoutPanel testRunningLayoutPanel;
+        private meldanix.views.custom.controls.SmartLabel testNameLabel;
+        private meldanix.views.custom.controls.SmartLabel progressMessageLabel;
+        private meldanix.views.custom.controls.SmartProgressBar progressBar;
+        private meldanix.views.custom.controls.SmartLabel percentageLabel;
+        private PictureBox progressImage;
+        private meldanix.views.custom.controls.DoubleBufferedTableLayoutPanel bodyTableLayoutPanel;
+        private meldanix.views.custom.controls.DoubleBufferedTableLayoutPanel multiPassLayoutPanel;
+        private meldanix.views.custom.controls.SmartLabel PassesLabel;
+        private PictureBox summaryInfoImage;
+        private meldanix.views.custom.controls.SmartLinkLabel summaryInfoLink;
     }
 }
