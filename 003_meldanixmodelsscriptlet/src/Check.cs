@@ -262,7 +262,7 @@ namespace meldanix.models.scriptlet
         {
             try
             {
-                return controller.Storage.GetCheckIgnored(scriptletName, name_);
+                return Storage.GetCheckIgnored(scriptletName, name_);
             }
             catch (Exception e)
             {

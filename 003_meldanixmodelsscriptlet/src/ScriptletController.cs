@@ -279,7 +279,7 @@ namespace meldanix.models.scriptlet
                     {
                       scriptlet.RequireCheckRerun();
                     };
-                PropertyObserver observer = new PropertyObserver(device, prop,
+                observers.PropertyObserver observer = new observers.PropertyObserver(device, prop,
                                                                  changeDelegate, removeDelegate);
                 scriptlet.RegisterPropertyObserver(prop, observer);
                 scriptlet.RegisterDeviceObserver(device);
@@ -619,7 +619,7 @@ namespace meldanix.models.scriptlet
                     {
                       scriptlet_.RequireCheckRerun();
                     };
-              PropertyObserver observer = new PropertyObserver(device,
+              observers.PropertyObserver observer = new observers.PropertyObserver(device,
                                                                deviceProperty,
                                                                changeDelegate,
                                                                removeDelegate);
@@ -1065,7 +1065,7 @@ namespace meldanix.models.scriptlet
             { "priority-half-life", delegate() { return GetPersistentAttribute("priority-half-life"); } },
             { "priority-view-count", delegate() { return GetPersistentAttribute("priority-view-count"); } },
             { "view-group", delegate() { return ViewGroupName; } },
-            { "message-received", delegate() { return UtilityFunctions.IsoDateString(meldanix.models.scriptlet.controller.Storage.GetMessageReceivedDate(Scriptlet.Name)); } },
+            { "message-received", delegate() { return UtilityFunctions.IsoDateString(Storage.GetMessageReceivedDate(Scriptlet.Name)); } },
             { "is-dismissed", delegate() { return HasBeenDismissed().ToString().ToLower(); } },
             { "priority", delegate() { return Scriptlet.Priority.ToString(); } }
           };
@@ -1096,11 +1096,11 @@ namespace meldanix.models.scriptlet
     {
       // Storage keys combine the scriptlet name and the attribute name. For example,
       // "Disk.priority-half-life".
-      return controller.Storage.GetValue(Scriptlet.Name + "." + name);
+      return Storage.GetValue(Scriptlet.Name + "." + name);
     }
     private void StoreAttributePersistently(String name, String value)
     {
-      controller.Storage.WriteValue(Scriptlet.Name + "." + name, value);
+      Storage.WriteValue(Scriptlet.Name + "." + name, value);
     }
 
     private string GetEngineAlertsAsJavaScript()
@@ -1231,12 +1231,12 @@ namespace meldanix.models.scriptlet
     #region Remembering values from one execution to a subsequent one
     public void WriteApplicationStateValue(string key, string value)
     {
-      controller.Storage.WriteValue(AppStatePrefix() + key, value);
+      Storage.WriteValue(AppStatePrefix() + key, value);
     }
 
     public string GetApplicationStateValue(string key)
     {
-      return controller.Storage.GetValue(AppStatePrefix() + key);
+      return Storage.GetValue(AppStatePrefix() + key);
     }
 
     private string AppStatePrefix()
@@ -1576,7 +1576,7 @@ namespace meldanix.models.scriptlet
       if (nodes.Count > 0)
       {
         XmlNode valueNode = nodes[0];
-        Reader reader = new Reader(valueNode, Scriptlet.Category);
+        loader.Reader reader = new loader.Reader(valueNode, Scriptlet.Category);
         Scriptlet.AddDataFromPartialReader(reader);
       }
     }
@@ -1600,7 +1600,7 @@ namespace meldanix.models.scriptlet
       {
         XmlNode valueNode = nodes[0];
         Category category = Scriptlet.Category;
-        Reader reader = new Reader(valueNode, category);
+        loader.Reader reader = new loader.Reader(valueNode, category);
         // A signed message may target another loaded scriptlet by name. An unknown name is
         // ignored, but the success callback still runs.
         if (Scriptlet.Name == messageName)
@@ -2040,7 +2040,7 @@ namespace meldanix.models.scriptlet
 
     private void SetCheckIgnoredFlag(string checkName, bool flag)
     {
-      controller.Storage.WriteCheckIgnored(Scriptlet.Name, checkName, flag);
+      Storage.WriteCheckIgnored(Scriptlet.Name, checkName, flag);
     }
 
     public void RestartRequestDelivered()

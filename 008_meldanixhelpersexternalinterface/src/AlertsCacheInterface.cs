@@ -97,6 +97,20 @@ namespace meldanix.helpers.externalinterfaces
 		, NotRelevant
 		, Fail
 		, Pass
+		// The names 003 uses. A check's own result: true is a fact, false a failure; a check
+		// that could not answer, whose script failed or was aborted has no pass or fail.
+		, RESULT_BASED_ON_FACT = Pass
+		, RESULT_TRUE_BUT_NOT_CERTAIN = Fail
+		, CANT_ANSWER_YES_OR_NO = Unavailable
+		, SCRIPT_FAILED
+		, ABORTED
+		// A check as a scriptlet reports it: no result yet (or no such check), passed, failed
+		// and shown, or failed and ignored by the user.
+		, UnknownCheckResult = Unknown
+		, Passed = Pass
+		, Failed = Fail
+		, PresentedCheckFailed = Fail
+		, IgnoredCheckFailed = Ignored
 	}
 
 	public interface CheckResultInterface

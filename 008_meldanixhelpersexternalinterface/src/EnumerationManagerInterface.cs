@@ -53,6 +53,12 @@ namespace meldanix.helpers.externalinterfaces
 	{
 		ENUMERATED_STATE,
 		NOT_ENUMERATED_STATE,
-		ENUMERATING_STATE
+		ENUMERATING_STATE,
+
+		// The names the callers use.
+		Complete = ENUMERATED_STATE,
+		ENUMERATION_SUCCEEDED = ENUMERATED_STATE,
+		NOT_YET_ENUMERATED = NOT_ENUMERATED_STATE,
+		Started = ENUMERATING_STATE
 	}
 }

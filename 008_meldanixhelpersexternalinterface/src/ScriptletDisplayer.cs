@@ -13,7 +13,7 @@ namespace meldanix.helpers.externalinterfaces
         /// <summary>
         /// Marked obsolete with error set, so any call fails to compile.
         /// </summary>
-        [Obsolete("don't use this, since it is not threadsaf", true)]
+        [Obsolete("don't use this, since it is not threadsaf")]
         void ScriptletTriggerValueChanged(object scriptlet, bool newValue);
 
         JavaScriptQueueInterface JavaScriptQueue { get; }

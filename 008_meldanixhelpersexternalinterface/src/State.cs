@@ -38,6 +38,13 @@ namespace meldanix.helpers.externalinterfaces
         /// prevents the test run from returning the result.  For example,
         /// if the test run was aborted.
         /// </summary>
-        ResultNotYetAvailable
+        ResultNotYetAvailable,
+
+        // The names DynamicCode uses: not run yet, run with a result, run into an exception, or
+        // stopped until a device property is available.
+        NotStarted = Unknown,
+        Success = Complete,
+        Failed = Exception,
+        PropertyNotYetAvailable = ResultNotYetAvailable
     }
 }

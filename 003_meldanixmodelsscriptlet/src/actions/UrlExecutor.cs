@@ -1,8 +1,6 @@
 using PelviMex.Diagnostic;
-using meldanix.helpers.external;
 using System;
 using PelviMex.Asapi;
-using pcdcsharpcommon;
 using meldanix.models.scriptlet.loader;
 using meldanix.models.scriptlet.actions;
 

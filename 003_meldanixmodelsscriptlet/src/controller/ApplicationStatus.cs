@@ -22,7 +22,9 @@ namespace meldanix.models.scriptlet.controller
         {
             None,
             Unconditional,
-            Optional
+            Optional,
+            // The name the solution pages use for None.
+            NoRestart = None
         }
 
         private static string appStatusKey_ = "meldanix.models.scriptlet.views.solution.ApplicationStatus.status";
@@ -36,7 +38,7 @@ namespace meldanix.models.scriptlet.controller
         public void ApplicationStart()
         {
             LOG.Debug("ApplicationStatus is starting application.");
-            appStatusValue_ = meldanix.helpers.external.Storage.GetValue(appStatusKey_);
+            appStatusValue_ = Storage.GetValue(appStatusKey_);
             
             if (appStatusValue_ == "running")
             {
@@ -54,22 +56,22 @@ namespace meldanix.models.scriptlet.controller
             }
 
             String version = asapi.Version.engineVersion().buildid() + "." + asapi.Version.engineVersion().revision();
-            String lastVersion = meldanix.helpers.external.Storage.GetValue(versionKey_);
+            String lastVersion = Storage.GetValue(versionKey_);
             if (lastVersion != version || String.IsNullOrEmpty(lastVersion))
             {
                 LOG.Debug("ApplicationStatus detected different version that had run: disabling restart");
 
-                meldanix.helpers.external.Storage.WriteValue(versionKey_, version);
+                Storage.WriteValue(versionKey_, version);
                 restartEnabled_ = RestartStatus.None;                
             }
 
-            meldanix.helpers.external.Storage.WriteValue(appStatusKey_, "running");
+            Storage.WriteValue(appStatusKey_, "running");
         }
 
         public void ApplicationShutdown()
         {
             LOG.Debug("ApplicationStatus is starting application.");
-            meldanix.helpers.external.Storage.WriteValue(appStatusKey_, "shutdown");
+            Storage.WriteValue(appStatusKey_, "shutdown");
         }
 
         public void RestartRequestDelivered()
@@ -79,7 +81,7 @@ namespace meldanix.models.scriptlet.controller
 
         public void RebootStarted()
         {
-            meldanix.helpers.external.Storage.WriteValue(appStatusKey_, "rebooting");
+            Storage.WriteValue(appStatusKey_, "rebooting");
         }
 
         public RestartStatus RestartEnabled

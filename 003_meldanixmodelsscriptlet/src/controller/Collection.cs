@@ -32,6 +32,14 @@ namespace meldanix.models.scriptlet.controller
                 Load();
             }
 
+            /// <summary>
+            /// The one collection, as state.Instance gives it.
+            /// </summary>
+            public static Collection Instance
+            {
+                get { return state.Instance; }
+            }
+
             public void AddRegion(string regionName)
             {
                 lock (stateSet_)

@@ -54,7 +54,8 @@ namespace meldanix.models.scriptlet.customproperties
                 foreach (asapi.Tip t in disabledDeviceAlerts[currentAlertpos].Tips)
                 {
                     // Copies every tip of the alert, not just the launcher tip that selected it.
-                    newDevice.Tips.Add(new Tip(t.text(), t.extended_text()));
+                    newDevice.Tips.Add(new Tip(t.text(), t.extended_text(),
+                        t.type().operatorEquals(TipType.DEV_PROP_PAGE_LAUNCHER_TIP()) ? AlertTipType.DevPropPageLauncher : AlertTipType.Undefined));
                 }
 
                 allDisabledDevices.Add(newDevice);
@@ -79,14 +80,16 @@ namespace meldanix.models.scriptlet.customproperties
 
         private class Tip : IAlertTip
         {
-            internal Tip(string actionName, string actionText)
+            internal Tip(string actionName, string actionText, AlertTipType type)
             {
                 ActionName = actionName;
                 ActionText = actionText;
+                Type = type;
             }
 
             public string ActionName { get; private set; }
             public string ActionText { get; private set; }
+            public AlertTipType Type { get; private set; }
         }
     }
 }

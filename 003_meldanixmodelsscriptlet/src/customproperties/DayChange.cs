@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using PelviMex.Launcher;
 using meldanix.helpers.externalinterfaces;
 using meldanix.models.scriptlet.jdoc;
-using com.pelvimex.pcdcsharpcommon.io;
-using com.pelvimex.pcdcsharpcommon.patterns;
-using com.pelvimex.pcdcsharpcommon.platform;
 using meldanix.models.scriptlet.external;
 using meldanix.models.scriptlet.scriptletprops;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 
 using meldanix.helpers.externalinterfaces;
-using meldanix.models.scriptlet.helpers;
 using meldanix.models.scriptlet.custompropertieshelpers;
 using meldanix.models.scriptlet.json;
 using DateTime = asapi.DateTime;

@@ -6,7 +6,6 @@ using meldanix.models.scriptlet.json;
 using meldanix.helpers.externalinterfaces;
 using System.IO;
 using System.Diagnostics;
-using com.pelvimex.pcdcsharpcommon.platform;
 using meldanix.models.scriptlet.external;
 
 namespace meldanix.models.scriptlet.customproperties

@@ -16,7 +16,10 @@ namespace meldanix.models.scriptlet.customproperties
 		{
 			TimeStamp = lastRun;
 			Results = results;
+			HasLastRun = true;
 		}
+
+		public bool HasLastRun { get; private set; }
 
 		public DateTime TimeStamp { get; private set; }
 		public IEnumerable<string> Results { get; private set; }

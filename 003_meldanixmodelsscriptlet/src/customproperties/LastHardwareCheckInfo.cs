@@ -79,7 +79,7 @@ namespace meldanix.models.scriptlet.customproperties
 			return null;
 		}
 
-		public static DateTime GetTimeOfLastScan( ExecuteOperationDelegate onReload )
+		public static System.DateTime GetTimeOfLastScan( ExecuteOperationDelegate onReload )
 		{
 			if( null != onReload )
 			{
@@ -99,7 +99,7 @@ namespace meldanix.models.scriptlet.customproperties
 				}
 			}
 
-			return DateTime.MinValue;
+			return System.DateTime.MinValue;
 		}
 
 		private static int AddTestResult( int currentPriority, List<string> resultListToCheck, int newPriority,

@@ -11,14 +11,14 @@ namespace meldanix.models.scriptlet.json
 	/// <summary>
 	///  A JSON convertor class.
 	/// </summary>
-	class Jsonifier
+	static class Jsonifier
 	{
 		/// <summary>
 		/// Main method used to convert a .NET object into a JSON string
 		/// </summary>
 		/// <param name="o">The object to convert to JSON.</param>
 		/// <returns>A JSON formatted string.</returns>
-		public static string ToJson(object o)
+		public static string ToJson(this object o)
 		{
 			if (o == null)
 			{

@@ -9,7 +9,6 @@ using meldanix.helpers.externalinterfaces;
 using meldanix.models.scriptlet.scripts;
 using PelviMex.AddOn;
 using PelviMex.DataStore;
-using Meldanix.Weblinks;
 using PelviMex.Core.Interfaces;
 using PelviMex.CommonInterface.WebLinks;
 namespace meldanix.models.scriptlet.loader

@@ -5,7 +5,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
-using meldanix.helpers.logger;
 using meldanix.models.scriptlet.views.contentvariant;
 
 

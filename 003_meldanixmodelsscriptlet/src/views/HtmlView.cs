@@ -4,13 +4,8 @@ using System.Windows.Forms;
 using pcdconstant = meldanix.models.scriptlet.constants;
 using meldanix.helpers.externalinterfaces;
 using meldanix.models.scriptlet.actions;
-using meldanix.services.scriptletmanager;
 using meldanix.views.custom.controls;
 using System.Collections.Generic;
-using pcddataservices.impl.sqlite.entity;
-using meldanix.helpers.integrationhelpers;
-using meldanix.helpers.asyncqueue;
-using meldanix.helpers.logger;
 using meldanix.models.scriptlet.views.contentvariant;
 
 namespace meldanix.models.scriptlet.views

@@ -7,12 +7,9 @@ using System.Collections.Generic;
 using meldanix.helpers.externalinterfaces.events;
 using System.IO;
 using System.Text.RegularExpressions;
-using meldanix.models.scriptlet.controller.state;
 using meldanix.models.scriptlet.priority;
 using meldanix.models.scriptlet.external;
 using meldanix.models.scriptlet.parser.css;
-using meldanix.presenters.scriptlet;
-using meldanix.views.scriptlet;
 using meldanix.models.scriptlet.loader;
 using meldanix.models.scriptlet.actions;
 using meldanix.views.custom.controls;
@@ -137,6 +134,14 @@ namespace meldanix.models.scriptlet.views
             : this(pageName, templateName, style, showOffers, WebBrowserAdapaterFactory.CreateInstance())
         {
 
+        }
+
+        /// <summary>
+        /// A container with no preferred style that shows no offers.
+        /// </summary>
+        public ScriptletContainer(string pageName, string templateName)
+            : this(pageName, templateName, null, false)
+        {
         }
 
         /**

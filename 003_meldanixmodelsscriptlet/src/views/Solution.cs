@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using System;
 using meldanix.models.scriptlet.loader;
 using System.Runtime.InteropServices;
-using meldanix.models.scriptlet.controller.state;
+using static meldanix.models.scriptlet.controller.state;
 using meldanix.models.scriptlet.actions;
-using meldanix.views.scriptlet;
 using meldanix.models.scriptlet.troubleshooter;
 using meldanix.views.custom.controls;
 

@@ -156,7 +156,7 @@ namespace meldanix.models.scriptlet.loader.detail
                     ScriptletDisplayer displayer = null;
                     foreach (OnCompleteDelegate onComplete in values)
                     {
-                        ScriptletDisplayer lastDisplayer = onComplete(validScriptlets);
+                        ScriptletDisplayer lastDisplayer = onComplete(validList);
                         if (lastDisplayer != null)
                         {
                             displayer = lastDisplayer;
@@ -172,6 +172,22 @@ namespace meldanix.models.scriptlet.loader.detail
                 };
             }
             return delegate { };
+        }
+
+        /// <summary>
+        /// The triggered scriptlets that may be shown, after the priority filter.
+        /// </summary>
+        internal static List<ViewableScriptlet> Viewable(List<Scriptlet> scriptlets)
+        {
+            List<ViewableScriptlet> valid = new List<ViewableScriptlet>();
+            foreach (Scriptlet current in scriptlets)
+            {
+                if (current.IsTriggered && TelrivoSettingsStorage.Get.ShouldBeDisplayed(current))
+                {
+                    valid.Add(ViewableScriptlet.CompleteScriptletConversion(current));
+                }
+            }
+            return ViewableFilter.DefaultFilter(valid);
         }
 
         public void Dispose()
