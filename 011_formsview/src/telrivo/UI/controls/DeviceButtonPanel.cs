@@ -8,8 +8,6 @@ using asapi;
 using formsview.controllers.actions.pagenav;
 using meldanix.controllers;
 using meldanix.models.categorizer;
-using meldanix.models.scripting;
-using meldanix.telrivo.UI.controls;
 using meldanix.models.properties;
 using meldanix.views.custom.controls;
 

@@ -9,13 +9,9 @@ using asapi;
 using formsview.controllers.actions.pagenav;
 using meldanix.controllers;
 using meldanix.models.device;
-using meldanix.models.progress;
-using meldanix.models.progress.adapters;
 using meldanix.models.properties;
-using meldanix.models.report;
 using meldanix.models.script;
 using meldanix.models.script.conditionalscripts;
-using meldanix.models.script.customtests;
 using meldanix.views.custom.controls;
 using meldanix.views.pages.sysinfo;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using meldanix.helpers.externalinterfaces;
-using meldanix.helpers.utilities.dispatcher;
 using meldanix.views.custom.controls;
 using meldanix.models.device;
 using asapi;

@@ -6,7 +6,6 @@ using PelviMex.Actions;
 using formsview.controllers.actions.pagenav;
 using meldanix.controllers;
 using meldanix.models.properties;
-using meldanix.resources;
 using meldanix.views.custom.controls;
 using meldanix.views.custom.utilities;
 using meldanix.views.panels;

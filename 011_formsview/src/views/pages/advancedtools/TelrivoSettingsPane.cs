@@ -9,7 +9,6 @@ using PelviMex.Internet;
 using meldanix.controllers;
 using meldanix.controllers.actions.utility;
 using meldanix.controllers.telrivo;
-using meldanix.helpers.asapi;
 using meldanix.helpers.externalinterfaces;
 using meldanix.models.properties;
 using meldanix.views.custom.controls;

@@ -1,9 +1,7 @@
 using meldanix.helpers.externalinterfaces;
 using System.Windows.Forms;
 using meldanix.models.alerts;
-using meldanix.dataservice;
 using meldanix.views.custom.controls;
-using meldanix.models.utility;
 
 namespace formsview.views.pages.alerts
 {

@@ -4,14 +4,11 @@ using System.Text;
 using System.Windows.Forms;
 using meldanix.views.custom.controls;
 using meldanix.models.properties;
-using meldanix.models.dto.logging;
 using meldanix.controllers;
-using meldanix.controllers.actions.tests;
 using meldanix.views.custom.utilities;
 using PelviMex.Core.Enums;
 using PelviMex.Helpers;
 using meldanix.models.externaltools;
-using meldanix.models.resultcodes;
 
 namespace formsview.views.pages.alerts
 {

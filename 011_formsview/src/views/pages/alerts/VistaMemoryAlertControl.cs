@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using asapi;
+using DateTime = System.DateTime;
 
 using formsview.controllers.actions.pagenav;
 using formsview.views.pages.testing.scriptconfirmation;

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using asapi;
+using DateTime = System.DateTime;
 using meldanix;
 using meldanix.controllers;
 using meldanix.helpers.externalinterfaces;

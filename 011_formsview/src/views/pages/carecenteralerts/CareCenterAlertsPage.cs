@@ -5,7 +5,6 @@ using meldanix.views.custom.wizard;
 using meldanix.views.custom;
 using meldanix.views.custom.carecenter;
 using meldanix.views.custom.controls.carecenter;
-using meldanix.helpers.utilities;
 using meldanix.controllers;
 using meldanix.models.alerts;
 using meldanix.models.scriptlet;

@@ -7,21 +7,17 @@ using System.Windows.Forms;
 using PelviMex.Actions;
 
 using meldanix;
-using meldanix.helpers.ui;
 
 using meldanix.controllers;
 using meldanix.controllers.actions.utility;
-using meldanix.helpers.appevents;
 
 using meldanix.models.scriptlet;
 using meldanix.models.scriptlet.controller;
 using meldanix.models.scriptlet.views;
 
 using meldanix.models.properties;
-using meldanix.models.log;
 using meldanix.models.scriptlet.loader;
 using meldanix.models.scriptlet.troubleshooter;
-using meldanix.models.settings;
 
 using meldanix.views.custom.controls;
 using meldanix.views.custom.utilities;
