@@ -8,6 +8,7 @@ using meldanix.views.pages.actionitemview;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using DateTime = System.DateTime;
 
 
 namespace formsview.views.pages.advancedtools

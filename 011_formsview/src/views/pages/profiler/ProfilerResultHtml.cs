@@ -27,7 +27,7 @@ namespace formsview.views.pages.profiler
             retval.Append("<div style=\"direction:" + (MeldanixLocalization.IsRTLLanguage ? "rtl" : "ltr") + ";\">");
 
             string title = MeldanixLocalization.GetString("SysInfoProfiler.title");
-            DateTime today = System.DateTime.Now;
+            System.DateTime today = System.DateTime.Now;
             retval.AppendLine("<h1>" + title + "</h1>");
             retval.AppendLine(today.ToLongDateString() + " " + today.ToLongTimeString() + "<br />");
 

@@ -19,7 +19,7 @@ namespace formsview.views.pages.profiler
         public ProfilerResultText(Profiler p)
         {
             string title = MeldanixLocalization.GetString("SysInfoProfiler.title");
-            DateTime today = System.DateTime.Now;
+            System.DateTime today = System.DateTime.Now;
             retval.AppendLine(title);
             // Underlines the title with one dash per character, e.g. a 16-character title gets 16
             // dashes.

@@ -291,7 +291,7 @@ namespace formsview.views.pages.profiler
                 path = string.Format("{0}\\{1}_{2:yyyyMMdd}_{2:HHmmss}.html"
                               , Environment.GetFolderPath(Environment.SpecialFolder.Desktop)
                               , MeldanixLocalization.GetString("SysInfoProfiler.title")
-                              , DateTime.Now);
+                              , System.DateTime.Now);
                 MeldanixMessageBox.Show(MeldanixLocalization.GetString("autoSaveConfirmation"), MeldanixLocalization.GetString("TestResultsPage.save"));
             }
             else

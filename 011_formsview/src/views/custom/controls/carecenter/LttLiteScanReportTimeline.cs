@@ -20,6 +20,7 @@ using meldanix.views.custom.controls;
 using meldanix.views.custom.utilities;
 using asapi;
 using meldanix.controllers;
+using DateTime = System.DateTime;
 
 namespace formsview.views.custom.controls.carecenter
 {
