@@ -34,6 +34,13 @@ public class TestRunInfo : IDisposable {
     }
   }
 
+  public Device device() {
+    IntPtr cPtr = asapicsharpPINVOKE.TestRunInfo_device(swigCPtr);
+    Device ret = (cPtr == IntPtr.Zero) ? null : new Device(cPtr, false);
+    if (asapicsharpPINVOKE.SWIGPendingException.Pending) throw asapicsharpPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
   public Test test() {
     IntPtr cPtr = asapicsharpPINVOKE.TestRunInfo_test(swigCPtr);
     Test ret = (cPtr == IntPtr.Zero) ? null : new Test(cPtr, false);

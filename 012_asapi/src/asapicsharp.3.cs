@@ -50,7 +50,8 @@ public class Test : ApiWrapper {
 
   public enum TestType {
     DIAGNOSTIC = 	1,
-    BENCHMARK = 	2
+    BENCHMARK = 	2,
+    TEST_TYPE_INTERACTIVE = 	3
   }
 
   public Test() : this(asapicsharpPINVOKE.new_Test__SWIG_0(), true) {

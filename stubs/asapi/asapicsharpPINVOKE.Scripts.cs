@@ -324,6 +324,22 @@ partial class asapicsharpPINVOKE {
   public static void MultiPassTestRun_setErrorCode(HandleRef p0, string p1) { Get<RunModel>(p0).ErrorCode = p1 ?? ""; }
   public static IntPtr MultiPassTestRun_toString__SWIG_2(HandleRef p0) { RunModel r = Get<RunModel>(p0); return S(r.Spec.Test.Name + ": " + new EnumValue(typeof(TestResult.TestResult_ENUM), r.Overall).Name); }
 
+  /// <summary>A result as the pages show it: Passed, Failed, Cancelled, Not started, Testing or
+  /// Skipped, or its name in sentence case ("Nomedia" for NOMEDIA).</summary>
+  public static IntPtr TestResult_localizedName(HandleRef p0) {
+    string name = new EnumValue(typeof(TestResult.TestResult_ENUM), EnumValue.ValueOf(p0)).Name;
+    switch (name) {
+      case "PASS": return S("Passed");
+      case "FAIL": return S("Failed");
+      case "USERABORTED": return S("Cancelled");
+      case "TESTNOTSTARTED": return S("Not started");
+      case "TESTINGINPROGRESS": return S("Testing");
+      case "SKIPPED": return S("Skipped");
+      default: return S(name.Length == 0 ? "" : name.Substring(0, 1) + name.Substring(1).ToLowerInvariant().Replace('_', ' '));
+    }
+  }
+
+  public static IntPtr TestRunInfo_device(HandleRef p0) { return Ptr(Get<RunModel>(p0).Spec.Device); }
   public static IntPtr TestRunInfo_test(HandleRef p0) { return Ptr(Get<RunModel>(p0).Spec.Test); }
   public static IntPtr TestRunInfo_result(HandleRef p0) { return EnumValue.Of(typeof(TestResult.TestResult_ENUM), Get<RunModel>(p0).Current); }
   public static uint TestRunInfo_percentComplete(HandleRef p0) { return Get<RunModel>(p0).Percent; }
@@ -466,6 +482,7 @@ partial class asapicsharpPINVOKE {
         run.Progress = string.Format(CultureInfo.InvariantCulture, "{0}: {1}%", test.Name, run.Percent);
         FireTest(spec, 7);
         FireTest(spec, 8);
+        FireScript(s, 7);
         FireScript(s, 8);
       }
       int result;

@@ -1120,7 +1120,6 @@ partial class asapicsharpPINVOKE {
   public static IntPtr TestResult_INTERNALERROR() { return EnumValue.Named(typeof(TestResult.TestResult_ENUM), "INTERNALERROR_VAL"); }
   public static IntPtr TestResult_LICENSEAUTHENTICATIONFAILED() { return EnumValue.Named(typeof(TestResult.TestResult_ENUM), "LICENSEAUTHENTICATIONFAILED_VAL"); }
   public static IntPtr TestResult_LICENSEEXPIRED() { return EnumValue.Named(typeof(TestResult.TestResult_ENUM), "LICENSEEXPIRED_VAL"); }
-  public static IntPtr TestResult_localizedName(HandleRef p0) { return S(""); }
   public static IntPtr TestResult_LOWSIGNALSTRENGTH() { return EnumValue.Named(typeof(TestResult.TestResult_ENUM), "LOWSIGNALSTRENGTH_VAL"); }
   public static IntPtr TestResult_MAXTIMEEXCEEDED() { return EnumValue.Named(typeof(TestResult.TestResult_ENUM), "MAXTIMEEXCEEDED_VAL"); }
   public static IntPtr TestResult_MISCONFIGURED() { return EnumValue.Named(typeof(TestResult.TestResult_ENUM), "MISCONFIGURED_VAL"); }

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using asapi;
+using DateTime = System.DateTime;
 using meldanix.controllers;
 using meldanix.controllers.actions.utility;
 using meldanix.helpers.externalinterfaces;

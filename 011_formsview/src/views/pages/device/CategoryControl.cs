@@ -15,7 +15,6 @@ using meldanix.controllers.actions.utility;
 using meldanix.views.custom.controls;
 using meldanix.views.page;
 using System.Drawing.Drawing2D;
-using meldanix.models.action;
 using meldanix.views.custom;
 using PelviMex.Actions;
 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using asapi;
 using meldanix.controllers;
 using meldanix.models.categorizer;
-using meldanix.models.enums;
 using meldanix.models.properties;
 using meldanix.views;
 using meldanix.views.custom.controls;

@@ -58,7 +58,7 @@ namespace formsview.views.pages.devicepage
                     meldanix.models.properties.MeldanixLocalization.GetString("RunScriptPage.hardware.text"),
                     meldanix.models.properties.MeldanixLocalization.GetString("RunScriptPage.hardware.title"),
                     "systemtools\\scheduled_check",
-                    new formsview.controllers.actions.pagenav.ShowScriptConfirmationPage(script),
+                    new formsview.controllers.actions.pagenav.ShowScriptConfirmationPage(script, null, null),
                     "systemtools_scheduled_check");
             }
 
@@ -69,7 +69,7 @@ namespace formsview.views.pages.devicepage
                     meldanix.models.properties.MeldanixLocalization.GetString("RunScriptPage.stresstest.text"),
                     meldanix.models.properties.MeldanixLocalization.GetString("RunScriptPage.stresstest.title"),
                     "systemtools\\stress_test",
-                    new formsview.controllers.actions.pagenav.ShowScriptConfirmationPage(script),
+                    new formsview.controllers.actions.pagenav.ShowScriptConfirmationPage(script, null, null),
                     "systemtools_stress_test");
             }
 
@@ -80,7 +80,7 @@ namespace formsview.views.pages.devicepage
                     meldanix.models.properties.MeldanixLocalization.GetString("RunScriptPage.systemtest.text"),
                     meldanix.models.properties.MeldanixLocalization.GetString("RunScriptPage.systemtest.title"),
                     "systemtools\\full_test",
-                    new formsview.controllers.actions.pagenav.ShowScriptConfirmationPage(script),
+                    new formsview.controllers.actions.pagenav.ShowScriptConfirmationPage(script, null, null),
                     "systemtools_full_test");
             }
 

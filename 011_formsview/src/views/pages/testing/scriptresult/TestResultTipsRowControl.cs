@@ -6,11 +6,11 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using asapi;
+using DateTime = System.DateTime;
 using formsview.views.custom.controls;
 using meldanix.helpers.externalinterfaces;
 using meldanix.models.properties;
 using meldanix.models.script.scriptresult;
-using meldanix.models.send;
 using meldanix.views;
 using meldanix.views.custom.controls;
 using meldanix.views.custom.layout;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using asapi;
 using meldanix.controllers;
 using meldanix.controllers.actions.testing;
-using pcdcommon;
 using meldanix.helpers.externalinterfaces;
 using meldanix.helpers.Utilities;
 using meldanix.models.properties;
@@ -20,7 +19,6 @@ using meldanix.views.custom.controls;
 using meldanix.views.pages.testing.scriptrunning;
 using meldanix.views.custom.utilities;
 using asapi.helpers;
-using cscommon;
 
 namespace formsview.views.pages.testing.scriptrunning
 {

@@ -335,7 +335,7 @@ namespace formsview.views.pages.testing.scriptconfirmation.lttlite
 						scriptToRun = ScriptUtility.Append(scriptToRun, ScriptUtility.RestrictToDevice(globalScript.Script, globalScript.LockToDevice ? device : null));
 					}
 
-					AddRunTestLink("AbstractDevicePage.runTest", null, scriptToRun);
+					AddRunTestLink("AbstractDevicePage.runTest", (Dictionary<string, string>)null, scriptToRun);
 				}
 				else
 				{
@@ -399,7 +399,7 @@ namespace formsview.views.pages.testing.scriptconfirmation.lttlite
 						scriptToRun = ScriptUtility.Append(scriptToRun, ScriptUtility.RestrictToDevice(globalScript.Script, globalScript.LockToDevice ? device : null));
 					}
 
-					AddRunTestLink("AbstractDevicePage.runTest", null, scriptToRun);
+					AddRunTestLink("AbstractDevicePage.runTest", (Dictionary<string, string>)null, scriptToRun);
 				}
 				else if (checkboxes.Count == 1)
 				{
@@ -407,7 +407,7 @@ namespace formsview.views.pages.testing.scriptconfirmation.lttlite
 					ScriptContainer scriptContainer = checkboxes[0].Tag as ScriptContainer;
 					scriptToRun = ScriptUtility.Append(scriptToRun, ScriptUtility.RestrictToDevice(scriptContainer.Script, scriptContainer.LockToDevice ? device : null));
 
-					AddRunTestLink("AbstractDevicePage.runTest", null, scriptToRun);
+					AddRunTestLink("AbstractDevicePage.runTest", (Dictionary<string, string>)null, scriptToRun);
 				}
 				else
 				{

@@ -3,12 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using asapi;
-using meldanix.components.adapters.desktop;
 using meldanix.controllers;
 using meldanix.models;
-using meldanix.models.application.constants;
-using meldanix.models.controllers.settings;
-using meldanix.models.networking;
 using formsview.controllers.actions.pagenav;
 using formsview.views.custom.controls;
 using meldanix.models.properties;
@@ -20,7 +16,6 @@ using meldanix.views.custom.utilities;
 using meldanix.views.pages.testing.scriptrunning;
 using meldanix.views.pages.testing.scriptresult;
 using meldanix.models.script.scriptresult;
-using meldanix.models.archive;
 
 namespace formsview.views.pages.testing.scriptresult.carecenter {
     class CareCenterScriptResultsPage : UserControl {

@@ -9,7 +9,6 @@ using PelviMex.GAPI;
 using asapi;
 using meldanix.controllers;
 using meldanix.helpers.externalinterfaces;
-using meldanix.helpers.resources;
 using meldanix.helpers.Utilities;
 using meldanix.models.properties;
 using meldanix.models.script.scriptresult;

@@ -8,9 +8,7 @@ using System.Windows.Forms;
 using meldanix.helpers;
 using meldanix.helpers.externalinterfaces;
 
-using meldanix.models.configuration;
 using meldanix.models.engine;
-using meldanix.models.locale;
 using meldanix.models.properties;
 using meldanix.models.scriptlet.external;
 using meldanix.models.script;
@@ -24,16 +22,10 @@ using meldanix.views.pages.testing.scriptrunning;
 
 using meldanix.controllers;
 using meldanix.controllers.actions.testing;
-using meldanix.controllers.actions.testing.selection;
 using meldanix.controllers.actions.pagenav;
 
-using formsview.controllers.actions.manage;
 using formsview.controllers.actions.pagenav;
-using formsview.controllers.actions.testing;
-using formsview.controllers.actions.testing.filters;
-using formsview.controllers.actions.testing.help;
 using formsview.views.pages;
-using formsview.views.util;
 
 using asapi;
 

@@ -1,0 +1,73 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Text;
+
+namespace meldanix.helpers
+{
+	/// <summary>
+	/// The Windows functions the views call directly: window state (user32), desktop composition
+	/// (dwmapi) and the registry's 64-bit view (advapi32), with the constants they take.
+	/// </summary>
+	public static class Win32Interop
+	{
+		public enum VirtualKey
+		{
+			LBUTTON = 0x01,
+			LeftButton = LBUTTON
+		}
+
+		public const int WM_INITMENUPOPUP = 0x0117;
+		public const uint SC_MOVE_MENU_ID = 0xF010;
+		public const int WS_MAXIMIZEBOX = 0x00010000;
+		public const int WS_MINIMIZEBOX = 0x00020000;
+		public const int KEY_QUERY_VALUE = 0x0001;
+		public const int KEY_WOW64_64KEY = 0x0100;
+
+		[DllImport( "user32.dll" )]
+		public static extern bool EnableWindow( IntPtr hWnd, bool bEnable );
+
+		[DllImport( "user32.dll" )]
+		public static extern IntPtr SetActiveWindow( IntPtr hWnd );
+
+		[DllImport( "user32.dll" )]
+		public static extern bool SetWindowPos( int hWnd, int hWndInsertAfter, int X, int Y, int cx, int cy, uint uFlags );
+
+		[DllImport( "user32.dll" )]
+		public static extern bool ShowWindow( IntPtr hWnd, int nCmdShow );
+
+		[DllImport( "user32.dll" )]
+		public static extern IntPtr GetSystemMenu( IntPtr hWnd, bool bRevert );
+
+		[DllImport( "user32.dll" )]
+		public static extern int EnableMenuItem( IntPtr hMenu, uint uIDEnableItem, uint uEnable );
+
+		[DllImport( "user32.dll" )]
+		public static extern short GetKeyState( VirtualKey nVirtKey );
+
+		[DllImport( "advapi32.dll", CharSet = CharSet.Unicode, EntryPoint = "RegOpenKeyExW" )]
+		public static extern int RegOpenKeyEx( UIntPtr hKey, string subKey, int ulOptions, int samDesired, out IntPtr hkResult );
+
+		[DllImport( "advapi32.dll", CharSet = CharSet.Unicode, EntryPoint = "RegQueryValueExW" )]
+		public static extern int RegQueryValueEx( IntPtr hKey, string lpValueName, int lpReserved, out uint lpType, StringBuilder lpData, ref uint lpcbData );
+
+		[DllImport( "dwmapi.dll", EntryPoint = "DwmIsCompositionEnabled" )]
+		private static extern int DwmIsCompositionEnabledNative( out bool enabled );
+
+		[DllImport( "dwmapi.dll", EntryPoint = "DwmEnableComposition" )]
+		private static extern int DwmEnableCompositionNative( uint compositionAction );
+
+		/// <summary>True when the desktop draws windows through composition (Aero).</summary>
+		public static bool DwmIsCompositionEnabled()
+		{
+			bool enabled;
+			DwmIsCompositionEnabledNative( out enabled );
+			return enabled;
+		}
+
+		/// <summary>Turns desktop composition on or off until the program ends.</summary>
+		public static void DwmEnableComposition( bool enable )
+		{
+			DwmEnableCompositionNative( enable ? 1u : 0u );
+		}
+	}
+}
