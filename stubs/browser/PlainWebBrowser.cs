@@ -16,7 +16,9 @@ namespace meldanix.stubs.browser
 {
 	public class PlainWebBrowser : Panel
 	{
-		private LinkLabel view_ = new LinkLabel();
+		// A label a line: Mono's LinkLabel cannot measure more than 32 pieces of text at once.
+		private FlowLayoutPanel view_ = new FlowLayoutPanel();
+		private string text_ = "";
 		private PlainHtmlDocument document_;
 		private Timer loadTimer_ = new Timer();
 		private string pendingHtml_;
@@ -27,8 +29,8 @@ namespace meldanix.stubs.browser
 		{
 			view_.AutoSize = true;
 			view_.Location = new Point( 0, 0 );
-			view_.LinkBehavior = LinkBehavior.HoverUnderline;
-			view_.LinkClicked += OnLinkClicked;
+			view_.FlowDirection = FlowDirection.TopDown;
+			view_.WrapContents = false;
 			Controls.Add( view_ );
 			AutoScroll = true;
 			ScrollBarsEnabled = true;
@@ -67,7 +69,7 @@ namespace meldanix.stubs.browser
 		/// </summary>
 		public string PageText
 		{
-			get { return view_.Text; }
+			get { return text_; }
 		}
 
 		public string DocumentText
@@ -119,7 +121,7 @@ namespace meldanix.stubs.browser
 			{
 				print.PrintPage += delegate( object sender, PrintPageEventArgs e )
 				{
-					e.Graphics.DrawString( view_.Text, Font, Brushes.Black, e.MarginBounds );
+					e.Graphics.DrawString( text_, Font, Brushes.Black, e.MarginBounds );
 				};
 				dialog.Document = print;
 				if ( dialog.ShowDialog() == DialogResult.OK )
@@ -132,7 +134,10 @@ namespace meldanix.stubs.browser
 		protected override void OnResize( EventArgs eventargs )
 		{
 			base.OnResize( eventargs );
-			view_.MaximumSize = new Size( Math.Max( 1, ClientSize.Width ), 0 );
+			foreach ( Control line in view_.Controls )
+			{
+				line.MaximumSize = new Size( Math.Max( 1, ClientSize.Width ), 0 );
+			}
 		}
 
 		protected override void Dispose( bool disposing )
@@ -190,12 +195,33 @@ namespace meldanix.stubs.browser
 			List<KeyValuePair<int, HtmlNode>> links = new List<KeyValuePair<int, HtmlNode>>();
 			List<int> lengths = new List<int>();
 			string text = PageTextWriter.Write( document_.Root, links, lengths );
-			view_.Links.Clear();
-			view_.Text = text;
-			for ( int i = 0; i < links.Count; i++ )
+			text_ = text;
+			view_.SuspendLayout();
+			while ( view_.Controls.Count > 0 )
 			{
-				view_.Links.Add( links[i].Key, lengths[i], links[i].Value );
+				view_.Controls[0].Dispose();
 			}
+			int start = 0;
+			foreach ( string line in text.Split( '\n' ) )
+			{
+				LinkLabel label = new LinkLabel();
+				label.AutoSize = true;
+				label.MaximumSize = new Size( Math.Max( 1, ClientSize.Width ), 0 );
+				label.LinkBehavior = LinkBehavior.HoverUnderline;
+				label.LinkClicked += OnLinkClicked;
+				label.Text = line;
+				label.Links.Clear();
+				for ( int i = 0; i < links.Count; i++ )
+				{
+					if ( links[i].Key >= start && links[i].Key + lengths[i] <= start + line.Length )
+					{
+						label.Links.Add( links[i].Key - start, lengths[i], links[i].Value );
+					}
+				}
+				view_.Controls.Add( label );
+				start += line.Length + 1;
+			}
+			view_.ResumeLayout();
 		}
 
 		private void OnLinkClicked( object sender, LinkLabelLinkClickedEventArgs e )

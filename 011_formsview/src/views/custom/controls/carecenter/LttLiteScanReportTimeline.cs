@@ -399,8 +399,8 @@ namespace formsview.views.custom.controls.carecenter
             };
 
             pb.MouseClick += new MouseEventHandler(pb_MouseClick);
-            pb.MouseEnter += (a, b) => { toolTipForm.PrettyShow(pb); };
-            pb.MouseLeave += (a, b) => { toolTipForm.PrettyHide(pb); }; 
+            pb.MouseEnter += (a, b) => { toolTipForm?.PrettyShow(pb); };
+            pb.MouseLeave += (a, b) => { toolTipForm?.PrettyHide(pb); }; 
             Controls.Add(pb);
             gridItems.Add(pb);
         }
