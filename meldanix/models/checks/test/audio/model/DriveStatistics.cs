@@ -2,14 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
+using libDiskScanner;
 
 namespace meldanix.models.checks.test.audio.model
 {
 	/// <summary>
 	/// Counts the files of a drive and their sizes by extension (".mp3", ".doc"; "" for none),
-	/// walking its folders on a worker thread. The totals are published as the walk goes, every
-	/// few hundred files, and OnScanStopped is raised (on the worker thread) when the walk ends or
-	/// is stopped. Folders that cannot be read, and links to folders, are passed over.
+	/// with libDiskScanner, which walks the drive on a worker thread. The totals are published
+	/// when the scan ends. OnScanStopped is raised once: when the scan ends (on the scanner's
+	/// thread) or when it is stopped (on the caller's).
 	/// </summary>
 	public class DriveStatistics
 	{
@@ -21,10 +22,23 @@ namespace meldanix.models.checks.test.audio.model
 			public long treefilesize;
 		}
 
-		private const int PublishEvery = 500;
+		private class ScanObserver : NamedDiskScannerObserver
+		{
+			private readonly DriveStatistics owner_;
 
-		private volatile bool stopping_;
-		private Thread worker_;
+			public ScanObserver( DriveStatistics owner )
+			{
+				owner_ = owner;
+			}
+
+			public override void ReceiveData( DiskScannerObserverData data )
+			{
+				owner_.Count( data );
+			}
+		}
+
+		private int stopped_;
+		private ScanObserver observer_;
 
 		public event UpdateEvent OnScanStopped;
 
@@ -37,77 +51,59 @@ namespace meldanix.models.checks.test.audio.model
 
 		public DriveInfo Driveinfo { get; private set; }
 
-		/// <summary>The files seen so far by extension (a copy, replaced as the walk goes).</summary>
+		/// <summary>The files of the drive by extension (replaced when a scan ends).</summary>
 		public Dictionary<string, long> TreefilecountByExtensionCategory { get; private set; }
 
-		/// <summary>The bytes of the files seen so far by extension (a copy, replaced as the walk goes).</summary>
+		/// <summary>The bytes of the files of the drive by extension (replaced when a scan ends).</summary>
 		public Dictionary<string, long> TreefilesizeByExtensionCategory { get; private set; }
 
 		public void StartScan()
 		{
-			stopping_ = false;
-			worker_ = new Thread( Scan ) { IsBackground = true, Name = "Drive statistics " + Driveinfo.Name };
-			worker_.Start();
+			stopped_ = 0;
+			observer_ = new ScanObserver( this );
+			DiskScannerCSharp.ScanFolder( Driveinfo.RootDirectory.FullName, observer_, null );
 		}
 
+		/// <summary>
+		/// The scanner has no way to stop a scan: it runs to its end, but the scan counts as
+		/// stopped now.
+		/// </summary>
 		public void StopScan()
 		{
-			stopping_ = true;
+			Stopped();
 		}
 
-		private void Scan()
+		/// <summary>Runs on the scanner's thread with every file of the drive.</summary>
+		private void Count( DiskScannerObserverData data )
 		{
 			Dictionary<string, long> counts = new Dictionary<string, long>();
 			Dictionary<string, long> sizes = new Dictionary<string, long>();
-			Stack<DirectoryInfo> folders = new Stack<DirectoryInfo>();
-			folders.Push( Driveinfo.RootDirectory );
-			int files = 0;
-			while ( folders.Count > 0 && !stopping_ )
+			FileAttributeArray files = data.m_DriveFileArray;
+			for ( uint i = 0; i < files.Length(); i++ )
 			{
-				DirectoryInfo folder = folders.Pop();
-				try
-				{
-					foreach ( DirectoryInfo child in folder.GetDirectories() )
-					{
-						// A link to a folder is not followed: it may lead back up the tree.
-						if ( ( child.Attributes & FileAttributes.ReparsePoint ) == 0 )
-						{
-							folders.Push( child );
-						}
-					}
-					foreach ( FileInfo file in folder.GetFiles() )
-					{
-						string extension = file.Extension.ToLowerInvariant();
-						long count, size;
-						counts.TryGetValue( extension, out count );
-						sizes.TryGetValue( extension, out size );
-						counts[extension] = count + 1;
-						sizes[extension] = size + file.Length;
-						if ( ++files % PublishEvery == 0 )
-						{
-							Publish( counts, sizes );
-						}
-					}
-				}
-				catch ( UnauthorizedAccessException )
-				{
-				}
-				catch ( IOException )
-				{
-				}
+				FileAttribute file = files.GetAt( i );
+				string extension = Path.GetExtension( file.GetFileName() ).ToLowerInvariant();
+				long count, size;
+				counts.TryGetValue( extension, out count );
+				sizes.TryGetValue( extension, out size );
+				counts[extension] = count + 1;
+				sizes[extension] = size + (long)file.m_fileSize;
 			}
-			Publish( counts, sizes );
+			TreefilecountByExtensionCategory = counts;
+			TreefilesizeByExtensionCategory = sizes;
+			FolderData root = data.m_Directory;
+			root.DeleteFolderData();
+			root.DeleteFileAttributes();
+			Stopped();
+		}
+
+		private void Stopped()
+		{
 			UpdateEvent stopped = OnScanStopped;
-			if ( stopped != null )
+			if ( Interlocked.Exchange( ref stopped_, 1 ) == 0 && stopped != null )
 			{
 				stopped();
 			}
-		}
-
-		private void Publish( Dictionary<string, long> counts, Dictionary<string, long> sizes )
-		{
-			TreefilecountByExtensionCategory = new Dictionary<string, long>( counts );
-			TreefilesizeByExtensionCategory = new Dictionary<string, long>( sizes );
 		}
 	}
 }
