@@ -1,32 +1,15 @@
 using System;
-using PelviMex.Logging;
 using meldanix.controllers.actions;
 using meldanix.controllers.actions.utility;
 using meldanix.controllers.actions.pagenav;
 using PelviMex.Actions;
-using meldanix.models.control;
 using asapi;
-using DateUtilities = meldanix.models.utilities.DateUtilities;
 using meldanix.models.properties;
 using meldanix.models.properties.commandline;
 using meldanix.models.scriptlet;
 using meldanix.models.utilities.workerthread;
-using meldanix.models.utilities.staging;
-using meldanix.views.pages.commandline;
-using meldanix.views.pages.interruption;
-using meldanix.views.pages.help;
-using meldanix.views.pages.problemhandler;
-using meldanix.views.pages.perfandconfighistory;
-using meldanix.views.pages.scanhistory;
-using meldanix.views.pages.alerts;
-using meldanix.views.pages.progress;
-using meldanix.views.pages.result;
-using meldanix.views.pages.reports;
 using meldanix.views.pages.device;
 using meldanix.views.pages.advancedtools;
-using meldanix.views.pages.advancedtools.search;
-using meldanix.views.pages.systemtools;
-using meldanix.views.pages.contact;
 
 namespace formsview.controllers.actions
 {

@@ -2,13 +2,8 @@ using meldanix.controllers;
 using meldanix.controllers.actions;
 using meldanix.models.properties;
 using formsview.views.pages.alerts;
-using PelviMex.Logging;
 using meldanix.models.alerts;
-using meldanix.controllers.net.webservices;
-using meldanix.models.properties.web;
 
-using meldanix.views.pages.alerts;
-using meldanix.views.pages.carecenteralerts;
 
 namespace formsview.controllers.actions.pagenav
 {

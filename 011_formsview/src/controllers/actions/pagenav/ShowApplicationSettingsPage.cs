@@ -8,10 +8,6 @@ using meldanix.controllers;
 using formsview.views.custom.controls.carecenter;
 using System.Windows.Forms;
 using System.CodeDom;
-using PelviMex.Services.Implementation;
-using meldanix.focusmanager;
-using meldanix.focusmanager.focuses;
-using focus = meldanix.views.pages.advancedtools.ApplicationSettingsStaticFocusable;
 
 
 namespace formsview.controllers.actions.pagenav

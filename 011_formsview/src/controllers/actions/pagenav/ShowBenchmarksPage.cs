@@ -2,11 +2,8 @@ using meldanix.models.properties;
 using meldanix.controllers;
 using formsview.views.pages.benchmarks;
 
-using meldanix.views.pages.benchmarks;
-using meldanix.models.system.bench;
 
 using WorkerThreadManager = meldanix.models.utilities.workerthread.WorkerThreadManager;
-using formsview.views.pages.progress;
 
 namespace formsview.controllers.actions.pagenav
 {

@@ -4,10 +4,8 @@ using formsview.views.pages.diagnosticsandtools;
 using meldanix.models.scriptlet;
 using meldanix.controllers;
 using meldanix.controllers.actions.pagenav;
-using meldanix.views.pages.windowsdiag;
 using formsview.views.pages.devicepage;
 using formsview.views.custom.controls.carecenter;
-using meldanix.views.pages.findscripts;
 using formsview.views.pages.home;
 
 

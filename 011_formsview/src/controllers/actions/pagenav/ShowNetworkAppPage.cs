@@ -2,7 +2,6 @@ using meldanix.controllers.actions;
 using meldanix.models.properties;
 using meldanix.controllers;
 
-using meldanix.views.pages.settings;
 using formsview.views.custom.controls.carecenter;
 using meldanix.apps.networkapp;
 

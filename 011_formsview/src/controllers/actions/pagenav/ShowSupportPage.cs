@@ -1,12 +1,8 @@
 using System.Text;
 using formsview.views.custom.controls.carecenter;
 using formsview.views.pages.support;
-using meldanix.models.support;
-using meldanix.views.custom.base_controls;
 using meldanix.controllers;
 using meldanix.controllers.actions;
-using meldanix.controllers.actions.diag;
-using meldanix.controllers.executors.diag;
 using PelviMex.Actions;
 
 

@@ -1,6 +1,4 @@
 using meldanix.controllers;
-using meldanix.controllers.actions.diag;
-using meldanix.controllers.executors.diag;
 using meldanix.interfaces;
 using meldanix.views.pages;
 using meldanix.views.pages.sysinfo;

@@ -1,7 +1,5 @@
 using System.Text;
-using meldanix.views.pages.uihelpers;
 using meldanix.models.profiler;
-using meldanix.presenters.sysinfo;
 using formsview.views.pages.profiler;
 using meldanix.controllers;
 using meldanix.controllers.actions;

@@ -1,19 +1,14 @@
 using System.Text;
-using meldanix.controllers.actions.uibuilders;
 
-using meldanix.views.pages.systemscripts;
 using meldanix.models.properties;
 
 using PelviMex.Actions;
 
 using meldanix.controllers;
-using meldanix.controllers.actions.script;
 
 using meldanix.models;
 using meldanix.models.script;
 using formsview.views.pages.systemscripts.touch;
-using formsview.views.pages.systemscripts;
-using formsview.views.pages.systemscripts.carecenter;
 using formsview.views.custom.controls.carecenter;
 using meldanix.controllers.actions;
 

@@ -1,5 +1,5 @@
 using System.Text;
-using meldanix.views.pages.diagnosticsandtools;
+using formsview.views.pages.diagnosticsandtools;
 using meldanix.controllers;
 using meldanix.controllers.actions;
 using PelviMex.Actions;

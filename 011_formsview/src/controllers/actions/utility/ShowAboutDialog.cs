@@ -7,7 +7,6 @@ using meldanix.controllers;
 using formsview.controllers.actions.pagenav;
 using meldanix.models.scriptlet;
 
-using formsview.views.windows.about.lttlite;
 
 namespace formsview.controllers.actions.utility
 {

@@ -1,0 +1,48 @@
+using meldanix.models.properties;
+using PelviMex.Actions;
+
+namespace meldanix.controllers.actions
+{
+	/// <summary>
+	/// A page action that checks the Care Center styles: in CARECENTER and WIPE the page fills
+	/// the window, so the footer and the link panel are hidden. Subclasses add their own reasons
+	/// to hide them.
+	/// </summary>
+	public abstract class CareCenterCheckPageAction : IPageActionEx
+	{
+		public abstract void Execute();
+
+		public abstract string HeaderString { get; }
+
+		public virtual bool CanExecute()
+		{
+			return true;
+		}
+
+		public virtual bool RecordInHistory
+		{
+			get { return true; }
+		}
+
+		public virtual bool NeedsFooterHidden
+		{
+			get { return IsFullWindowCareCenterStyle(); }
+		}
+
+		public virtual bool NeedsLinkPanelHidden
+		{
+			get { return IsFullWindowCareCenterStyle(); }
+		}
+
+		public virtual bool DiagnosticsTestRun
+		{
+			get { return false; }
+		}
+
+		private static bool IsFullWindowCareCenterStyle()
+		{
+			PageStyle style = AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>();
+			return style == PageStyle.CARECENTER || style == PageStyle.WIPE;
+		}
+	}
+}

@@ -1,0 +1,50 @@
+using System.Windows.Forms;
+using asapi;
+using meldanix.models.properties;
+using PelviMex.Actions;
+
+namespace meldanix.controllers.actions.utility
+{
+	/// <summary>
+	/// Ends the program: marks the exit as started, so the main window lets itself close, and
+	/// ends the UI loop. A user's exit (abortRunningTests) first stops the tests that are
+	/// running; the program's own exits (the licence refused, a burn-in run done) pass false.
+	/// </summary>
+	public class ExitAction : IAction
+	{
+		private readonly bool abortRunningTests_;
+
+		public ExitAction( bool abortRunningTests ) : this( abortRunningTests, false )
+		{
+		}
+
+		/// <summary>
+		/// The close buttons of the windows drawn without a title bar say so with fromCloseButton;
+		/// their exit is the same.
+		/// </summary>
+		public ExitAction( bool abortRunningTests, bool fromCloseButton )
+		{
+			abortRunningTests_ = abortRunningTests;
+		}
+
+		public void Execute()
+		{
+			MainController.Instance.ExitInitiated = true;
+			if ( abortRunningTests_ && asapicsharp.areTestsRunning() )
+			{
+				ScriptRunner.instance().abort();
+			}
+			Application.Exit();
+		}
+
+		public string HeaderString
+		{
+			get { return MeldanixLocalization.GetString( "CUIWindow.exit" ); }
+		}
+
+		public bool CanExecute()
+		{
+			return true;
+		}
+	}
+}
