@@ -8,28 +8,14 @@ namespace meldanix.controllers.actions
 	/// the window, so the footer and the link panel are hidden. Subclasses add their own reasons
 	/// to hide them.
 	/// </summary>
-	public abstract class CareCenterCheckPageAction : IPageActionEx
+	public abstract class CareCenterCheckPageAction : BasicPageAction, IPageActionEx
 	{
-		public abstract void Execute();
-
-		public abstract string HeaderString { get; }
-
-		public virtual bool CanExecute()
-		{
-			return true;
-		}
-
-		public virtual bool RecordInHistory
-		{
-			get { return true; }
-		}
-
-		public virtual bool NeedsFooterHidden
+		public override bool NeedsFooterHidden
 		{
 			get { return IsFullWindowCareCenterStyle(); }
 		}
 
-		public virtual bool NeedsLinkPanelHidden
+		public override bool NeedsLinkPanelHidden
 		{
 			get { return IsFullWindowCareCenterStyle(); }
 		}
