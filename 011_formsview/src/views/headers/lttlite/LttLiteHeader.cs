@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using asapi;
+using DateTime = System.DateTime;
 
 using PelviMex.Actions;
 using PelviMex.Internet;

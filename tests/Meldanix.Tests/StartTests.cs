@@ -1,0 +1,203 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using meldanix.controllers;
+using meldanix.controllers.actions.utility;
+using formsview.views.custom.controls.carecenter;
+using meldanix.helpers.externalinterfaces;
+using meldanix.interfaces;
+using meldanix.models.properties;
+using meldanix.views.custom.utilities;
+using meldanix.views.layouts;
+using meldanix.views.windows.main;
+using Xunit;
+
+namespace Meldanix.Tests
+{
+	/// <summary>
+	/// The start of the main program. Its normal start ends at the engine's licence check, which
+	/// always refuses; the tests of the main window begin behind it, where Start goes on.
+	/// </summary>
+	public class StartTests
+	{
+		private static readonly Assembly Formsview = typeof( MainController ).Assembly;
+
+		/// <summary>
+		/// Runs work on a thread of its own, as the program's UI thread, and rethrows what it
+		/// threw.
+		/// </summary>
+		private static void OnUIThread( ThreadStart work )
+		{
+			Exception thrown = null;
+			Thread thread = new Thread( delegate() {
+				try
+				{
+					work();
+				}
+				catch ( Exception e )
+				{
+					thrown = e;
+				}
+			} );
+			thread.SetApartmentState( ApartmentState.STA );
+			thread.Start();
+			Assert.True( thread.Join( TimeSpan.FromSeconds( 60 ) ), "the UI thread did not end" );
+			if ( thrown != null )
+			{
+				ExceptionDispatchInfo.Capture( thrown ).Throw();
+			}
+		}
+
+		/// <summary>
+		/// Starts the program behind the licence check with the view Program gives it, runs
+		/// check on the UI thread once the UI loop runs, then quits.
+		/// </summary>
+		private static void StartBehindTheCheck( ThreadStart check )
+		{
+			OnUIThread( delegate {
+				MainController.BackgroundStart( new string[0] );
+				MainController.Instance.ViewController = (IViewController)Activator.CreateInstance( Formsview.GetType( "formsview.FormsViewController" ), true );
+				MainController.Instance.QueueAsynchronousProcess( delegate {
+					try
+					{
+						check();
+					}
+					finally
+					{
+						MainController.Instance.ActionManager.Execute( new ExitAction( false ) );
+					}
+				} );
+				MainController.Instance.StartBehindLicenceCheck();
+			} );
+		}
+
+		private static Control Page()
+		{
+			IMainWindow window = (IMainWindow)Application.OpenForms[0];
+			return ( (ILayout)window.Layout ).PagePanelControl;
+		}
+
+		[Fact]
+		public void ANormalStartShowsTheLicenceMessageAndEndsWithAuthenticationFailed()
+		{
+			string caption = null;
+			Assert.Throws<AuthenticationFailed>( delegate {
+				OnUIThread( delegate {
+					using ( var closer = new System.Windows.Forms.Timer { Interval = 200 } )
+					{
+						closer.Tick += delegate {
+							foreach ( Form form in Application.OpenForms )
+							{
+								caption = form.Text;
+								form.Close();
+								break;
+							}
+						};
+						closer.Start();
+						// Main makes the program's folder the current one.
+						string directory = Environment.CurrentDirectory;
+						try
+						{
+							Formsview.EntryPoint.Invoke( null, new object[] { new string[0] } );
+						}
+						catch ( TargetInvocationException e )
+						{
+							ExceptionDispatchInfo.Capture( e.InnerException ).Throw();
+						}
+						finally
+						{
+							Environment.CurrentDirectory = directory;
+						}
+					}
+				} );
+			} );
+			Assert.Equal( MeldanixLocalization.GetString( "TestResult.-4" ), caption );
+			Assert.True( MainController.Instance.ExitInitiated );
+		}
+
+		[Fact]
+		public void TheStartBehindTheCheckShowsTheMainWindowOfTheDefaultSkinWithTheHomePage()
+		{
+			string window = null, page = null, action = null;
+			int history = 0;
+			StartBehindTheCheck( delegate {
+				window = Application.OpenForms[0].GetType().FullName;
+				page = Page().GetType().FullName;
+				action = MainController.Instance.ActionManager.CurrentAction.GetType().Name;
+				history = MainController.Instance.ActionManager.PageHistory.Count;
+			} );
+			Assert.Equal( "formsview.views.windows.main.MainWindow", window );
+			Assert.Equal( "formsview.views.pages.home.HomePage", page );
+			Assert.Equal( "ShowHomePage", action );
+			Assert.Equal( 1, history );
+		}
+
+		[Fact]
+		public void APageActionChangesThePageAndGoingBackReturnsToThePageBefore()
+		{
+			Type home = null, back = null;
+			Control shown = null;
+			string[] shownParts = null;
+			int historyAfterAction = 0, historyAfterBack = 0;
+			StartBehindTheCheck( delegate {
+				home = Page().GetType();
+				ActionFactoryInterface factory = (ActionFactoryInterface)MainController.Instance.ViewController.ActionFactory;
+				MainController.Instance.ActionManager.Execute( factory.CreateShowSupportPage() );
+				shown = Page();
+				shownParts = shown.Controls.Cast<Control>().Select( c => c.GetType().FullName ).ToArray();
+				historyAfterAction = MainController.Instance.ActionManager.PageHistory.Count;
+
+				MainController.Instance.ActionManager.PageHistory.GotoPreviousPage();
+				back = Page().GetType();
+				historyAfterBack = MainController.Instance.ActionManager.PageHistory.Count;
+			} );
+			Assert.IsType<CareCenterPage>( shown );
+			Assert.Contains( "formsview.views.pages.support.SupportPage", shownParts );
+			Assert.Equal( 2, historyAfterAction );
+			Assert.Equal( "formsview.views.pages.home.HomePage", home.FullName );
+			Assert.Equal( home, back );
+			Assert.Equal( 1, historyAfterBack );
+		}
+
+		[Fact]
+		public void ALinkPanelButtonOpensItsPage()
+		{
+			Type shown = null;
+			string action = null;
+			StartBehindTheCheck( delegate {
+				ActionFactoryInterface factory = (ActionFactoryInterface)MainController.Instance.ViewController.ActionFactory;
+				MainController.Instance.ActionManager.Execute( factory.CreateShowSupportPage() );
+				ILayout layout = (ILayout)( (IMainWindow)Application.OpenForms[0] ).Layout;
+				Button home = (Button)layout.LinkPanelControl.Controls.Find( "home", true ).Single();
+				home.PerformClick();
+				shown = Page().GetType();
+				action = MainController.Instance.ActionManager.CurrentAction.GetType().Name;
+			} );
+			Assert.Equal( "formsview.views.pages.home.HomePage", shown.FullName );
+			Assert.Equal( "ShowHomePage", action );
+		}
+
+		[Fact]
+		public void TheLinkPanelShowsOnlyTheEnabledButtonsAndNoNewsInTheHddStyle()
+		{
+			string[] names;
+			AppSetting.LINKPANEL_ENABLED_BUTTONS.StringValue = "home,newsandinformation,settings";
+			try
+			{
+				Control panel = (Control)Activator.CreateInstance( Formsview.GetType( "formsview.views.panels.LinkPanel" ), new object[] { true } );
+				names = panel.Controls[0].Controls.Cast<Control>().Select( c => c.Name ).ToArray();
+			}
+			finally
+			{
+				using ( Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey( Setting.REGISTRY_KEY, true ) )
+				{
+					key.DeleteValue( AppSetting.LINKPANEL_ENABLED_BUTTONS.Name );
+				}
+			}
+			Assert.Equal( new[] { "home", "settings" }, names );
+		}
+	}
+}
