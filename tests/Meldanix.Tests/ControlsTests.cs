@@ -125,10 +125,11 @@ namespace Meldanix.Tests
 				int open = control.Height;
 
 				Click( control.Controls[1] );
-				PumpUntil( () => !control.IsCollapsed || states.Contains( "COLLAPSING>COLLAPSED" ) );
+				// The last step's layout may follow its state change on a busy machine.
+				PumpUntil( () => states.Contains( "COLLAPSING>COLLAPSED" ) && control.Height == open - 80 );
 				int shut = control.Height;
 				Click( control.Controls[1] );
-				PumpUntil( () => states.Contains( "EXPANDING>EXPANDED" ) );
+				PumpUntil( () => states.Contains( "EXPANDING>EXPANDED" ) && control.Height == open );
 
 				Assert.Equal( new[] { "EXPANDED>COLLAPSING", "COLLAPSING>COLLAPSED", "COLLAPSED>EXPANDING", "EXPANDING>EXPANDED" }, states );
 				Assert.Equal( open - 80, shut );
