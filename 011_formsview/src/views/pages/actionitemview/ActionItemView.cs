@@ -76,6 +76,7 @@ namespace formsview.views.pages.actionitemview
 			collapseLink.Action = new SubpageSimple(collapseLink.Name, SubpageUpdates.Collapsed, collapseLink.Text);
 			
 			this.category = category;
+			ActionItemRows.AddToTable(scriptletTable, category);
 
 			thisFacade_ = new TriggerChangeDisplayFacade(null, new TriggerValueChangeDelegate(ScriptletTriggerChanged));
 			MainController.Instance.ScriptletLoader.LoadCategory(category, new OnCompleteDelegate(LoadScriptlets));
@@ -271,7 +272,7 @@ namespace formsview.views.pages.actionitemview
 			else
 			{
 				foreach(object o in 
-					actionableElementHelper.GetActionableElementsInGroup(typeof(Expander)))
+					actionableElementHelper.GetActionableElementsInGroup(typeof(ScriptletExpander)))
 				{
 					ScriptletExpander expander = o as ScriptletExpander;
 
