@@ -1,5 +1,6 @@
 using System;
 using asapi;
+using meldanix.controllers.actions.testing;
 using meldanix.helpers.externalinterfaces;
 using meldanix.models.scriptlet.external;
 
@@ -12,18 +13,6 @@ namespace meldanix.views.custom.controls
 	/// </summary>
 	public class TestRunObserverWrapper : TestRunObserver
 	{
-		private class TestStateArgs : EventArgs, TestStateArgsInterface
-		{
-			public TestStateArgs( TestRunEventType type, TestRunInfo testRunInfo )
-			{
-				Type = type;
-				TestRunInfo = testRunInfo;
-			}
-
-			public TestRunEventType Type { get; private set; }
-			public TestRunInfo TestRunInfo { get; private set; }
-		}
-
 		public event TestRunObserverEventHandlerDelegate OnTestStateChanged;
 
 		public override void handleTestStart( TestRunInfo testRun )
@@ -71,7 +60,7 @@ namespace meldanix.views.custom.controls
 			TestRunObserverEventHandlerDelegate handler = OnTestStateChanged;
 			if ( handler != null )
 			{
-				handler( this, new TestStateArgs( type, testRun ) );
+				handler( this, new TestStateChangeArgs( type, testRun ) );
 			}
 		}
 	}
