@@ -10,3 +10,43 @@ namespace meldanix.models.selenium
 namespace meldanix.models.customediting
 {
 }
+
+namespace meldanix.models.advertisement
+{
+}
+
+namespace meldanix.models.checks.hardware
+{
+}
+
+namespace meldanix.models.checks.test.cpu.model
+{
+}
+
+namespace meldanix.models.checks.test.diskdrive.model
+{
+}
+
+namespace meldanix.models.checks.test.memory.model
+{
+}
+
+namespace meldanix.models.checks.test.video.model
+{
+}
+
+namespace meldanix.models.checks.test.webcam.model
+{
+}
+
+namespace meldanix.models.constants
+{
+}
+
+namespace meldanix.models.graph
+{
+}
+
+namespace meldanix.models.XMLProcessing
+{
+}

@@ -59,7 +59,7 @@ namespace formsview.controllers.actions.pagenav
             this.categoryNode = categoryNode;
 		}
 
-        public ShowScriptConfirmationPage(ScriptSpecification scriptSpecification, Device device, CategoryNode categoryNode)
+        public ShowScriptConfirmationPage(ScriptSpecification scriptSpecification, Device device, CategoryNode categoryNode = null)
 		{
             this.scriptSpecification = scriptSpecification;
             this.device = device;

@@ -1,5 +1,6 @@
 using asapi;
 using System;
+using DateTime = System.DateTime;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;

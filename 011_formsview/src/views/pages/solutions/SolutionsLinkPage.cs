@@ -11,7 +11,7 @@ using meldanix.models.scriptlet;
 using meldanix.models.scriptlet.controller;
 using meldanix.models.scriptlet.loader;
 using meldanix.models.scriptlet.views;
-using meldanix.models.scriptlet.views.solution;
+using View = meldanix.models.scriptlet.views.solution.View;
 using meldanix.models.scriptlet.troubleshooter;
 
 namespace formsview.views.pages.solutions
