@@ -34,3 +34,11 @@ namespace meldanixInterface.types
 namespace pcdasapi.enums
 {
 }
+
+namespace meldanix.apps.diskutilityapp
+{
+}
+
+namespace meldanix.apps.diskutilityapp.util
+{
+}

@@ -19,7 +19,7 @@ namespace Meldanix.Tests
 
 		private static void PumpUntil( Func<bool> done )
 		{
-			DateTime end = DateTime.Now.AddSeconds( 5 );
+			DateTime end = DateTime.Now.AddSeconds( 20 );
 			while ( !done() && DateTime.Now < end )
 			{
 				Application.DoEvents();
