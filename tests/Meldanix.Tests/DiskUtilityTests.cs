@@ -43,18 +43,6 @@ namespace Meldanix.Tests
 			File.SetLastWriteTime( path, modified );
 		}
 
-		private static IEnumerable<Control> All( Control control )
-		{
-			foreach ( Control child in control.Controls )
-			{
-				yield return child;
-				foreach ( Control grandChild in All( child ) )
-				{
-					yield return grandChild;
-				}
-			}
-		}
-
 		private static void PumpUntil( Func<bool> done )
 		{
 			DateTime end = DateTime.Now.AddSeconds( 10 );
@@ -77,7 +65,7 @@ namespace Meldanix.Tests
 
 		private static Button Button( DiskUtilityApp app, string key )
 		{
-			return All( app ).OfType<Button>().Single( button => button.Text == MeldanixLocalization.GetString( key ) );
+			return Forms.All( app ).OfType<Button>().Single( button => button.Text == MeldanixLocalization.GetString( key ) );
 		}
 
 		/// <summary>
@@ -88,14 +76,14 @@ namespace Meldanix.Tests
 			var app = new DiskUtilityApp { Dock = DockStyle.Fill };
 			form.Controls.Add( app );
 			form.Show();
-			All( app ).OfType<ComboBox>().Single().Text = folder;
+			Forms.All( app ).OfType<ComboBox>().Single().Text = folder;
 			Invoke( Button( app, "DiskUtilityPage.scan" ), "OnClick", EventArgs.Empty );
 			return app;
 		}
 
 		private static ListView ScanResult( DiskUtilityApp app )
 		{
-			ListView list = All( app ).OfType<ListView>().Single();
+			ListView list = Forms.All( app ).OfType<ListView>().Single();
 			PumpUntil( () => list.Items.Count > 0 );
 			return list;
 		}
@@ -129,9 +117,9 @@ namespace Meldanix.Tests
 			{
 				DiskUtilityApp app = Scan( form, Path.Combine( tree_, "none" ) );
 
-				Assert.Empty( All( app ).OfType<ListView>().Single().Items );
+				Assert.Empty( Forms.All( app ).OfType<ListView>().Single().Items );
 				Assert.True( Button( app, "DiskUtilityPage.scan" ).Enabled );
-				Assert.Contains( All( app ).OfType<Label>(), label => label.Text.Contains( Path.Combine( tree_, "none" ) ) );
+				Assert.Contains( Forms.All( app ).OfType<Label>(), label => label.Text.Contains( Path.Combine( tree_, "none" ) ) );
 			}
 		}
 	}

@@ -21,12 +21,25 @@ namespace Meldanix.Tests
 		{
 			Directory.CreateDirectory( Path.Combine( windir_, "system32", "Drivers" ) );
 			Environment.SetEnvironmentVariable( "windir", windir_ );
-			Registry.LocalMachine.DeleteSubKeyTree( ClassKey, false );
+			ClearFilters();
+		}
+
+		/// <summary>
+		/// Takes the filter values out of the class key. The key itself stays: Mono's registry keeps
+		/// the handle of a key it has opened, and a deleted key's handle no longer sees new values.
+		/// </summary>
+		private static void ClearFilters()
+		{
+			using ( RegistryKey key = Registry.LocalMachine.CreateSubKey( ClassKey ) )
+			{
+				key.DeleteValue( "UpperFilters", false );
+				key.DeleteValue( "LowerFilters", false );
+			}
 		}
 
 		public void Dispose()
 		{
-			Registry.LocalMachine.DeleteSubKeyTree( ClassKey, false );
+			ClearFilters();
 			Registry.LocalMachine.DeleteSubKeyTree( ServicesKey, false );
 			Environment.SetEnvironmentVariable( "windir", oldWindir_ );
 			Directory.Delete( windir_, true );

@@ -77,18 +77,6 @@ namespace Meldanix.Tests
 			return (T)o.GetType().GetField( name, BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( o );
 		}
 
-		private static IEnumerable<Control> All( Control control )
-		{
-			foreach ( Control child in control.Controls )
-			{
-				yield return child;
-				foreach ( Control grandchild in All( child ) )
-				{
-					yield return grandchild;
-				}
-			}
-		}
-
 		private static Script RunModemTests()
 		{
 			uint at = 0;
@@ -156,29 +144,6 @@ namespace Meldanix.Tests
 			Assert.Contains( "<li><b>Modem: Test modem</b><ul>", new CompleteSysinfoHTML().ToString() );
 		}
 
-		/// <summary>
-		/// Saves in the save dialog as soon as it shows: the name it offers, in the given folder.
-		/// </summary>
-		private static void SaveTheOfferedFileIn( string folder )
-		{
-			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-			timer.Tick += delegate {
-				foreach ( Form form in Application.OpenForms )
-				{
-					Button save = All( form ).OfType<Button>().FirstOrDefault( b => b.Text == "Save" );
-					ComboBox name = All( form ).OfType<ComboBox>().FirstOrDefault( c => c.Text == "System Profile" );
-					if ( save != null && name != null )
-					{
-						timer.Stop();
-						name.Text = Path.Combine( folder, name.Text );
-						save.PerformClick();
-						return;
-					}
-				}
-			};
-			timer.Start();
-		}
-
 		[Fact]
 		public void ASecondProfileShowsTheDevicesChangedSinceTheFirstAndSavesToTheOfferedFile()
 		{
@@ -203,7 +168,7 @@ namespace Meldanix.Tests
 			List<string> shownAdded = Field<TableLayoutPanel>( page, "newTablePanel" ).Controls.OfType<DeviceSysinfoTable>().Select( t => t.DeviceName ).ToList();
 			Assert.Contains( "Test webcam: Camera", shownAdded );
 
-			SaveTheOfferedFileIn( home_ );
+			Forms.SaveTheOfferedFileIn( home_, name => name == "System Profile" );
 			typeof( Control ).GetMethod( "OnClick", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( Field<Control>( page, "saveButton" ), new object[] { EventArgs.Empty } );
 			string saved = File.ReadAllText( Path.Combine( home_, "System Profile.html" ) );
 			Assert.Contains( "<h1>System Profile</h1>", saved );
@@ -257,9 +222,9 @@ namespace Meldanix.Tests
 
 			ScanHistoryReportPage page = new ScanHistoryReportPage( ScanHistoryReportPage.EntryPoint.NORMAL );
 
-			Expander run = All( page ).OfType<Expander>().Single();
+			Expander run = Forms.All( page ).OfType<Expander>().Single();
 			Assert.StartsWith( "modem check   -   ", run.Text );
-			List<string> lines = All( run ).OfType<Label>().Select( l => l.Text ).ToList();
+			List<string> lines = Forms.All( run ).OfType<Label>().Select( l => l.Text ).ToList();
 			Assert.Contains( "Test modem: Dial test - " + TestResult.PASS().localizedName(), lines );
 			Assert.Contains( "Test again", lines );
 		}
@@ -273,7 +238,7 @@ namespace Meldanix.Tests
 
 			ScanHistoryReportPage page = new ScanHistoryReportPage( ScanHistoryReportPage.EntryPoint.Performance );
 
-			List<string> lines = All( page ).OfType<Label>().Select( l => l.Text ).ToList();
+			List<string> lines = Forms.All( page ).OfType<Label>().Select( l => l.Text ).ToList();
 			Assert.Contains( "Test modem: Modem speed = " + score, lines );
 			Assert.DoesNotContain( lines, l => l.Contains( "Dial test" ) );
 		}

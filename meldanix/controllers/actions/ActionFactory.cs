@@ -383,7 +383,7 @@ namespace meldanix.controllers.actions
 
 		public IAction CreateShowRMAAction( string deviceGuid, string scriptletName )
 		{
-			return new ErrorAction( "CreateShowRMAAction" );
+			return new ShowRMAAction( deviceGuid, scriptletName );
 		}
 
 		public IAction CreateExecuteScriptletUrl( string url )

@@ -10,7 +10,7 @@ namespace meldanix.views.custom.controls
 	/// </summary>
 	public class SmartCheckBox : CheckBox
 	{
-		private SmartFont smartFont_;
+		private SmartFont smartFont_ = new SmartFont();
 		private bool oversized_;
 
 		public SmartFont SmartFont

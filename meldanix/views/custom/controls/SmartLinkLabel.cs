@@ -13,7 +13,7 @@ namespace meldanix.views.custom.controls
 	/// </summary>
 	public class SmartLinkLabel : LinkLabel, IDialogStyleable
 	{
-		private SmartFont smartFont_;
+		private SmartFont smartFont_ = new SmartFont();
 		private Color smartColor_;
 		private bool antialiased_;
 		private bool autoSizeVertical_;
