@@ -114,27 +114,29 @@ namespace Meldanix.Tests
 		[Fact]
 		public void ACollapsableTitledControlSlidesItsBodyShutThenOpenOnTitleClicks()
 		{
-			using ( var form = new Form() )
-			{
-				var control = new CollapsableTitledControl { Dock = DockStyle.Top, AutoSize = true };
-				control.BodyControl = new Panel { Height = 80 };
-				form.Controls.Add( control );
-				var states = new List<string>();
-				control.AnimationStateChanged += ( sender, e ) => states.Add( e.PreviousState + ">" + e.CurrentState );
-				form.Show();
-				int open = control.Height;
+			Forms.OnOwnThread( delegate {
+				using ( var form = new Form() )
+				{
+					var control = new CollapsableTitledControl { Dock = DockStyle.Top, AutoSize = true };
+					control.BodyControl = new Panel { Height = 80 };
+					form.Controls.Add( control );
+					var states = new List<string>();
+					control.AnimationStateChanged += ( sender, e ) => states.Add( e.PreviousState + ">" + e.CurrentState );
+					form.Show();
+					int open = control.Height;
 
-				Click( control.Controls[1] );
-				// The last step's layout may follow its state change on a busy machine.
-				PumpUntil( () => states.Contains( "COLLAPSING>COLLAPSED" ) && control.Height == open - 80 );
-				int shut = control.Height;
-				Click( control.Controls[1] );
-				PumpUntil( () => states.Contains( "EXPANDING>EXPANDED" ) && control.Height == open );
+					Click( control.Controls[1] );
+					// The last step's layout may follow its state change on a busy machine.
+					PumpUntil( () => states.Contains( "COLLAPSING>COLLAPSED" ) && control.Height == open - 80 );
+					int shut = control.Height;
+					Click( control.Controls[1] );
+					PumpUntil( () => states.Contains( "EXPANDING>EXPANDED" ) && control.Height == open );
 
-				Assert.Equal( new[] { "EXPANDED>COLLAPSING", "COLLAPSING>COLLAPSED", "COLLAPSED>EXPANDING", "EXPANDING>EXPANDED" }, states );
-				Assert.Equal( open - 80, shut );
-				Assert.Equal( open, control.Height );
-			}
+					Assert.Equal( new[] { "EXPANDED>COLLAPSING", "COLLAPSING>COLLAPSED", "COLLAPSED>EXPANDING", "EXPANDING>EXPANDED" }, states );
+					Assert.Equal( open - 80, shut );
+					Assert.Equal( open, control.Height );
+				}
+			} );
 		}
 
 		[Theory]

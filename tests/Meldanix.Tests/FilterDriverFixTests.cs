@@ -79,19 +79,21 @@ namespace Meldanix.Tests
 		private static int RunFilterDriverFix()
 		{
 			int messages = 0;
-			using ( var closer = new Timer { Interval = 200 } )
-			{
-				closer.Tick += delegate {
-					foreach ( Form form in Application.OpenForms )
-					{
-						messages++;
-						form.Close();
-						break;
-					}
-				};
-				closer.Start();
-				new filterdriverfix::FilterDriverFix.Form1();
-			}
+			Forms.OnOwnThread( delegate {
+				using ( var closer = new Timer { Interval = 200 } )
+				{
+					closer.Tick += delegate {
+						foreach ( Form form in Application.OpenForms )
+						{
+							messages++;
+							form.Close();
+							break;
+						}
+					};
+					closer.Start();
+					new filterdriverfix::FilterDriverFix.Form1();
+				}
+			} );
 			return messages;
 		}
 

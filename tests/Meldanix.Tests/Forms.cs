@@ -2,7 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Threading;
 using System.Windows.Forms;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
 
 namespace Meldanix.Tests
 {
@@ -48,6 +52,32 @@ namespace Meldanix.Tests
 				}
 			};
 			timer.Start();
+		}
+
+		/// <summary>
+		/// Runs work on a thread of its own, as a UI thread with a message queue of its own, and
+		/// rethrows what it threw.
+		/// </summary>
+		public static void OnOwnThread( ThreadStart work )
+		{
+			Exception thrown = null;
+			Thread thread = new Thread( delegate() {
+				try
+				{
+					work();
+				}
+				catch ( Exception e )
+				{
+					thrown = e;
+				}
+			} );
+			thread.SetApartmentState( ApartmentState.STA );
+			thread.Start();
+			Assert.True( thread.Join( TimeSpan.FromSeconds( 60 ) ), "the UI thread did not end" );
+			if ( thrown != null )
+			{
+				ExceptionDispatchInfo.Capture( thrown ).Throw();
+			}
 		}
 	}
 }

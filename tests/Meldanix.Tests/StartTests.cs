@@ -26,38 +26,12 @@ namespace Meldanix.Tests
 		private static readonly Assembly Formsview = typeof( MainController ).Assembly;
 
 		/// <summary>
-		/// Runs work on a thread of its own, as the program's UI thread, and rethrows what it
-		/// threw.
-		/// </summary>
-		private static void OnUIThread( ThreadStart work )
-		{
-			Exception thrown = null;
-			Thread thread = new Thread( delegate() {
-				try
-				{
-					work();
-				}
-				catch ( Exception e )
-				{
-					thrown = e;
-				}
-			} );
-			thread.SetApartmentState( ApartmentState.STA );
-			thread.Start();
-			Assert.True( thread.Join( TimeSpan.FromSeconds( 60 ) ), "the UI thread did not end" );
-			if ( thrown != null )
-			{
-				ExceptionDispatchInfo.Capture( thrown ).Throw();
-			}
-		}
-
-		/// <summary>
 		/// Starts the program behind the licence check with the view Program gives it, runs
 		/// check on the UI thread once the UI loop runs, then quits.
 		/// </summary>
 		private static void StartBehindTheCheck( ThreadStart check )
 		{
-			OnUIThread( delegate {
+			Forms.OnOwnThread( delegate {
 				MainController.BackgroundStart( new string[0] );
 				MainController.Instance.ViewController = (IViewController)Activator.CreateInstance( Formsview.GetType( "formsview.FormsViewController" ), true );
 				MainController.Instance.QueueAsynchronousProcess( delegate {
@@ -85,7 +59,7 @@ namespace Meldanix.Tests
 		{
 			string caption = null;
 			Assert.Throws<AuthenticationFailed>( delegate {
-				OnUIThread( delegate {
+				Forms.OnOwnThread( delegate {
 					using ( var closer = new System.Windows.Forms.Timer { Interval = 200 } )
 					{
 						closer.Tick += delegate {

@@ -116,21 +116,23 @@ namespace Meldanix.Tests
 		{
 			string folder = Path.Combine( home_, "reports" );
 			Directory.CreateDirectory( folder );
-			Timer fill = new Timer { Interval = 100 };
-			fill.Tick += delegate {
-				Form form = Application.OpenForms.Cast<Form>().FirstOrDefault( f => f.GetType().Name == "ErrorReportForm" );
-				if ( form != null )
-				{
-					fill.Stop();
-					Forms.All( form ).OfType<TextBox>().Single( box => box.Name == "descriptionBox" ).Text = "The screen went black.";
-					Forms.SaveTheOfferedFileIn( folder, name => name.StartsWith( "ErrorReport_" ) );
-					Forms.All( form ).OfType<Button>().Single( button => button.Text == "Save" ).PerformClick();
-				}
-			};
-			fill.Start();
+			Forms.OnOwnThread( delegate {
+				Timer fill = new Timer { Interval = 100 };
+				fill.Tick += delegate {
+					Form form = Application.OpenForms.Cast<Form>().FirstOrDefault( f => f.GetType().Name == "ErrorReportForm" );
+					if ( form != null )
+					{
+						fill.Stop();
+						Forms.All( form ).OfType<TextBox>().Single( box => box.Name == "descriptionBox" ).Text = "The screen went black.";
+						Forms.SaveTheOfferedFileIn( folder, name => name.StartsWith( "ErrorReport_" ) );
+						Forms.All( form ).OfType<Button>().Single( button => button.Text == "Save" ).PerformClick();
+					}
+				};
+				fill.Start();
 
-			IAction show = (IAction)Activator.CreateInstance( typeof( NetworkApp ).Assembly.GetType( "formsview.controllers.actions.utility.ShowErrorReportForm", true ) );
-			show.Execute();
+				IAction show = (IAction)Activator.CreateInstance( typeof( NetworkApp ).Assembly.GetType( "formsview.controllers.actions.utility.ShowErrorReportForm", true ) );
+				show.Execute();
+			} );
 
 			string report = File.ReadAllText( Directory.GetFiles( folder ).Single() );
 			Assert.Contains( "The screen went black.", report );

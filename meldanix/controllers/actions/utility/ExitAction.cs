@@ -34,7 +34,12 @@ namespace meldanix.controllers.actions.utility
 			{
 				ScriptRunner.instance().abort();
 			}
-			Application.Exit();
+			// The windows are closed, which ends the UI loop of the main window. Mono's
+			// Application.Exit would also leave a quit message for another thread's loop.
+			foreach ( Form form in new System.Collections.ArrayList( Application.OpenForms ) )
+			{
+				form.Close();
+			}
 		}
 
 		public string HeaderString
