@@ -18,7 +18,10 @@ namespace meldanix.controllers.telrivo
 	/// </summary>
 	public class LttLiteCategoryBar : Control
 	{
-		private const string MessagesCategoryId = "messages";
+		/// <summary>
+		/// The id of the tab that sums up the messages; it is no category's.
+		/// </summary>
+		public const string MessagesCategoryId = "messages";
 
 		private const int TabPadding = 12;
 		private const int ArrowWidth = 24;
@@ -91,11 +94,7 @@ namespace meldanix.controllers.telrivo
 			}
 			selectedCategoryId_ = categoryId;
 			Invalidate();
-			EventHandler changed = SelectionChanged;
-			if ( changed != null )
-			{
-				changed( this, EventArgs.Empty );
-			}
+			Raise( SelectionChanged );
 		}
 
 		/// <summary>

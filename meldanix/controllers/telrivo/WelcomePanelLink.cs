@@ -14,8 +14,6 @@ namespace meldanix.controllers.telrivo
 	/// </summary>
 	public class WelcomePanelLink
 	{
-		private const string MessagesCategoryId = "messages";
-
 		private static readonly List<ExecuteCategoryOperationDelegate> tabNavigators_ = new List<ExecuteCategoryOperationDelegate>();
 
 		private readonly string text_;
@@ -39,7 +37,7 @@ namespace meldanix.controllers.telrivo
 			links.Add( new WelcomePanelLink( MeldanixLocalization.GetString( "homepage.welcome.link.accessories" ), Category.Accessories.Name ) );
 			if ( TelrivoSettings.Get.GlobalDisplayContent )
 			{
-				links.Add( new WelcomePanelLink( MeldanixLocalization.GetString( "homepage.welcome.link.messages" ), MessagesCategoryId ) );
+				links.Add( new WelcomePanelLink( MeldanixLocalization.GetString( "homepage.welcome.link.messages" ), LttLiteCategoryBar.MessagesCategoryId ) );
 			}
 			return links;
 		}
