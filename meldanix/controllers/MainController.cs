@@ -106,6 +106,7 @@ namespace meldanix.controllers
 			TelrivoSettingsStorage.Set( TelrivoSettings.Get );
 			TelrivoConstantsStorage.Set( new TelrivoConstants() );
 			MessageCollectionStorage.Set( MessageCollection.Instance );
+			EventDataStoreStorage.Set( new meldanix.models.eventdatastore.EventDataStoreReader() );
 
 			enumerationManager_.OnPreStartEnumeration -= EnumerationManager_OnPreStartEnumeration;
 			enumerationManager_.OnPreStartEnumeration += EnumerationManager_OnPreStartEnumeration;

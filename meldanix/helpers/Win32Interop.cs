@@ -1,12 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Text;
+using Microsoft.Win32;
 
 namespace meldanix.helpers
 {
 	/// <summary>
 	/// The Windows functions the views call directly: window state (user32), desktop composition
-	/// (dwmapi) and the registry's 64-bit view (advapi32), with the constants they take.
+	/// (dwmapi) and the registry's 64-bit view (advapi32's calls, read from Mono's registry), with the constants they take.
 	/// </summary>
 	public static class Win32Interop
 	{
@@ -44,11 +46,44 @@ namespace meldanix.helpers
 		[DllImport( "user32.dll" )]
 		public static extern short GetKeyState( VirtualKey nVirtKey );
 
-		[DllImport( "advapi32.dll", CharSet = CharSet.Unicode, EntryPoint = "RegOpenKeyExW" )]
-		public static extern int RegOpenKeyEx( UIntPtr hKey, string subKey, int ulOptions, int samDesired, out IntPtr hkResult );
+		// The registry calls read Mono's registry: an opened key's handle is its place in the list
+		// of keys opened so far, counted from one, and answers come in advapi32's error codes.
+		private const int ERROR_FILE_NOT_FOUND = 2;
+		private const int ERROR_MORE_DATA = 234;
+		private static readonly List<RegistryKey> openedKeys_ = new List<RegistryKey>();
 
-		[DllImport( "advapi32.dll", CharSet = CharSet.Unicode, EntryPoint = "RegQueryValueExW" )]
-		public static extern int RegQueryValueEx( IntPtr hKey, string lpValueName, int lpReserved, out uint lpType, StringBuilder lpData, ref uint lpcbData );
+		public static int RegOpenKeyEx( UIntPtr hKey, string subKey, int ulOptions, int samDesired, out IntPtr hkResult )
+		{
+			RegistryView view = ( samDesired & KEY_WOW64_64KEY ) != 0 ? RegistryView.Registry64 : RegistryView.Default;
+			RegistryKey key = RegistryKey.OpenBaseKey( (RegistryHive)(int)(uint)hKey, view ).OpenSubKey( subKey );
+			hkResult = IntPtr.Zero;
+			if ( key == null )
+				return ERROR_FILE_NOT_FOUND;
+			lock ( openedKeys_ )
+			{
+				openedKeys_.Add( key );
+				hkResult = (IntPtr)openedKeys_.Count;
+			}
+			return 0;
+		}
+
+		/// <summary>Reads a value as text (REG_SZ); lpcbData is its size in bytes with the ending null.</summary>
+		public static int RegQueryValueEx( IntPtr hKey, string lpValueName, int lpReserved, out uint lpType, StringBuilder lpData, ref uint lpcbData )
+		{
+			object value;
+			lock ( openedKeys_ )
+				value = openedKeys_[(int)hKey - 1].GetValue( lpValueName );
+			lpType = 1;
+			if ( value == null )
+				return ERROR_FILE_NOT_FOUND;
+			string text = value.ToString();
+			uint size = (uint)( text.Length + 1 ) * 2;
+			bool fits = lpData != null && lpcbData >= size;
+			if ( fits )
+				lpData.Clear().Append( text );
+			lpcbData = size;
+			return fits || lpData == null ? 0 : ERROR_MORE_DATA;
+		}
 
 		[DllImport( "dwmapi.dll", EntryPoint = "DwmIsCompositionEnabled" )]
 		private static extern int DwmIsCompositionEnabledNative( out bool enabled );

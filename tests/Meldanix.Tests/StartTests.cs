@@ -41,7 +41,10 @@ namespace Meldanix.Tests
 					}
 					finally
 					{
-						MainController.Instance.ActionManager.Execute( new ExitAction( false ) );
+						// The tasks queued behind this one still find the window open.
+						Application.OpenForms[0].BeginInvoke( new MethodInvoker( delegate {
+							MainController.Instance.ActionManager.Execute( new ExitAction( false ) );
+						} ) );
 					}
 				} );
 				MainController.Instance.StartBehindLicenceCheck();
@@ -107,6 +110,50 @@ namespace Meldanix.Tests
 			Assert.Equal( "formsview.views.pages.home.HomePage", page );
 			Assert.Equal( "ShowHomePage", action );
 			Assert.Equal( 1, history );
+		}
+
+		[Theory]
+		[InlineData( "LTTLite", "LttLiteWindow LttLiteHeader LttLiteLinkPanel - LttLiteHomePage" )]
+		[InlineData( "SystemTools", "BorderlessWindow SystemToolsHeader - SystemToolsFooter SystemToolsHomePage" )]
+		[InlineData( "CarePack", "MainWindow LttLiteHeader TabbedLinkPanel CareCenterFooter CareCenterHomePage" )]
+		[InlineData( "CarePackHDD", "MainWindow LttLiteHeader TabbedLinkPanel CareCenterFooterHDD HardDriveLandingPage" )]
+		[InlineData( "Veldarex", "SkinnableWindow TouchHeader - TouchFooter TouchHomePage" )]
+		public void EachSkinBuildsItsOwnWindowHeaderLinkPanelAndFooterAndShowsItsHomePageFirst( string style, string parts )
+		{
+			// A start of its own, as each run of the program has: the skins' panels stay
+			// subscribed to the managers that would outlive a start.
+			AppDomain run = AppDomain.CreateDomain( style, null, AppDomain.CurrentDomain.SetupInformation );
+			try
+			{
+				run.SetData( "style", style );
+				run.DoCallBack( StartInTheStyle );
+				Assert.Equal( parts, run.GetData( "shown" ) );
+			}
+			finally
+			{
+				AppDomain.Unload( run );
+			}
+		}
+
+		private static void StartInTheStyle()
+		{
+			AppSetting.MAIN_PAGE_STYLE.StringValue = (string)AppDomain.CurrentDomain.GetData( "style" );
+			try
+			{
+				StartBehindTheCheck( delegate {
+					ILayout layout = (ILayout)( (IMainWindow)Application.OpenForms[0] ).Layout;
+					Control page = Page() is CareCenterPage ? Page().Controls[0] : Page();
+					AppDomain.CurrentDomain.SetData( "shown", string.Join( " ", new Control[] { Application.OpenForms[0], layout.HeaderPanelControl, layout.LinkPanelControl, layout.FooterPanelControl, page }
+						.Select( c => c == null ? "-" : c.GetType().Name ) ) );
+				} );
+			}
+			finally
+			{
+				using ( Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey( Setting.REGISTRY_KEY, true ) )
+				{
+					key.DeleteValue( AppSetting.MAIN_PAGE_STYLE.Name );
+				}
+			}
 		}
 
 		[Fact]

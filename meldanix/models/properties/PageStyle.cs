@@ -3,7 +3,7 @@ namespace meldanix.models.properties
 	/// <summary>
 	/// The skin, from AppSetting.MAIN_PAGE_STYLE. Formsview, the first member, is what an unset
 	/// setting reads as: no window, layout or page tests for it, so it gives the classic skin.
-	/// Names that differ only in case are one style.
+	/// Names that differ only in case, and the names the pages give a skin, are one style.
 	/// </summary>
 	public enum PageStyle
 	{
@@ -13,15 +13,14 @@ namespace meldanix.models.properties
 		BAR_3D,
 		BAR_4D,
 		BlackElite,
-		CareCenter,
-		CARECENTER = CareCenter,
 		CAREPOINT_3,
 		CARE_CENTER_DESIGN,
-		CareCenterDarkBackground,
 		CarePack,
+		CareCenter = CarePack,
+		CARECENTER = CarePack,
 		CarePackHDD,
+		CareCenterDarkBackground = CarePackHDD,
 		Consumer,
-		Curved,
 		CustomSPM,
 		DALE,
 		DEVICESCAN,
@@ -38,11 +37,10 @@ namespace meldanix.models.properties
 		HPEnvy,
 		HPOmniDialog,
 		HPVectraDialog,
-		HTML,
-		Homeflix,
 		LTTLite,
+		Curved = LTTLite,
+		HTML = LTTLite,
 		LttLite = LTTLite,
-		LogoCertification,
 		LttMoBo,
 		LttRedesign,
 		MvdTablets,
@@ -55,10 +53,12 @@ namespace meldanix.models.properties
 		STILETTO,
 		Simple_Scrolling,
 		SystemTools,
+		Homeflix = SystemTools,
 		SystemToolsHDD,
-		Touch,
+		LogoCertification = SystemToolsHDD,
 		TouchCC,
 		Veldarex,
+		Touch = Veldarex,
 		VeldaRex = Veldarex,
 		VeldarexHDD,
 		WIPE,
