@@ -53,6 +53,7 @@ namespace meldanix.controllers
 		private bool firstEnumerationStarted_;
 		private bool startupScriptLaunched_;
 		private bool postUILaunchStarted_;
+		private meldanix.models.scriptlet.observers.EngineAlertObserver engineAlertObserver_;
 
 		public event OnNavigationEnabledDelegate OnEnableNavigation;
 
@@ -112,6 +113,10 @@ namespace meldanix.controllers
 			enumerationManager_.OnPreStartEnumeration += EnumerationManager_OnPreStartEnumeration;
 			enumerationManager_.OnEnumerationFinished -= EnumerationManager_OnEnumerationFinished;
 			enumerationManager_.OnEnumerationFinished += EnumerationManager_OnEnumerationFinished;
+			// An alert the engine raises or clears (a test failed, or passed again) is read into
+			// the alerts cache on the UI thread.
+			if ( engineAlertObserver_ == null )
+				engineAlertObserver_ = new meldanix.models.scriptlet.observers.EngineAlertObserver( delegate { QueueAsynchronousProcess( AlertsCache.Instance.Refresh ); } );
 
 			exitInitiated_ = false;
 			firstEnumerationStarted_ = false;
@@ -201,14 +206,15 @@ namespace meldanix.controllers
 		}
 
 		/// <summary>
-		/// Once the UI loop runs after an enumeration, the work that follows the first page is
-		/// started, and the first time the script that -runscript names is run (its tests need
-		/// the devices).
+		/// Once the UI loop runs after an enumeration, the alerts are read again from what it
+		/// found, the work that follows the first page is started, and the first time the script
+		/// that -runscript names is run (its tests need the devices).
 		/// </summary>
 		private void EnumerationManager_OnEnumerationFinished( object source, EnumerationFinishedEventArgs args )
 		{
 			viewController_.OnEnumerationDone();
 			QueueAsynchronousProcess( delegate {
+				AlertsCache.Instance.Refresh();
 				PostUILaunchProcesses();
 				CommandLineOption runScript = commandLineManager_.GetGivenOptionFromString( "runscript" );
 				if ( runScript != null && !startupScriptLaunched_ )

@@ -4,12 +4,18 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
+using Device = asapi.Device;
+using DeviceCapability = asapi.DeviceCapability;
+using Script = asapi.Script;
+using TestRunSpec = asapi.TestRunSpec;
+using meldanix.models.alerts;
 using meldanix.controllers;
 using meldanix.controllers.actions.utility;
 using formsview.views.custom.controls.carecenter;
 using meldanix.helpers.externalinterfaces;
 using meldanix.interfaces;
 using meldanix.models.properties;
+using meldanix.views.custom.controls;
 using meldanix.views.custom.utilities;
 using meldanix.views.layouts;
 using meldanix.views.windows.main;
@@ -31,10 +37,26 @@ namespace Meldanix.Tests
 		/// </summary>
 		private static void StartBehindTheCheck( ThreadStart check )
 		{
+			StartBehindTheCheck( () => true, check );
+		}
+
+		/// <summary>
+		/// As above, with check run once the program, asked between its tasks for up to 20 s, is
+		/// ready.
+		/// </summary>
+		private static void StartBehindTheCheck( Func<bool> ready, ThreadStart check )
+		{
 			Forms.OnOwnThread( delegate {
 				MainController.BackgroundStart( new string[0] );
 				MainController.Instance.ViewController = (IViewController)Activator.CreateInstance( Formsview.GetType( "formsview.FormsViewController" ), true );
-				MainController.Instance.QueueAsynchronousProcess( delegate {
+				DateTime end = DateTime.Now.AddSeconds( 20 );
+				ExecuteOperationDelegate step = null;
+				step = delegate {
+					if ( !ready() && DateTime.Now < end )
+					{
+						MainController.Instance.QueueAsynchronousProcess( step );
+						return;
+					}
 					try
 					{
 						check();
@@ -46,7 +68,8 @@ namespace Meldanix.Tests
 							MainController.Instance.ActionManager.Execute( new ExitAction( false ) );
 						} ) );
 					}
-				} );
+				};
+				MainController.Instance.QueueAsynchronousProcess( step );
 				MainController.Instance.StartBehindLicenceCheck();
 			} );
 		}
@@ -154,6 +177,28 @@ namespace Meldanix.Tests
 					key.DeleteValue( AppSetting.MAIN_PAGE_STYLE.Name );
 				}
 			}
+		}
+
+		[Fact]
+		public void AnAlertTheEngineRaisesWhenATestFailsIsListedOnTheAlertsPage()
+		{
+			string[] titles = null;
+			Script script = null;
+			StartBehindTheCheck( delegate {
+				if ( script == null )
+				{
+					uint iterator = 0;
+					Device drive = asapi.asapicsharp.iterateDevices( ref iterator, DeviceCapability.Optical() );
+					script = new Script();
+					script.append( new TestRunSpec( drive, drive.firstTest() ) );
+					script.run();
+				}
+				return AlertsCache.Instance.EngineAlerts.Count > 0;
+			}, delegate {
+				MainController.Instance.ActionManager.Execute( (PelviMex.Actions.IAction)Activator.CreateInstance( Formsview.GetType( "formsview.controllers.actions.pagenav.ShowAlertsPage" ), true ) );
+				titles = Forms.All( Page() ).OfType<CollapsableTitledControl>().Select( c => c.Title ).ToArray();
+			} );
+			Assert.Contains( "Read test failed", titles );
 		}
 
 		[Fact]
