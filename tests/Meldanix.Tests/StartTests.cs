@@ -202,6 +202,17 @@ namespace Meldanix.Tests
 		}
 
 		[Fact]
+		public void AToolsLinkOfTheAdvancedToolsPageStartsItsWindowsTool()
+		{
+			StartBehindTheCheck( delegate {
+				MainController.Instance.ActionManager.Execute( (PelviMex.Actions.IAction)Activator.CreateInstance( Formsview.GetType( "formsview.controllers.actions.pagenav.ShowAdvancedToolsPage" ), true ) );
+				Control link = Forms.All( Page() ).Single( c => c.Text == "- Device Manager" );
+				typeof( Control ).GetMethod( "OnClick", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( link, new object[] { EventArgs.Empty } );
+			} );
+			Assert.Contains( "mmc.exe devmgmt.msc", meldanix.stubs.windowstools.WindowsPrograms.Started );
+		}
+
+		[Fact]
 		public void APageActionChangesThePageAndGoingBackReturnsToThePageBefore()
 		{
 			Type home = null, back = null;

@@ -1,5 +1,5 @@
 using System;
-using System.Diagnostics;
+using meldanix.stubs.windowstools;
 using PelviMex.Actions;
 
 namespace meldanix.controllers.actions.utility
@@ -7,14 +7,14 @@ namespace meldanix.controllers.actions.utility
 	/// <summary>
 	/// Runs a program, or opens a document or web address, with its arguments. Environment
 	/// variables in the command (%WINDIR%...) are expanded. It cannot run without a command.
+	/// What it starts is Windows' own, which is not on this machine: the start goes to the
+	/// stand-in for those programs, which records it.
 	/// </summary>
 	public class RunExternalToolAction : IAction
 	{
 		private readonly string command_;
 		private readonly string arguments_;
 		private readonly string workingDirectory_;
-		private readonly bool waitForExit_;
-		private readonly bool useShellExecute_;
 
 		public RunExternalToolAction( string command ) : this( command, "" )
 		{
@@ -26,33 +26,20 @@ namespace meldanix.controllers.actions.utility
 
 		/// <summary>
 		/// workingDirectory: the folder the program starts in (null: the current one);
-		/// waitForExit: Execute returns when the program ends; useShellExecute: the system's
-		/// shell opens the command, as it opens a document or a web address.
+		/// waitForExit (Execute returns when the program ends) and useShellExecute (the shell
+		/// opens the command, as a document or a web address) say how Windows would start it; the
+		/// stand-in's start is over at once.
 		/// </summary>
 		public RunExternalToolAction( string command, string arguments, string workingDirectory, bool waitForExit, bool useShellExecute )
 		{
 			command_ = command;
 			arguments_ = arguments;
 			workingDirectory_ = workingDirectory;
-			waitForExit_ = waitForExit;
-			useShellExecute_ = useShellExecute;
 		}
 
 		public void Execute()
 		{
-			ProcessStartInfo info = new ProcessStartInfo( Environment.ExpandEnvironmentVariables( command_ ), arguments_ ?? "" );
-			info.UseShellExecute = useShellExecute_;
-			if ( workingDirectory_ != null )
-			{
-				info.WorkingDirectory = workingDirectory_;
-			}
-			using ( Process process = Process.Start( info ) )
-			{
-				if ( waitForExit_ && process != null )
-				{
-					process.WaitForExit();
-				}
-			}
+			WindowsPrograms.Start( Environment.ExpandEnvironmentVariables( command_ ), arguments_ ?? "", workingDirectory_ );
 		}
 
 		public string HeaderString
