@@ -74,6 +74,14 @@ namespace Meldanix.Tests
 			} );
 		}
 
+		/// <summary>
+		/// Executes the program's page action of that name (in formsview.controllers.actions.pagenav).
+		/// </summary>
+		private static void ExecutePageAction( string name )
+		{
+			MainController.Instance.ActionManager.Execute( (PelviMex.Actions.IAction)Activator.CreateInstance( Formsview.GetType( "formsview.controllers.actions.pagenav." + name ), true ) );
+		}
+
 		private static Control Page()
 		{
 			IMainWindow window = (IMainWindow)Application.OpenForms[0];
@@ -184,6 +192,8 @@ namespace Meldanix.Tests
 		{
 			string[] titles = null;
 			Script script = null;
+			// The first time the started program is asked, it runs the faulty drive's test; it is
+			// ready once the alerts cache holds the engine's alert.
 			StartBehindTheCheck( delegate {
 				if ( script == null )
 				{
@@ -195,7 +205,7 @@ namespace Meldanix.Tests
 				}
 				return AlertsCache.Instance.EngineAlerts.Count > 0;
 			}, delegate {
-				MainController.Instance.ActionManager.Execute( (PelviMex.Actions.IAction)Activator.CreateInstance( Formsview.GetType( "formsview.controllers.actions.pagenav.ShowAlertsPage" ), true ) );
+				ExecutePageAction( "ShowAlertsPage" );
 				titles = Forms.All( Page() ).OfType<CollapsableTitledControl>().Select( c => c.Title ).ToArray();
 			} );
 			Assert.Contains( "Read test failed", titles );
@@ -205,7 +215,7 @@ namespace Meldanix.Tests
 		public void AToolsLinkOfTheAdvancedToolsPageStartsItsWindowsTool()
 		{
 			StartBehindTheCheck( delegate {
-				MainController.Instance.ActionManager.Execute( (PelviMex.Actions.IAction)Activator.CreateInstance( Formsview.GetType( "formsview.controllers.actions.pagenav.ShowAdvancedToolsPage" ), true ) );
+				ExecutePageAction( "ShowAdvancedToolsPage" );
 				Control link = Forms.All( Page() ).Single( c => c.Text == "- Device Manager" );
 				typeof( Control ).GetMethod( "OnClick", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( link, new object[] { EventArgs.Empty } );
 			} );
