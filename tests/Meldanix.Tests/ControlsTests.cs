@@ -12,6 +12,14 @@ namespace Meldanix.Tests
 {
 	public class ControlsTests
 	{
+		/// <summary>
+		/// Mono runs a timer only on a thread whose message queue was there when it started.
+		/// </summary>
+		public ControlsTests()
+		{
+			Application.DoEvents();
+		}
+
 		private static void Click( Control control )
 		{
 			typeof(Control).GetMethod( "OnClick", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( control, new object[] { EventArgs.Empty } );

@@ -251,15 +251,9 @@ namespace Meldanix.Tests
 			script.append( new TestRunSpec( modem, modem.firstTest() ) );
 			UIScriptContainer container = new UIScriptContainer( script, modem );
 			List<string> started = new List<string>();
-			ManualResetEvent running = new ManualResetEvent( false );
 			TestRunObserverWrapper firstTest = new TestRunObserverWrapper();
-			firstTest.OnTestStateChanged += delegate { running.Set(); };
+			firstTest.OnTestStateChanged += delegate { script.abort(); };
 			script.testRunSpecAtIndex( 0 ).registerTestRunObserver( firstTest );
-			new Thread( () =>
-			{
-				running.WaitOne( 10000 );
-				script.abort();
-			} ).Start();
 
 			List<ScriptEventType> events = Run( container, started );
 

@@ -14,7 +14,17 @@ namespace Meldanix.Tests
 	internal class MainThread : MainControllerInterface, IDisposable
 	{
 		private readonly Queue<ExecuteOperationDelegate> queue_ = new Queue<ExecuteOperationDelegate>();
-		private readonly DynamicCodeRunner runner_ = new DynamicCodeRunner();
+		private readonly DynamicCodeRunner runner_;
+
+		/// <summary>
+		/// Mono runs a timer only on a thread whose message queue was there when it started, so the
+		/// queue comes before the runner page and its timers.
+		/// </summary>
+		public MainThread()
+		{
+			Application.DoEvents();
+			runner_ = new DynamicCodeRunner();
+		}
 
 		public bool Pump( Func<bool> done )
 		{
