@@ -127,8 +127,8 @@ namespace meldanix.controllers
 			stopWatchLogger_.AddTimeMark( "Main window created" );
 
 			// The fast start resets the views when the window first loads; the scheduled-task run
-			// shows no pages.
-			if ( !viewController_.UseFastStartup() && !commandLineManager_.HasGivenOption( "backgroundmon" ) )
+			// has no such hook, so its views (its enumeration first) are reset here too.
+			if ( !viewController_.UseFastStartup() || commandLineManager_.HasGivenOption( "backgroundmon" ) )
 			{
 				viewController_.ResetViews();
 			}

@@ -239,6 +239,29 @@ partial class asapicsharpPINVOKE {
   public static void Script_loadFromString(HandleRef p0, string p1) { Load(Get<ScriptModel>(p0), p1); }
 
   /// <summary>
+  /// Writes the script with its results: its name, description, passes and result, and for each
+  /// test run spec its device, test, overall result and the start and end of its run.
+  /// </summary>
+  public static void Script_save(HandleRef p0, string p1) {
+    ScriptModel s = Get<ScriptModel>(p0);
+    XmlDocument doc = new XmlDocument();
+    XmlElement root = Element(doc, "Script", "name", s.Name, "description", s.Description,
+      "passes", s.Passes.ToString(CultureInfo.InvariantCulture), "result", EnumName<TestResult.TestResult_ENUM>(s.Outcome));
+    lock (s.Specs) {
+      foreach (SpecModel spec in s.Specs) {
+        RunModel run = spec.RunModel;
+        Element(root, "TestRun", "device", spec.Device.Name, "capability", CapabilityName(spec.Device.Type), "test", spec.Test.Name,
+          "key", spec.Test.Key, "result", EnumName<TestResult.TestResult_ENUM>(run.Overall), "start", Time(run.Starts[0]), "end", Time(run.Ends.Max()));
+      }
+    }
+    try {
+      doc.Save(p1);
+    } catch (IOException e) {
+      SWIGPendingException.Set(e);
+    }
+  }
+
+  /// <summary>
   /// Reads a script: a Script element (name, description, passes) of TestSets. A TestSet tests
   /// the enumerated devices its DeviceMatch elements name by capability (all devices when it has
   /// none) with their tests that its TestMatch elements name by key (all diagnostics when it has

@@ -948,7 +948,6 @@ partial class asapicsharpPINVOKE {
   public static void Script_maxTimeReachs(HandleRef p0) { }
   public static uint Script_NOT_SET_VALUE() { return 0; }
   public static bool Script_promptingEnabled(HandleRef p0) { return false; }
-  public static void Script_save(HandleRef p0, string p1) { }
   public static void Script_saveToString(HandleRef p0, HandleRef p1) { }
   public static void Script_sendMissingItemMessages(HandleRef p0) { }
   public static void Script_setPrompting(HandleRef p0, HandleRef p1) { }

@@ -200,7 +200,7 @@ namespace Meldanix.Tests
 			Assert.True( MeldanixTask.TaskFromAppSettingString( "Background scan" ).CreateNew( next, MeldanixTask.TaskFrequency.Weekly, 0 ) );
 
 			ScheduledTask registered = TaskScheduler.GetTask( "Background scan" );
-			Assert.Equal( "-backgroundmon", registered.Arguments );
+			Assert.Equal( "-backgroundmon -runscript scripts\\backgroundmon.xml", registered.Arguments );
 			Assert.Equal( Application.ExecutablePath, registered.Command );
 			MeldanixTask task = MeldanixTask.TaskFromAppSettingString( "Background scan" );
 			Assert.True( task.IsCorrectlyConfigured() );

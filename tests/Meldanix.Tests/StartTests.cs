@@ -1,9 +1,11 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using Device = asapi.Device;
 using DeviceCapability = asapi.DeviceCapability;
 using Script = asapi.Script;
@@ -37,17 +39,17 @@ namespace Meldanix.Tests
 		/// </summary>
 		private static void StartBehindTheCheck( ThreadStart check )
 		{
-			StartBehindTheCheck( () => true, check );
+			StartBehindTheCheck( new string[0], () => true, check );
 		}
 
 		/// <summary>
-		/// As above, with check run once the program, asked between its tasks for up to 20 s, is
-		/// ready.
+		/// As above, on that command line, with check run once the program, asked between its
+		/// tasks for up to 20 s, is ready.
 		/// </summary>
-		private static void StartBehindTheCheck( Func<bool> ready, ThreadStart check )
+		private static void StartBehindTheCheck( string[] args, Func<bool> ready, ThreadStart check )
 		{
 			Forms.OnOwnThread( delegate {
-				MainController.BackgroundStart( new string[0] );
+				MainController.BackgroundStart( args );
 				MainController.Instance.ViewController = (IViewController)Activator.CreateInstance( Formsview.GetType( "formsview.FormsViewController" ), true );
 				DateTime end = DateTime.Now.AddSeconds( 20 );
 				ExecuteOperationDelegate step = null;
@@ -194,7 +196,7 @@ namespace Meldanix.Tests
 			Script script = null;
 			// The first time the started program is asked, it runs the faulty drive's test; it is
 			// ready once the alerts cache holds the engine's alert.
-			StartBehindTheCheck( delegate {
+			StartBehindTheCheck( new string[0], delegate {
 				if ( script == null )
 				{
 					uint iterator = 0;
@@ -209,6 +211,37 @@ namespace Meldanix.Tests
 				titles = Forms.All( Page() ).OfType<CollapsableTitledControl>().Select( c => c.Title ).ToArray();
 			} );
 			Assert.Contains( "Read test failed", titles );
+		}
+
+		[Fact]
+		public void TheScheduledScanRunsItsScriptUnattendedAndSavesItsResult()
+		{
+			string folder = Path.Combine( Path.GetTempPath(), "scheduled-" + Guid.NewGuid().ToString( "N" ) );
+			string script = Path.Combine( folder, "memory.xml" );
+			string results = Path.Combine( folder, "results" );
+			Directory.CreateDirectory( folder );
+			File.WriteAllText( script, "<Script name='memory' passes='1'><TestSet><DeviceMatch capabilities='Memory'/></TestSet></Script>" );
+			AppSetting.AUTOSAVE_FILE_LOCATION.StringValue = results;
+			string action = null;
+			XmlDocument saved = new XmlDocument();
+			try
+			{
+				StartBehindTheCheck( new[] { "-backgroundmon", "-runscript", script }, () => Directory.Exists( results ), delegate {
+					action = MainController.Instance.ActionManager.CurrentAction.GetType().Name;
+				} );
+				saved.Load( Directory.GetFiles( results ).Single() );
+			}
+			finally
+			{
+				using ( Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey( Setting.REGISTRY_KEY, true ) )
+				{
+					key.DeleteValue( AppSetting.AUTOSAVE_FILE_LOCATION.Name );
+				}
+				Directory.Delete( folder, true );
+			}
+			Assert.Equal( "ShowScriptResultsPage", action );
+			Assert.Equal( "PASS", saved.DocumentElement.GetAttribute( "result" ) );
+			Assert.Equal( "Memory", ( (XmlElement)saved.SelectSingleNode( "/Script/TestRun" ) ).GetAttribute( "capability" ) );
 		}
 
 		[Fact]

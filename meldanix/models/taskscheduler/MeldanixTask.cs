@@ -6,11 +6,12 @@ namespace meldanix.models.taskscheduler
 {
 	/// <summary>
 	/// The program's scheduled background scan: a task of the task scheduler that starts this
-	/// program with -backgroundmon on a repeating date. SCHEDULED_TASKS names the task.
+	/// program with -backgroundmon on a repeating date, running the background scan's script as
+	/// -runscript runs one. SCHEDULED_TASKS names the task.
 	/// </summary>
 	public class MeldanixTask : IDisposable
 	{
-		public const string BACKGROUND_SCAN_ARGUMENTS = "-backgroundmon";
+		public const string BACKGROUND_SCAN_ARGUMENTS = "-backgroundmon -runscript scripts\\backgroundmon.xml";
 
 		public enum TaskFrequency
 		{
