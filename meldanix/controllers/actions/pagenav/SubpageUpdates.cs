@@ -13,5 +13,11 @@ namespace meldanix.controllers.actions.pagenav
 		public const string Collapsed = "CollapseAll";
 		public const string COLLAPSE_ALL_EXPANDERS = Collapsed;
 		public const string HideAll = Collapsed;
+
+		/// <summary>
+		/// One expander's, by a click on its header.
+		/// </summary>
+		public const string Expand = "Expand";
+		public const string Collapse = "Collapse";
 	}
 }

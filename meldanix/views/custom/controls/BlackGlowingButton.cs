@@ -9,7 +9,7 @@ namespace meldanix.views.custom.controls
 	/// it; with IgnoreBlackButtonBehavior it is an ordinary button. It holds the action its owner
 	/// runs on a click.
 	/// </summary>
-	public class BlackGlowingButton : SmartButton
+	public class BlackGlowingButton : SmartButton, PelviMex.GAPI.ISingleActionContainer
 	{
 		private static readonly Color GLOW = Color.FromArgb( 0x33, 0x99, 0xFF );
 

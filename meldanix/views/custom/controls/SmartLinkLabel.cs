@@ -11,7 +11,7 @@ namespace meldanix.views.custom.controls
 	/// owner runs on a click, grows in height to its wrapped text (AutoSizeVertical), and can look
 	/// and act disabled while it keeps its place and tooltip (PrettyEnabled).
 	/// </summary>
-	public class SmartLinkLabel : LinkLabel, IDialogStyleable
+	public class SmartLinkLabel : LinkLabel, IDialogStyleable, PelviMex.GAPI.ISingleActionContainer
 	{
 		private SmartFont smartFont_ = new SmartFont();
 		private Color smartColor_;

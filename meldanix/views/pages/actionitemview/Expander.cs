@@ -7,6 +7,7 @@ using PelviMex.GAPI;
 using IUIElementInfo2 = PelviMex.View.IUIElementInfo2;
 using PelviMex.GAPI.Forms;
 using meldanix.views.custom.controls;
+using meldanix.controllers.actions.pagenav;
 
 namespace meldanix.views.pages.actionitemview
 {
@@ -14,9 +15,10 @@ namespace meldanix.views.pages.actionitemview
 	/// A header line with a +/- box, and under it the content, shown only while the expander is
 	/// expanded. A click on the header (when IsExpandable) expands or collapses it, raising
 	/// Expanded or Collapsed. The header takes the colour ExpanderColor names. For GAPI the
-	/// expander is one element whose group, named after it, holds the elements of its content.
+	/// expander is one element, with the action of a click on its header, whose group, named
+	/// after it, holds the elements of its content.
 	/// </summary>
-	public class Expander : UserControl, IElementInfoGroupContainer
+	public class Expander : UserControl, IElementInfoGroupContainer, ISingleActionContainer
 	{
 		/// <summary>
 		/// The header colours: a test result's (green, yellow, red), a light green for changes,
@@ -151,9 +153,18 @@ namespace meldanix.views.pages.actionitemview
 			get { return Name; }
 		}
 
+		/// <summary>
+		/// What a click on the header does: expands the expander, or collapses it when it is
+		/// expanded.
+		/// </summary>
+		public IAction Action
+		{
+			get { return new SubpageSimple( Name, isExpanded_ ? SubpageUpdates.Collapse : SubpageUpdates.Expand, Text ); }
+		}
+
 		public IUIElementInfo2 GetGAPIProviderElementInfo( List<List<IAction>> actionSequencesToBringIntoView )
 		{
-			return GAPIProviderHelper.CreateUIElementInfo( header_, null, actionSequencesToBringIntoView );
+			return GAPIProviderHelper.CreateUIElementInfo( this, null, actionSequencesToBringIntoView );
 		}
 
 		private void ShowColor()

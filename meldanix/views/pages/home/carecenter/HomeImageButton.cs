@@ -12,7 +12,7 @@ namespace meldanix.views.pages.home.carecenter
 	/// message of its state (ButtonMessage), and, with ShowFixLink, a link (LinkLabel) under
 	/// them. A click on the button or the link runs its Action.
 	/// </summary>
-	public class HomeImageButton : Button
+	public class HomeImageButton : Button, PelviMex.GAPI.ISingleActionContainer
 	{
 		private const int MARGIN = 8;
 
