@@ -55,7 +55,8 @@ namespace PelviMex.GAPI
 				}
 				else if (info.Actions != null)
 				{
-					foreach (IAction action in info.Actions)
+					// A control whose action is not set (a link its style leaves without one) has none.
+					foreach (IAction action in info.Actions.Where(a => a != null))
 					{
 						actions.Append(ActionText(action)).Append("\n");
 					}

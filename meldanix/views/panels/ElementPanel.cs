@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using PelviMex.GAPI;
 using IUIElementInfo2 = PelviMex.View.IUIElementInfo2;
@@ -115,7 +117,8 @@ namespace meldanix.views.panels
 
 		/// <summary>
 		/// Runs StandardElementInfoProviderInitialization when the control is first painted, that
-		/// is once it is laid out on the screen.
+		/// is once it is laid out on the screen. Mono paints no part of a control that its
+		/// children cover whole (a header filled by its table), so a child's first paint counts.
 		/// </summary>
 		public void ElementInfoProviderInitOnPaintEvent( Control control )
 		{
@@ -123,13 +126,14 @@ namespace meldanix.views.panels
 			{
 				return;
 			}
+			List<Control> painted = new List<Control>( control.Controls.Cast<Control>() ) { control };
 			PaintEventHandler firstPaint = null;
 			firstPaint = delegate
 			{
-				control.Paint -= firstPaint;
+				painted.ForEach( c => c.Paint -= firstPaint );
 				StandardElementInfoProviderInitialization();
 			};
-			control.Paint += firstPaint;
+			painted.ForEach( c => c.Paint += firstPaint );
 		}
 	}
 }
