@@ -190,6 +190,57 @@ namespace Meldanix.Tests
 		}
 
 		[Fact]
+		public void WithAnAutomationClientAStartInLttLiteThenSystemHealthPublishesThePillarsAndThePagesExpandersWithTheirActions()
+		{
+			// GAPI looks for its client once, so the client comes before a start of its own.
+			AppDomain run = AppDomain.CreateDomain( "gapi", null, AppDomain.CurrentDomain.SetupInformation );
+			try
+			{
+				run.DoCallBack( StartInLttLiteWithTheClientThenShowSystemHealth );
+				string[] published = (string[])run.GetData( "published" );
+				string actions = "Reflection,formsview.exe,formsview.controllers.actions.pagenav.";
+				Assert.Contains( "LttPillarButton:systemHealthPictureBox Page," + actions + "ShowSystemHealthPage()", published );
+				Assert.Contains( "SmartLinkLabel:settingsLink Page," + actions + "ShowApplicationSettingsPage()", published );
+				Assert.Contains( "SmartLinkLabel:expandLink Subpage,Reflection,formsview.exe,meldanix.controllers.actions.pagenav.SubpageSimple(???)", published );
+				Assert.Contains( "ScriptletExpander:HealthMemory Subpage,Reflection,formsview.exe,meldanix.controllers.actions.pagenav.SubpageSimple(???)", published );
+			}
+			finally
+			{
+				AppDomain.Unload( run );
+			}
+		}
+
+		private static void StartInLttLiteWithTheClientThenShowSystemHealth()
+		{
+			AppSetting.MAIN_PAGE_STYLE.StringValue = "LTTLite";
+			meldanix.gapi.Provider.Connect();
+			Func<string, bool> published = name => meldanix.gapi.Provider.Elements.Keys.Any( id => id.Contains( name ) );
+			bool shown = false;
+			try
+			{
+				// The page is shown once the pillars are published, and read once its expander is.
+				StartBehindTheCheck( new string[0], delegate {
+					if ( !shown && published( "systemHealthPictureBox" ) )
+					{
+						shown = true;
+						ExecutePageAction( "ShowSystemHealthPage" );
+					}
+					return published( "ScriptletExpander:" );
+				}, delegate {
+					AppDomain.CurrentDomain.SetData( "published", meldanix.gapi.Provider.Elements.Values
+						.Select( e => e.Id.Substring( e.Id.LastIndexOf( '/' ) + 1 ) + " " + e.Actions.Trim() ).ToArray() );
+				} );
+			}
+			finally
+			{
+				using ( Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey( Setting.REGISTRY_KEY, true ) )
+				{
+					key.DeleteValue( AppSetting.MAIN_PAGE_STYLE.Name );
+				}
+			}
+		}
+
+		[Fact]
 		public void AnAlertTheEngineRaisesWhenATestFailsIsListedOnTheAlertsPage()
 		{
 			string[] titles = null;
