@@ -2,7 +2,7 @@
 // that receives what GAPI publishes: meldanix.gapi.Provider, the client connection GAPI calls.
 // No client runs here, so HasClient is false and every call is dropped until a caller attaches
 // one with Connect. An attached client keeps the elements registered with it by id; the changes
-// made inside a registration transaction reach it together, when the outermost transaction ends.
+// made inside registration transactions reach it together, when no begun transaction is left open.
 using System;
 using System.Collections.Generic;
 
@@ -25,7 +25,7 @@ namespace meldanix.gapi
 		private static readonly object sync = new object();
 		private static bool connected;
 		private static readonly Dictionary<string, Element> elements = new Dictionary<string, Element>();
-		private static readonly Stack<string> transactions = new Stack<string>();
+		private static readonly List<string> transactions = new List<string>();
 		private static readonly List<Action> pending = new List<Action>();
 
 		/// <summary>
@@ -92,13 +92,15 @@ namespace meldanix.gapi
 			{
 				if (connected)
 				{
-					transactions.Push(description);
+					transactions.Add(description);
 				}
 			}
 		}
 
 		/// <summary>
-		/// Ends the innermost transaction, which must have the same description.
+		/// Ends a begun transaction of the same description, the latest one; transactions may end
+		/// in another order than they began (an expander's update ends after the page's expand-all
+		/// that began it).
 		/// </summary>
 		public static void EndRegistrationTransaction(string description)
 		{
@@ -108,11 +110,12 @@ namespace meldanix.gapi
 				{
 					return;
 				}
-				if (transactions.Count == 0 || transactions.Peek() != description)
+				int begun = transactions.LastIndexOf(description);
+				if (begun < 0)
 				{
 					throw new InvalidOperationException("Registration transaction ended that was not begun: " + description);
 				}
-				transactions.Pop();
+				transactions.RemoveAt(begun);
 				if (transactions.Count == 0)
 				{
 					foreach (Action change in pending)

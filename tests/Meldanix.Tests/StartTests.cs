@@ -227,6 +227,9 @@ namespace Meldanix.Tests
 					}
 					return published( "ScriptletExpander:" );
 				}, delegate {
+					// Expand all, whose expanders' updates end after it, goes on as well.
+					SmartLinkLabel expandAll = Forms.All( Page() ).OfType<SmartLinkLabel>().Single( l => l.Name == "expandLink" );
+					typeof( SmartLinkLabel ).GetMethod( "OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( expandAll, new object[] { new LinkLabelLinkClickedEventArgs( null ) } );
 					AppDomain.CurrentDomain.SetData( "published", meldanix.gapi.Provider.Elements.Values
 						.Select( e => e.Id.Substring( e.Id.LastIndexOf( '/' ) + 1 ) + " " + e.Actions.Trim() ).ToArray() );
 				} );
