@@ -17,8 +17,8 @@ namespace meldanix.controllers
 {
 	/// <summary>
 	/// The main program's controller, one for the process. Program gives it the view and calls
-	/// BackgroundStart, then Start on the UI thread. Start opens the engine and checks the licence
-	/// (AuthenticationFailed when it is refused); StartBehindLicenceCheck is the rest: the
+	/// BackgroundStart, which opens the engine, then Start on the UI thread. Start checks the
+	/// licence (AuthenticationFailed when it is refused); StartBehindLicenceCheck is the rest: the
 	/// storages the scriptlets read, the main window and its first page, the startup script and
 	/// the UI loop. It holds the managers the pages use and hands work to the UI thread.
 	/// </summary>
@@ -69,12 +69,15 @@ namespace meldanix.controllers
 		#region Start
 
 		/// <summary>
-		/// Reads the command line. It runs before logging is tested and before the UI thread is
-		/// named.
+		/// Reads the command line, then opens the engine, which enumerates the machine's devices, so
+		/// they are known when the window's header is built. It runs before logging is tested and
+		/// before the UI thread is named.
 		/// </summary>
 		public static void BackgroundStart( string[] args )
 		{
 			instance_.commandLineManager_ = new CommandLineManager( args );
+			instance_.stopWatchLogger_.AddTimeMark( "Opening the engine" );
+			asapicsharp.openConnectionAndEnumerate( DeviceCapability.ALL(), false, instance_.customizationManager_.CanUseInternet );
 		}
 
 		/// <summary>
@@ -85,8 +88,6 @@ namespace meldanix.controllers
 		{
 			uiThread_ = Thread.CurrentThread;
 			ConfigureLogging();
-			stopWatchLogger_.AddTimeMark( "Opening the engine" );
-			asapicsharp.openConnection();
 			asapicsharp.checkAuthentication();
 			StartBehindLicenceCheck();
 		}

@@ -145,6 +145,20 @@ namespace Meldanix.Tests
 			Assert.Equal( 1, history );
 		}
 
+		[Fact]
+		public void TheClassicHeadersFindListsTheMachinesTestableDeviceTypes()
+		{
+			string[] listed = null, testable = null;
+			StartBehindTheCheck( delegate {
+				ILayout layout = (ILayout)( (IMainWindow)Application.OpenForms[0] ).Layout;
+				ComboBox types = (ComboBox)layout.HeaderPanelControl.Controls.Find( "deviceTypeCombo", true ).Single();
+				listed = types.Items.Cast<object>().Select( item => item.ToString() ).ToArray();
+				testable = MainController.Instance.EnumerationManager.GetHardwareDevices().Select( d => d.deviceType().localizedDescription() ).Distinct().OrderBy( t => t ).ToArray();
+			} );
+			Assert.Contains( DeviceCapability.Optical().localizedDescription(), listed );
+			Assert.Equal( testable, listed );
+		}
+
 		[Theory]
 		[InlineData( "LTTLite", "LttLiteWindow LttLiteHeader LttLiteLinkPanel - LttLiteHomePage" )]
 		[InlineData( "SystemTools", "BorderlessWindow SystemToolsHeader - SystemToolsFooter SystemToolsHomePage" )]
