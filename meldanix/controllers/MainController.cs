@@ -109,6 +109,8 @@ namespace meldanix.controllers
 			TelrivoConstantsStorage.Set( new TelrivoConstants() );
 			MessageCollectionStorage.Set( MessageCollection.Instance );
 			EventDataStoreStorage.Set( new meldanix.models.eventdatastore.EventDataStoreReader() );
+			// The engine logs this run's scripts as the scheduled task's (-backgroundmon) or the user's.
+			DiagLog.handleTypeOfApplicationRun( IsAppRunningInBackground() ? ApplicationRunType.Scheduled() : ApplicationRunType.Manual() );
 
 			enumerationManager_.OnPreStartEnumeration -= EnumerationManager_OnPreStartEnumeration;
 			enumerationManager_.OnPreStartEnumeration += EnumerationManager_OnPreStartEnumeration;
@@ -223,6 +225,8 @@ namespace meldanix.controllers
 					startupScriptLaunched_ = true;
 					Script script = new Script();
 					script.loadFromFile( runScript.Argument );
+					// The file's description is a key of the localized text.
+					script.setDescription( MeldanixLocalization.GetString( script.description() ) );
 					viewController_.LaunchStartupScript( script );
 				}
 			} );

@@ -17,6 +17,7 @@ using formsview.views.custom.controls.carecenter;
 using meldanix.helpers.externalinterfaces;
 using meldanix.interfaces;
 using meldanix.models.properties;
+using meldanix.models.scriptlet.external;
 using meldanix.views.custom.controls;
 using meldanix.views.custom.utilities;
 using meldanix.views.layouts;
@@ -282,25 +283,30 @@ namespace Meldanix.Tests
 		}
 
 		[Fact]
-		public void TheScheduledScanRunsItsScriptUnattendedAndSavesItsResult()
+		public void TheScheduledScanRunsItsScriptUnattendedAndSavesItsResultAsTheMostRecentHardwareScan()
 		{
 			string folder = Path.Combine( Path.GetTempPath(), "scheduled-" + Guid.NewGuid().ToString( "N" ) );
-			string script = Path.Combine( folder, "memory.xml" );
+			string script = Path.Combine( folder, "hardwarescan.xml" );
 			string results = Path.Combine( folder, "results" );
 			Directory.CreateDirectory( folder );
-			File.WriteAllText( script, "<Script name='memory' passes='1'><TestSet><DeviceMatch capabilities='Memory'/></TestSet></Script>" );
+			File.WriteAllText( script, "<Script name='hardwarescan' passes='1'><TestSet><DeviceMatch capabilities='Memory'/></TestSet></Script>" );
 			AppSetting.AUTOSAVE_FILE_LOCATION.StringValue = results;
+			string dataDir = Environment.GetEnvironmentVariable( "MELDANIX_DATA_DIR" );
+			Environment.SetEnvironmentVariable( "MELDANIX_DATA_DIR", folder );
 			string action = null;
+			string scan = null;
 			XmlDocument saved = new XmlDocument();
 			try
 			{
 				StartBehindTheCheck( new[] { "-backgroundmon", "-runscript", script }, () => Directory.Exists( results ), delegate {
 					action = MainController.Instance.ActionManager.CurrentAction.GetType().Name;
+					scan = EventDataStoreStorage.Get.GetMostRecentHardwareScan().result().toString();
 				} );
 				saved.Load( Directory.GetFiles( results ).Single() );
 			}
 			finally
 			{
+				Environment.SetEnvironmentVariable( "MELDANIX_DATA_DIR", dataDir );
 				using ( Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey( Setting.REGISTRY_KEY, true ) )
 				{
 					key.DeleteValue( AppSetting.AUTOSAVE_FILE_LOCATION.Name );
@@ -308,6 +314,7 @@ namespace Meldanix.Tests
 				Directory.Delete( folder, true );
 			}
 			Assert.Equal( "ShowScriptResultsPage", action );
+			Assert.Equal( "PASS", scan );
 			Assert.Equal( "PASS", saved.DocumentElement.GetAttribute( "result" ) );
 			Assert.Equal( "Memory", ( (XmlElement)saved.SelectSingleNode( "/Script/TestRun" ) ).GetAttribute( "capability" ) );
 		}
