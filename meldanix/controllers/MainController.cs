@@ -211,7 +211,7 @@ namespace meldanix.controllers
 		/// <summary>
 		/// Once the UI loop runs after an enumeration, the alerts are read again from what it
 		/// found, the work that follows the first page is started, and the first time the script
-		/// that -runscript names is run (its tests need the devices).
+		/// that -runscript (or -runscriptwithhas) names is run (its tests need the devices).
 		/// </summary>
 		private void EnumerationManager_OnEnumerationFinished( object source, EnumerationFinishedEventArgs args )
 		{
@@ -219,7 +219,7 @@ namespace meldanix.controllers
 			QueueAsynchronousProcess( delegate {
 				AlertsCache.Instance.Refresh();
 				PostUILaunchProcesses();
-				CommandLineOption runScript = commandLineManager_.GetGivenOptionFromString( "runscript" );
+				CommandLineOption runScript = commandLineManager_.GetGivenOptionFromString( "runscript" ) ?? commandLineManager_.GetGivenOptionFromString( "runscriptwithhas" );
 				if ( runScript != null && !startupScriptLaunched_ )
 				{
 					startupScriptLaunched_ = true;
