@@ -7,9 +7,9 @@ using PelviMex.Actions;
 namespace meldanix.controllers
 {
 	/// <summary>
-	/// Runs every user command. A page action is then recorded in the page history (when it
-	/// asks), becomes the current action, sets the link panel and footer as it needs, and is
-	/// announced to the headers and panels through OnPageActionExecuted.
+	/// Runs every user command. A page action becomes the current action as it runs, then is
+	/// recorded in the page history (when it asks), sets the link panel and footer as it needs, and
+	/// is announced to the headers and panels through OnPageActionExecuted.
 	/// </summary>
 	public class ActionManager
 	{
@@ -40,9 +40,14 @@ namespace meldanix.controllers
 				LOG.Debug( "Action refused to run: " + action.GetType().Name );
 				return;
 			}
+			IPageAction pageAction = action as IPageAction;
+			// A page reads the action that opens it (its title) while it is built.
+			if ( pageAction != null )
+			{
+				currentAction_ = pageAction;
+			}
 			action.Execute();
 
-			IPageAction pageAction = action as IPageAction;
 			if ( pageAction == null )
 			{
 				return;
@@ -54,7 +59,6 @@ namespace meldanix.controllers
 				ICloneable cloneable = action as ICloneable;
 				pageHistory_.Add( action, cloneable != null ? (IAction)cloneable.Clone() : action );
 			}
-			currentAction_ = pageAction;
 
 			MainController.Instance.ViewController.SetLinkPanelVisibility( pageAction.NeedsLinkPanelHidden ? PanelVisibility.HIDDEN : PanelVisibility.VISIBLE );
 			MainController.Instance.ViewController.SetFooterVisibility( pageAction.NeedsFooterHidden ? PanelVisibility.HIDDEN : PanelVisibility.VISIBLE );
