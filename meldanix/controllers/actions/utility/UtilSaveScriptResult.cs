@@ -13,7 +13,8 @@ namespace meldanix.controllers.actions.utility
 	public static class UtilSaveScriptResult
 	{
 		/// <summary>
-		/// Saves the run as "script[ device] yyyyMMdd-HHmmss.xml"; device may be null.
+		/// Saves the run as "script[ device] yyyyMMdd-HHmmss.xml"; device may be null. A script
+		/// built on a page (the custom script editor's) has no name, only its description.
 		/// </summary>
 		public static void SaveScriptResultFile( Script script, Device device )
 		{
@@ -23,7 +24,7 @@ namespace meldanix.controllers.actions.utility
 				folder = Path.Combine( AppDomain.CurrentDomain.BaseDirectory, "logs" );
 			}
 			Directory.CreateDirectory( folder );
-			string name = script.name() + ( device != null ? " " + device.name() : "" ) + " " + System.DateTime.Now.ToString( "yyyyMMdd-HHmmss" );
+			string name = ( String.IsNullOrEmpty( script.name() ) ? script.description() : script.name() ) + ( device != null ? " " + device.name() : "" ) + " " + System.DateTime.Now.ToString( "yyyyMMdd-HHmmss" );
 			foreach ( char c in Path.GetInvalidFileNameChars() )
 			{
 				name = name.Replace( c, '_' );
