@@ -3,7 +3,8 @@ namespace meldanix.models.properties
 	/// <summary>
 	/// The skin, from AppSetting.MAIN_PAGE_STYLE. Formsview, the first member, is what an unset
 	/// setting reads as: no window, layout or page tests for it, so it gives the classic skin.
-	/// Names that differ only in case, and the names the pages give a skin, are one style.
+	/// The names the pages give a skin are one style. A name in another case is that style, but
+	/// VeldaRex, as written, is a style of its own: the classic shell with the Veldarex home page.
 	/// </summary>
 	public enum PageStyle
 	{
@@ -59,7 +60,7 @@ namespace meldanix.models.properties
 		TouchCC,
 		Veldarex,
 		Touch = Veldarex,
-		VeldaRex = Veldarex,
+		VeldaRex,
 		VeldarexHDD,
 		WIPE,
 		WIZARD,

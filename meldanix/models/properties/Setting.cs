@@ -137,12 +137,12 @@ namespace meldanix.models.properties
 		}
 
 		/// <summary>
-		/// The member of T that the text names, in any case; default(T) when unset.
+		/// The member of T that the text names, as written or else in any case; default(T) when unset.
 		/// </summary>
 		public T EnumValue<T>() where T : struct
 		{
 			string text = StringValue;
-			return text == null ? default(T) : (T)Enum.Parse( typeof(T), text, true );
+			return text == null ? default(T) : (T)Enum.Parse( typeof(T), text, !Enum.IsDefined( typeof(T), text ) );
 		}
 
 		private static Dictionary<string, string> Load( string path )
