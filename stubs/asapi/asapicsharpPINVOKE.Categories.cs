@@ -1,12 +1,14 @@
 // Stand-in for the native diagnostic engine behind 012 (asapicsharp): the categorizer and help.
 // A categorizer groups the enumerated devices (all but the system root) by their type: one
 // category node per device type, in the order the devices come, holding a device node per device;
-// a node's script runs every diagnostic of the devices under it. The help provider has a node per
-// test module, holding a node per test.
+// a node's script runs every diagnostic of the devices under it. After them come the UI element
+// nodes the machine description lists (UIElement: key, title, type, data, icon, description). The
+// help provider has a node per test module, holding a node per test.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Xml;
 using meldanix;
 
 namespace asapi {
@@ -14,7 +16,7 @@ namespace asapi {
 partial class asapicsharpPINVOKE {
   internal class NodeModel {
     public ICategoryNode.TYPE Type;
-    public string Key = "", Name = "", Title = "", Icon = "", Description = "";
+    public string Key = "", Name = "", Title = "", Icon = "", Description = "", ElementType = "", ElementData = "";
     public DeviceModel Device;
     public readonly List<NodeModel> Children = new List<NodeModel>();
 
@@ -33,6 +35,10 @@ partial class asapicsharpPINVOKE {
         root.Children.Add(category);
       }
       category.Children.Add(new NodeModel { Type = ICategoryNode.TYPE.DEVICE_NODE, Key = d.Guid, Name = d.Name, Title = d.Name, Icon = key.ToLowerInvariant(), Description = d.Description, Device = d });
+    }
+    foreach (XmlElement e in Machine.Described("UIElement")) {
+      root.Children.Add(new NodeModel { Type = ICategoryNode.TYPE.UIELEMENT_NODE, Key = e.GetAttribute("key"), Name = e.GetAttribute("key"), Title = e.GetAttribute("title"),
+        Icon = e.GetAttribute("icon"), Description = e.GetAttribute("description"), ElementType = e.GetAttribute("type"), ElementData = e.GetAttribute("data") });
     }
     return root;
   }
@@ -55,18 +61,24 @@ partial class asapicsharpPINVOKE {
     return callback == null || (bool)callback.DynamicInvoke(Ptr(node));
   }
 
+  /// <summary>The handler's callback for a node of the type: category 0, device 2, UI element 7.</summary>
+  private static int Callback(NodeModel n) {
+    return n.Type == ICategoryNode.TYPE.UIELEMENT_NODE ? 7 : n.Type == ICategoryNode.TYPE.DEVICE_NODE ? 2 : 0;
+  }
+
   private static bool Dispatch(HandleRef node, HandleRef handler) {
     NodeModel n = Get<NodeModel>(node);
-    return Handle(NativeHeap.Get<DirectorObject>(handler), n.Type == ICategoryNode.TYPE.DEVICE_NODE ? 2 : 0, n);
+    return Handle(NativeHeap.Get<DirectorObject>(handler), Callback(n), n);
   }
 
   /// <summary>
   /// Walks the tree below a node, telling the handler of each category and device as it enters
-  /// and leaves it; a callback that answers false ends the walk.
+  /// and leaves it, and of each UI element; a callback that answers false ends the walk.
   /// </summary>
   private static bool Walk(NodeModel n, DirectorObject handler) {
-    int enter = n.Type == ICategoryNode.TYPE.DEVICE_NODE ? 2 : 0;
+    int enter = Callback(n);
     if (!Handle(handler, enter, n)) return false;
+    if (enter == 7) return true;
     foreach (NodeModel child in n.Children) {
       if (!Walk(child, handler)) return false;
     }
@@ -132,6 +144,14 @@ partial class asapicsharpPINVOKE {
 
   public static uint CategoryNode_ModuleCount(HandleRef p0) { return (uint)NodeModules(p0).Count; }
   public static IntPtr CategoryNode_ModuleAtIndex(HandleRef p0, uint p1) { List<ModuleModel> m = NodeModules(p0); return p1 < m.Count ? Ptr(m[(int)p1]) : IntPtr.Zero; }
+
+  public static int UIElementNode_type(HandleRef p0) { return ICategoryNode_type(p0); }
+  public static IntPtr UIElementNode_key(HandleRef p0) { return S(Get<NodeModel>(p0).Key); }
+  public static IntPtr UIElementNode_title(HandleRef p0) { return ICategoryNode_title(p0); }
+  public static IntPtr UIElementNode_icon(HandleRef p0) { return ICategoryNode_icon(p0); }
+  public static IntPtr UIElementNode_description(HandleRef p0) { return ICategoryNode_description(p0); }
+  public static IntPtr UIElementNode_elementType(HandleRef p0) { return S(Get<NodeModel>(p0).ElementType); }
+  public static IntPtr UIElementNode_elementData(HandleRef p0) { return S(Get<NodeModel>(p0).ElementData); }
 
   public static IntPtr new_DeviceNode(HandleRef p0) { return Owned(Get<NodeModel>(p0)); }
   public static int DeviceNode_type(HandleRef p0) { return ICategoryNode_type(p0); }

@@ -1230,13 +1230,6 @@ partial class asapicsharpPINVOKE {
   public static IntPtr ToolNode_name(HandleRef p0) { return S(""); }
   public static int ToolNode_type(HandleRef p0) { return 0; }
   public static IntPtr ToolNodeUpcast(IntPtr p0) { return p0; }
-  public static IntPtr UIElementNode_description(HandleRef p0) { return S(""); }
-  public static IntPtr UIElementNode_elementData(HandleRef p0) { return S(""); }
-  public static IntPtr UIElementNode_elementType(HandleRef p0) { return S(""); }
-  public static IntPtr UIElementNode_icon(HandleRef p0) { return S(""); }
-  public static IntPtr UIElementNode_key(HandleRef p0) { return S(""); }
-  public static IntPtr UIElementNode_title(HandleRef p0) { return S(""); }
-  public static int UIElementNode_type(HandleRef p0) { return 0; }
   public static IntPtr UIElementNodeUpcast(IntPtr p0) { return p0; }
   public static void unregisterAuthenticationObserver(HandleRef p0) { }
   public static bool useNFRelay() { return false; }

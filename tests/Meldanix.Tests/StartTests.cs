@@ -168,14 +168,27 @@ namespace Meldanix.Tests
 		[InlineData( "Veldarex", "SkinnableWindow TouchHeader - TouchFooter TouchHomePage" )]
 		public void EachSkinBuildsItsOwnWindowHeaderLinkPanelAndFooterAndShowsItsHomePageFirst( string style, string parts )
 		{
-			// A start of its own, as each run of the program has: the skins' panels stay
-			// subscribed to the managers that would outlive a start.
+			Assert.Equal( parts, ShownInTheStyle( style, ShowTheSkin ) );
+		}
+
+		[Fact]
+		public void TheVeldaRexStylesHomePageOffersTheBenchmarksAndTheScriptEditorAndOpensTheBenchmarks()
+		{
+			Assert.Equal( "Full System Test, Custom Test Script, Benchmarks: BenchmarksPage", ShownInTheStyle( "VeldaRex", OpenTheBenchmarksFromTheHomePage ) );
+		}
+
+		/// <summary>
+		/// What start, run in the style, shows. A start of its own, as each run of the program
+		/// has: the skins' panels stay subscribed to the managers that would outlive a start.
+		/// </summary>
+		private static object ShownInTheStyle( string style, CrossAppDomainDelegate start )
+		{
 			AppDomain run = AppDomain.CreateDomain( style, null, AppDomain.CurrentDomain.SetupInformation );
 			try
 			{
 				run.SetData( "style", style );
-				run.DoCallBack( StartInTheStyle );
-				Assert.Equal( parts, run.GetData( "shown" ) );
+				run.DoCallBack( start );
+				return run.GetData( "shown" );
 			}
 			finally
 			{
@@ -183,16 +196,33 @@ namespace Meldanix.Tests
 			}
 		}
 
-		private static void StartInTheStyle()
+		private static void ShowTheSkin()
+		{
+			StartInTheStyle( delegate {
+				ILayout layout = (ILayout)( (IMainWindow)Application.OpenForms[0] ).Layout;
+				Control page = Page() is CareCenterPage ? Page().Controls[0] : Page();
+				return string.Join( " ", new Control[] { Application.OpenForms[0], layout.HeaderPanelControl, layout.LinkPanelControl, layout.FooterPanelControl, page }
+					.Select( c => c == null ? "-" : c.GetType().Name ) );
+			} );
+		}
+
+		private static void OpenTheBenchmarksFromTheHomePage()
+		{
+			StartInTheStyle( delegate {
+				string titles = string.Join( ", ", Forms.All( Page() ).Where( c => c.Name == "title" ).Select( c => c.Text ) );
+				Control benchmarks = Forms.All( Page() ).Last( c => c.Name == "buttonPanel" );
+				typeof( Control ).GetMethod( "OnClick", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( benchmarks, new object[] { EventArgs.Empty } );
+				return titles + ": " + Page().GetType().Name;
+			} );
+		}
+
+		private static void StartInTheStyle( Func<string> shown )
 		{
 			AppSetting.MAIN_PAGE_STYLE.StringValue = (string)AppDomain.CurrentDomain.GetData( "style" );
 			try
 			{
 				StartBehindTheCheck( delegate {
-					ILayout layout = (ILayout)( (IMainWindow)Application.OpenForms[0] ).Layout;
-					Control page = Page() is CareCenterPage ? Page().Controls[0] : Page();
-					AppDomain.CurrentDomain.SetData( "shown", string.Join( " ", new Control[] { Application.OpenForms[0], layout.HeaderPanelControl, layout.LinkPanelControl, layout.FooterPanelControl, page }
-						.Select( c => c == null ? "-" : c.GetType().Name ) ) );
+					AppDomain.CurrentDomain.SetData( "shown", shown() );
 				} );
 			}
 			finally
