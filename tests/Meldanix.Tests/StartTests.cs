@@ -177,6 +177,12 @@ namespace Meldanix.Tests
 			Assert.Equal( "Full System Test, Custom Test Script, Benchmarks: BenchmarksPage", ShownInTheStyle( "VeldaRex", OpenTheBenchmarksFromTheHomePage ) );
 		}
 
+		[Fact]
+		public void TheCarePackStylesSystemHealthPageKeepsTheTabsAndTheFooter()
+		{
+			Assert.Equal( "Visible Visible", ShownInTheStyle( "CarePack", ShowTheSystemHealthPage ) );
+		}
+
 		/// <summary>
 		/// What start, run in the style, shows. A start of its own, as each run of the program
 		/// has: the skins' panels stay subscribed to the managers that would outlive a start.
@@ -213,6 +219,15 @@ namespace Meldanix.Tests
 				Control benchmarks = Forms.All( Page() ).Last( c => c.Name == "buttonPanel" );
 				typeof( Control ).GetMethod( "OnClick", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( benchmarks, new object[] { EventArgs.Empty } );
 				return titles + ": " + Page().GetType().Name;
+			} );
+		}
+
+		private static void ShowTheSystemHealthPage()
+		{
+			StartInTheStyle( delegate {
+				ExecutePageAction( "ShowSystemHealthPage" );
+				ILayout layout = (ILayout)( (IMainWindow)Application.OpenForms[0] ).Layout;
+				return layout.LinkPanelVisibility + " " + layout.FooterVisibility;
 			} );
 		}
 

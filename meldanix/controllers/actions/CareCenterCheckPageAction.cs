@@ -4,9 +4,9 @@ using PelviMex.Actions;
 namespace meldanix.controllers.actions
 {
 	/// <summary>
-	/// A page action that checks the Care Center styles: in CARECENTER and WIPE the page fills
-	/// the window, so the footer and the link panel are hidden. Subclasses add their own reasons
-	/// to hide them.
+	/// A page action that checks the Care Center styles: in WIPE the page fills the window, so
+	/// the footer and the link panel are hidden; CarePack keeps its tabs and footer. Subclasses
+	/// add their own reasons to hide them.
 	/// </summary>
 	public abstract class CareCenterCheckPageAction : BasicPageAction, IPageActionEx
 	{
@@ -28,7 +28,7 @@ namespace meldanix.controllers.actions
 		private static bool IsFullWindowCareCenterStyle()
 		{
 			PageStyle style = AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>();
-			return style == PageStyle.CARECENTER || style == PageStyle.WIPE;
+			return style == PageStyle.WIPE;
 		}
 	}
 }
