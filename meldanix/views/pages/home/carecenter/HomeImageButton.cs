@@ -104,12 +104,15 @@ namespace meldanix.views.pages.home.carecenter
 				g.DrawImage( buttonImage_, ( Width - buttonImage_.Width ) / 2, y, buttonImage_.Width, buttonImage_.Height );
 				y += buttonImage_.Height + MARGIN;
 			}
+			// The text stands out from the button's own background: white over a dark one, such
+			// as the black home page's.
+			Color text = BackColor.GetBrightness() < 0.5f ? Color.White : ForeColor;
 			Font title = new SmartFont( SmartFontSize.Large, SmartFontStyle.Bold ).Font;
 			Size titleSize = TextRenderer.MeasureText( buttonLabel_, title );
-			TextRenderer.DrawText( g, buttonLabel_, title, new Rectangle( MARGIN, y, Width - 2 * MARGIN, titleSize.Height ), ForeColor, TextFormatFlags.HorizontalCenter );
+			TextRenderer.DrawText( g, buttonLabel_, title, new Rectangle( MARGIN, y, Width - 2 * MARGIN, titleSize.Height ), text, TextFormatFlags.HorizontalCenter );
 			y += titleSize.Height + MARGIN / 2;
 			int bottom = fixLink_.Visible ? fixLink_.Top : Height - MARGIN;
-			TextRenderer.DrawText( g, buttonMessage_, Font, new Rectangle( MARGIN, y, Width - 2 * MARGIN, Math.Max( 0, bottom - y ) ), ForeColor,
+			TextRenderer.DrawText( g, buttonMessage_, Font, new Rectangle( MARGIN, y, Width - 2 * MARGIN, Math.Max( 0, bottom - y ) ), text,
 				TextFormatFlags.HorizontalCenter | TextFormatFlags.WordBreak | TextFormatFlags.EndEllipsis );
 		}
 
