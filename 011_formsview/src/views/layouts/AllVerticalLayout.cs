@@ -144,15 +144,18 @@ namespace formsview.views.layouts{
 			}
 			set{
 				if(value==PanelVisibility.Invisible){
-					// Zeroing the absolute row collapses it. Hosted controls are hidden too, so
-					// none stays reachable.
+					// Zeroing the absolute row collapses it. The panel and its hosted controls are
+					// hidden too, so none stays reachable, and showing the panel again maps it
+					// anew at its restored height.
 					this.doubleBufferedTableLayoutPanel1.RowStyles[1].Height=0;
+					this.linkPanel.Visible=false;
 					foreach(Control ctrl in this.linkPanel.Controls){
 						ctrl.Visible=false;
 					}
 				} else{
 					// This restores the 50-pixel height the designer gives this row.
 					this.doubleBufferedTableLayoutPanel1.RowStyles[1].Height=50;
+					this.linkPanel.Visible=true;
 					foreach(Control ctrl in this.linkPanel.Controls){
 						ctrl.Visible=true;
 					}
