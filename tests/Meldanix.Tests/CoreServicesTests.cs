@@ -103,12 +103,12 @@ namespace Meldanix.Tests
 		}
 
 		[Fact]
-		public void AMissingImageIsABlankOfTheSizeAsked()
+		public void AMissingImageIsAPlainMidToneBlankOfTheSizeAsked()
 		{
 			var image = (Bitmap)ImageManager.GetImage32( "no_such_image" );
 
 			Assert.Equal( new Size( 32, 32 ), image.Size );
-			Assert.Equal( 0, image.GetPixel( 16, 16 ).A );
+			Assert.Equal( Color.Gray.ToArgb(), image.GetPixel( 16, 16 ).ToArgb() );
 		}
 
 		[Fact]

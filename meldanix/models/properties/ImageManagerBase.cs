@@ -7,8 +7,8 @@ namespace meldanix.models.properties
 	/// The program's images, by name, from the images folder beside the executable. A name may
 	/// hold subfolders ("systemtools\\button_top") and is read as NAME.png unless it has an
 	/// extension of its own. GetImage reads images\NAME; GetImageN reads images\NxN\NAME. An
-	/// image that is not there is a blank (fully transparent) one of the size asked, 1x1 for
-	/// GetImage.
+	/// image that is not there is a blank placeholder of one plain mid-tone colour, of the size
+	/// asked, 1x1 for GetImage.
 	/// </summary>
 	public static class ImageManagerBase<T, T2> where T2 : IImageFactory<T>, new()
 	{

@@ -17,9 +17,17 @@ namespace meldanix.models.properties
 			return new Bitmap( new MemoryStream( File.ReadAllBytes( path ) ) );
 		}
 
+		/// <summary>
+		/// Plain mid-tone grey, over which text drawn in black or in white stays readable.
+		/// </summary>
 		public Image Blank( int width, int height )
 		{
-			return new Bitmap( width, height, PixelFormat.Format32bppArgb );
+			Bitmap blank = new Bitmap( width, height, PixelFormat.Format32bppArgb );
+			using ( Graphics g = Graphics.FromImage( blank ) )
+			{
+				g.Clear( Color.Gray );
+			}
+			return blank;
 		}
 
 		public static Image GetImage( string name )
