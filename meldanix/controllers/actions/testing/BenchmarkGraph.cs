@@ -37,6 +37,8 @@ namespace meldanix.controllers.actions.testing
 		{
 			SetStyle( ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer
 				| ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true );
+			// A background of its own, not the page's, so the labels in ForeColor show in every skin.
+			BackColor = Color.White;
 		}
 
 		/// <summary>
