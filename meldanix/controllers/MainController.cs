@@ -109,6 +109,7 @@ namespace meldanix.controllers
 			TelrivoConstantsStorage.Set( new TelrivoConstants() );
 			MessageCollectionStorage.Set( MessageCollection.Instance );
 			EventDataStoreStorage.Set( new meldanix.models.eventdatastore.EventDataStoreReader() );
+			RegistryReaderStorage.Set( new RegistryReader() );
 			// The engine logs this run's scripts as the scheduled task's (-backgroundmon) or the user's.
 			DiagLog.handleTypeOfApplicationRun( IsAppRunningInBackground() ? ApplicationRunType.Scheduled() : ApplicationRunType.Manual() );
 

@@ -16,6 +16,7 @@ using meldanix.models.scriptlet.views;
 using meldanix.stubs.browser;
 using meldanix.views.custom.controls;
 using Meldanix.DataStore;
+using Microsoft.Win32;
 using PelviMex.AddOn;
 using Xunit;
 
@@ -42,6 +43,7 @@ namespace Meldanix.Tests
 			LocalizationStorage.Set( new Localization() );
 			TelrivoSettingsStorage.Set( (TelrivoSettingsInterface)new Recorder( typeof( TelrivoSettingsInterface ), true ).GetTransparentProxy() );
 			ActionFactoryManager.Set( (ActionFactoryInterface)Pages.GetTransparentProxy() );
+			RegistryReaderStorage.Set( new RegistryReader() );
 		}
 
 		public void Dispose()
@@ -152,6 +154,26 @@ namespace Meldanix.Tests
 			Assert.True( main_.Pump( () => Pages.Count( "ExecuteAction" ) > executed ) );
 			Assert.Equal( "CreateShowSystemHealthPage", Pages.LastAction );
 			((IDisposable)browser).Dispose();
+		}
+
+		[Fact]
+		public void ACheckReadingTheRegistryFollowsTheValue()
+		{
+			using ( RegistryKey key = Registry.LocalMachine.CreateSubKey( @"SOFTWARE\PelviMex\Switch" ) )
+			{
+				key.SetValue( "On", "1" );
+				key.Flush();
+				WriteScriptlet( "health_action_items", "switch",
+					Check( "on", @"return window.external.registryKey(meldanix.scriptlet, 'HKEY_LOCAL_MACHINE\\SOFTWARE\\PelviMex\\Switch', 'On') == '1';" ) );
+				Load( Category.HealthActionItem );
+				Scriptlet scriptlet = ScriptletLoader.Instance.GetLoadedScriptlet( "switch" );
+				Assert.Equal( CheckResultStatus.Passed, scriptlet.getCheckResult( "on" ) );
+
+				key.SetValue( "On", "0" );
+				key.Flush();
+
+				Assert.True( main_.Pump( () => scriptlet.getCheckResult( "on" ) == CheckResultStatus.PresentedCheckFailed ) );
+			}
 		}
 
 		#region helpers
