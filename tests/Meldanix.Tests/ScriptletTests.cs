@@ -176,6 +176,18 @@ namespace Meldanix.Tests
 			}
 		}
 
+		[Fact]
+		public void AShippedTroubleshooterOpensAtItsFirstStep()
+		{
+			CopyShipped( "solutions" );
+			CopyShipped( Path.Combine( "solutions", "troubleshooters" ) );
+			Load( Category.Troubleshooter );
+			meldanix.models.scriptlet.troubleshooter.Troubleshooter slow = ScriptletLoader.Instance.GetLoadedTroubleshooter( "SlowComputer" );
+
+			Assert.Equal( "SolutionSlowComputer", slow.GetNodeSolution( slow.StartNode ) );
+			Assert.Contains( "SolutionSlowComputer", Load( Category.Solution ) );
+		}
+
 		#region helpers
 
 		/// <summary>

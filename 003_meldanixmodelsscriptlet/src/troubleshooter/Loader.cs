@@ -35,7 +35,7 @@ namespace meldanix.models.scriptlet.troubleshooter
           hasBeenLoaded_ = true;
           onComplete_ = onComplete;
           // Only check the solutions directory for troubleshooters.
-          LoadDirectory(@"scriptlets\solutions\troubleshooters");
+          LoadDirectory(@".\scriptlets\solutions\troubleshooters");
         }
         else if (onComplete != null)
         {
@@ -80,7 +80,8 @@ namespace meldanix.models.scriptlet.troubleshooter
         }
         else
         {
-          throw new ApplicationException("Troubleshooter loader does not have the troubleshooter named " + name);
+          // The callers take null for a name that names no troubleshooter (a solution's own name).
+          return null;
         }
       }
     }

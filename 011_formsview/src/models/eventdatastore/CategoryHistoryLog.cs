@@ -236,7 +236,7 @@ namespace formsview.models.eventdatastore {
 				scriptName = log.testRunLogAtIndex(log.testRunLogCount() - 1).deviceName();
 			}
 			else {
-				string fileName = "scripts\\" + log.name() + ".xml";
+				string fileName = ".\\scripts\\" + log.name() + ".xml";
 				if (System.IO.File.Exists(fileName)) {
 					asapi.Script script = new asapi.Script();
 					script.loadFromFile(fileName);
@@ -266,7 +266,7 @@ namespace formsview.models.eventdatastore {
 		public static void RunScript(asapi.ScriptLog log) {
 			// A
 			if (!string.IsNullOrEmpty(log.name())) {
-				string scriptFile = "scripts\\" + log.name() + ".xml";
+				string scriptFile = ".\\scripts\\" + log.name() + ".xml";
 				if (System.IO.File.Exists(scriptFile)) {	// xml with the exact name is there
 					MainController.Instance.ActionManager.Execute(new ShowScriptRunningPage(scriptFile, null));
 				}
