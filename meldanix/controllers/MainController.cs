@@ -110,6 +110,7 @@ namespace meldanix.controllers
 			MessageCollectionStorage.Set( MessageCollection.Instance );
 			EventDataStoreStorage.Set( new meldanix.models.eventdatastore.EventDataStoreReader() );
 			RegistryReaderStorage.Set( new RegistryReader() );
+			TelrivoEventHandlerStorage.Set( telrivoController_ );
 			// The engine logs this run's scripts as the scheduled task's (-backgroundmon) or the user's.
 			DiagLog.handleTypeOfApplicationRun( IsAppRunningInBackground() ? ApplicationRunType.Scheduled() : ApplicationRunType.Manual() );
 
