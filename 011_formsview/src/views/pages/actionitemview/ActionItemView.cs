@@ -325,6 +325,21 @@ namespace formsview.views.pages.actionitemview
 
 		#endregion
 
+		/// <summary>
+		/// The links are white for the skins' dark page backgrounds; on a plain light one (the
+		/// classic skin's) they take the body's colours, so that they can be read.
+		/// </summary>
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			base.OnVisibleChanged(e);
+			Control back = Parent;
+			while (back != null && back.BackgroundImage == null && back.BackColor.A < 255)
+				back = back.Parent;
+			bool light = back != null && back.BackgroundImage == null && back.BackColor.GetBrightness() > 0.5f;
+			expandLink.SmartColor = collapseLink.SmartColor = light ? AppSetting.COLOR_CPANEL_BODY_LINKCOLOR.ColorValue : Color.White;
+			seperator1.SmartColor = light ? AppSetting.COLOR_CPANEL_BODY_FORECOLOR.ColorValue : Color.White;
+		}
+
 		#region Event handlers
 
 		private void expandLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) 
