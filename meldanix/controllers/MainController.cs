@@ -188,9 +188,14 @@ namespace meldanix.controllers
 			}
 		}
 
+		private bool ActionItemsLoaded
+		{
+			get { return ScriptletLoader.IsCategoryComplete( Category.HealthActionItem ) && ScriptletLoader.IsCategoryComplete( Category.SecurityActionItem ); }
+		}
+
 		private void ActionItemCategoryLoaded()
 		{
-			if ( !ScriptletLoader.IsCategoryComplete( Category.HealthActionItem ) || !ScriptletLoader.IsCategoryComplete( Category.SecurityActionItem ) )
+			if ( !ActionItemsLoaded )
 			{
 				return;
 			}
@@ -412,13 +417,18 @@ namespace meldanix.controllers
 
 		/// <summary>
 		/// Calls cb each time every scriptlet category has finished loading, until the key is
-		/// unregistered; a second registration under a key replaces the first.
+		/// unregistered, and at once when they have already loaded (a page built again); a second
+		/// registration under a key replaces the first.
 		/// </summary>
 		public void RegisterAllScriptletLoadingComplete( string key, AllScriptletsFinishedLoadingEvent cb )
 		{
 			lock ( allScriptletsLoaded_ )
 			{
 				allScriptletsLoaded_[key] = cb;
+			}
+			if ( ActionItemsLoaded )
+			{
+				cb();
 			}
 		}
 

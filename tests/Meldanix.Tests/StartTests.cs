@@ -328,6 +328,21 @@ namespace Meldanix.Tests
 		}
 
 		[Fact]
+		public void AHomePageBuiltAfterTheActionItemsLoadedEnablesItsButtons()
+		{
+			bool enabled = false;
+			StartBehindTheCheck( new string[0], () => MainController.Instance.ScriptletLoader.IsCategoryComplete( meldanix.models.scriptlet.Category.HealthActionItem ) &&
+				MainController.Instance.ScriptletLoader.IsCategoryComplete( meldanix.models.scriptlet.Category.SecurityActionItem ), delegate {
+				Type type = Formsview.GetType( "formsview.views.pages.home.carecenter.CareCenterHomePage" );
+				using ( Control page = (Control)Activator.CreateInstance( type, true ) )
+				{
+					enabled = ( (Control)type.GetField( "systemHealthButton", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( page ) ).Enabled;
+				}
+			} );
+			Assert.True( enabled );
+		}
+
+		[Fact]
 		public void TheScheduledScanRunsItsScriptUnattendedAndSavesItsResultAsTheMostRecentHardwareScan()
 		{
 			string folder = Path.Combine( Path.GetTempPath(), "scheduled-" + Guid.NewGuid().ToString( "N" ) );

@@ -82,7 +82,7 @@ namespace formsview.views.custom.controls.carecenter
 
         /// <summary>
         /// Registers a further handler under the same "AlertsBanner" key, so ScriptletsComplete
-        /// runs from a later completion callback, not from this one.
+        /// runs from the next call: at once, as the scriptlets have loaded.
         /// </summary>
         private void ChecksComplete()
         {
