@@ -328,6 +328,21 @@ namespace Meldanix.Tests
 		}
 
 		[Fact]
+		public void TheClassicHomesAlertsControlCountsTheAlertsItsLinkOpens()
+		{
+			string count = null;
+			int listed = -1;
+			StartBehindTheCheck( new string[0], () => AlertsCache.Instance.Alerts.Count > 0, delegate {
+				LinkLabel link = Forms.All( Page() ).OfType<AlertHomepageControl>().Single().Controls.OfType<LinkLabel>().Single();
+				count = link.Text;
+				typeof( LinkLabel ).GetMethod( "OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( link, new object[] { new LinkLabelLinkClickedEventArgs( null ) } );
+				listed = Forms.All( Page() ).OfType<CollapsableTitledControl>().Count();
+			} );
+			Assert.NotEqual( 0, listed );
+			Assert.Equal( MeldanixLocalization.GetString( "DeviceAlertsPage.title" ) + " (" + listed + ")", count );
+		}
+
+		[Fact]
 		public void AHomePageBuiltAfterTheActionItemsLoadedEnablesItsButtons()
 		{
 			bool enabled = false;
