@@ -11,6 +11,7 @@ using meldanix.models.messages;
 using meldanix.models.properties;
 using meldanix.models.scriptlet;
 using meldanix.models.scriptlet.actions;
+using meldanix.models.scriptlet.controller;
 using meldanix.models.scriptlet.external;
 using meldanix.models.scriptlet.loader;
 using meldanix.models.taskscheduler;
@@ -249,6 +250,27 @@ namespace Meldanix.Tests
 			List<ISummarizableMessage> messages = MessageCollection.Instance.GetAllSupportMessages( null );
 			Assert.Equal( "A driver update is ready", Assert.Single( messages ).Title );
 			Assert.Equal( MessageAlertType.Critical, Assert.Single( MessageCollection.Instance.GetAlertMessages( null ) ).AlertType );
+		}
+
+		[Fact]
+		public void ADismissedMessageLeavesTheMessagesAndTheirObserverHearsOfIt()
+		{
+			string cache = Path.Combine( folder_, "data", "critical" );
+			Directory.CreateDirectory( cache );
+			File.WriteAllText( Path.Combine( cache, "cache_1.xml" ),
+				"<scriptlet-list version='1' schema-version='1.0.0'><scriptlet name='BatteryRecall'><title>A battery recall</title></scriptlet></scriptlet-list>" );
+			new Setting( "TELRIVO_GLOBAL_DISPLAY_CONTENT" ).BoolValue = true;
+			InternetAccess.IsAllowed = true;
+			Load( Category.Message );
+			bool loaded = false, changed = false;
+			MessageCollection.Instance.LoadCategory( Category.Message, delegate { loaded = true; } );
+			Assert.True( main_.Pump( () => loaded ) );
+
+			ISummarizableMessage message = Assert.Single( MessageCollection.Instance.GetAllIMSMessages( delegate { changed = true; } ) );
+			DismissFlag.Set( message.Group, true );
+
+			Assert.True( changed );
+			Assert.Empty( MessageCollection.Instance.GetAllIMSMessages( null ) );
 		}
 
 		#region helpers

@@ -219,11 +219,12 @@ namespace meldanix.models.messages
 		}
 
 		/// <summary>
-		/// The user closed the message's group for now (for some days, or for good).
+		/// The user closed the message's group for now (for some days, or for good); dismissing
+		/// it later is a change of the messages.
 		/// </summary>
-		private static bool IsDismissed( PanelMessage message )
+		private bool IsDismissed( PanelMessage message )
 		{
-			return DismissFlag.IsRemindMeLater( message.Group ) || DismissFlag.Get( message.Group, null );
+			return DismissFlag.IsRemindMeLater( message.Group ) || DismissFlag.Get( message.Group, delegate { Changed( null ); } );
 		}
 
 		private static bool IsDownloaded( string categoryId )
