@@ -1,6 +1,7 @@
 // Stand-in for the Windows programs the pages start (Device Manager, the Control Panel and its
-// applets, the defragmenter, Remote Assistance, applauncher.exe, rundll32 entries...), which are
-// not on this machine: a start is recorded, as the program and its arguments, and nothing runs.
+// applets, the defragmenter, Remote Assistance, applauncher.exe, rundll32 entries..., and the
+// browser a web address opens in), which are not on this machine: a start is recorded, as the
+// program and its arguments, and nothing runs.
 using System.Collections.Generic;
 
 namespace meldanix.stubs.windowstools

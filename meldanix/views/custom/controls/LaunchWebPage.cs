@@ -1,10 +1,11 @@
-using System.Diagnostics;
+using meldanix.controllers.actions.utility;
 using PelviMex.Actions;
 
 namespace meldanix.views.custom.controls
 {
 	/// <summary>
-	/// The action that opens a web address in the user's browser; it cannot run without one.
+	/// The action that opens a web address in the user's browser; it cannot run without one. The
+	/// shell opens it as it opens the Windows tools (RunExternalToolAction).
 	/// </summary>
 	public class LaunchWebPage : IAction
 	{
@@ -29,7 +30,7 @@ namespace meldanix.views.custom.controls
 		{
 			if ( CanExecute() )
 			{
-				Process.Start( url_ );
+				new RunExternalToolAction( url_ ).Execute();
 			}
 		}
 	}
