@@ -183,6 +183,14 @@ namespace Meldanix.Tests
 			Assert.Equal( "Visible Visible", ShownInTheStyle( "CarePack", ShowTheSystemHealthPage ) );
 		}
 
+		[Theory]
+		[InlineData( "CarePack" )]
+		[InlineData( "CarePackHDD" )]
+		public void TheCarePackStylesHeaderShowsNoDesignerPlaceholder( string style )
+		{
+			Assert.Equal( "", ShownInTheStyle( style, ShowTheHeadersPlaceholders ) );
+		}
+
 		/// <summary>
 		/// What start, run in the style, shows. A start of its own, as each run of the program
 		/// has: the skins' panels stay subscribed to the managers that would outlive a start.
@@ -228,6 +236,14 @@ namespace Meldanix.Tests
 				ExecutePageAction( "ShowSystemHealthPage" );
 				ILayout layout = (ILayout)( (IMainWindow)Application.OpenForms[0] ).Layout;
 				return layout.LinkPanelVisibility + " " + layout.FooterVisibility;
+			} );
+		}
+
+		private static void ShowTheHeadersPlaceholders()
+		{
+			StartInTheStyle( delegate {
+				ILayout layout = (ILayout)( (IMainWindow)Application.OpenForms[0] ).Layout;
+				return string.Join( " ", Forms.All( layout.HeaderPanelControl ).Where( c => c.Visible && c.Text == c.Name ).Select( c => c.Name ) );
 			} );
 		}
 

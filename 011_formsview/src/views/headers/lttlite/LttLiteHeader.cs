@@ -57,6 +57,17 @@ namespace formsview.views.headers.lttlite
 
         private System.ComponentModel.IContainer components;
 
+        //!
+        //! \brief Whether the header takes its Care Center look, the Simple_Scrolling style's: the
+        //! CarePack styles, which FormsViewController gives this header beside their Care Center
+        //! footers, take it.
+        //!
+        private static bool IsSimpleScrolling()
+        {
+            PageStyle style = AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>();
+            return style == PageStyle.Simple_Scrolling || style == PageStyle.CarePack || style == PageStyle.CarePackHDD;
+        }
+
         //! 
         //! \brief Constructor.
         //!
@@ -165,7 +176,7 @@ namespace formsview.views.headers.lttlite
                 }
             }
 
-            if (AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() == PageStyle.Simple_Scrolling)
+            if (IsSimpleScrolling())
             {
                 helpPictureBox.Image = ImageManager.GetImage("CareCenter\\Help\\HelpAct");
                 helpPictureBox.ToolTipText = MeldanixLocalization.GetString("Help.tooltip");
@@ -181,7 +192,7 @@ namespace formsview.views.headers.lttlite
             // The Simple_Scrolling style hides the settings and warranty controls. The LttLite
             // block above never runs in this style, so they keep their designer text but stay
             // hidden.
-            if (AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() == PageStyle.Simple_Scrolling)
+            if (IsSimpleScrolling())
             {
                 settingsLink.Visible = false;
                 settingsLink.Enabled = false;
@@ -502,7 +513,7 @@ namespace formsview.views.headers.lttlite
         //!
         private void helpPictureBox_MouseLeave(object sender, EventArgs e)
         {
-            if (AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() == PageStyle.Simple_Scrolling)
+            if (IsSimpleScrolling())
             {
                 helpPictureBox.Image = ImageManager.GetImage("CareCenter\\Help\\HelpAct");
             }
@@ -532,7 +543,7 @@ namespace formsview.views.headers.lttlite
         //!
         private void helpPictureBox_MouseEnter(object sender, EventArgs e)
         {
-            if (AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() == PageStyle.Simple_Scrolling)
+            if (IsSimpleScrolling())
             {
                 helpPictureBox.Image = ImageManager.GetImage("CareCenter\\Help\\HelpRollo");
             }
@@ -560,7 +571,7 @@ namespace formsview.views.headers.lttlite
         //!
         private void helpPictureBox_GotFocus(object sender, EventArgs e)
         {
-            if (AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() != PageStyle.Simple_Scrolling)
+            if (!IsSimpleScrolling())
             {
                 // Focus and hover together select the combined image, so entering focus while
                 // hovered keeps the hover look.
@@ -585,7 +596,7 @@ namespace formsview.views.headers.lttlite
         //!
         private void helpPictureBox_LostFocus(object sender, EventArgs e)
         {
-            if (AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() != PageStyle.Simple_Scrolling)
+            if (!IsSimpleScrolling())
             {
                 // On losing focus, the hover image is kept if the pointer is still over the icon.
                 if (mouseOverHelp)
@@ -610,7 +621,7 @@ namespace formsview.views.headers.lttlite
         private void helpPictureBox_MouseDown(object sender, MouseEventArgs e)
         {
             // Pressed and released images exist only in the Simple_Scrolling style.
-            if (AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() == PageStyle.Simple_Scrolling)
+            if (IsSimpleScrolling())
             {
                 helpPictureBox.Image = ImageManager.GetImage("CareCenter\\Help\\HelpClick");
             }
@@ -626,7 +637,7 @@ namespace formsview.views.headers.lttlite
         //!
         private void helpPictureBox_MouseUp(object sender, MouseEventArgs e)
         {
-            if (AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() == PageStyle.Simple_Scrolling)
+            if (IsSimpleScrolling())
             {
                 helpPictureBox.Image = ImageManager.GetImage("CareCenter\\Help\\HelpAct");
             }
@@ -644,7 +655,7 @@ namespace formsview.views.headers.lttlite
         {
             // Keyboard focus images for Simple_Scrolling come from Enter and Leave. The other
             // style uses GotFocus and LostFocus.
-            if (AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() == PageStyle.Simple_Scrolling)
+            if (IsSimpleScrolling())
             {
                 helpPictureBox.Image = ImageManager.GetImage("CareCenter\\Help\\HelpFocus");
             }
@@ -660,7 +671,7 @@ namespace formsview.views.headers.lttlite
         //!
         private void helpPictureBox_FocusLeave(object sender, EventArgs e)
         {
-            if (AppSetting.MAIN_PAGE_STYLE.EnumValue<PageStyle>() == PageStyle.Simple_Scrolling)
+            if (IsSimpleScrolling())
             {
                 helpPictureBox.Image = ImageManager.GetImage("CareCenter\\Help\\HelpAct");
             }
