@@ -76,6 +76,10 @@ namespace formsview.views.pages.advancedtools
             this.pageTitleLabel.Text = MainController.Instance.ActionManager.CurrentAction.HeaderString;
             this.expandLabel.Text = MeldanixLocalization.GetString( "SystemInformation.expandAllDetails" );
             this.minimizeLabel.Text = MeldanixLocalization.GetString( "SystemInformation.collapseAllDetails" );
+            // The page shows only in the LTT Lite style (HTML), on its light body, so the title
+            // and the links take the body's colours rather than the designer's white.
+            this.pageTitleLabel.SmartColor = this.smartLabel1.SmartColor = AppSetting.COLOR_CPANEL_BODY_FORECOLOR.ColorValue;
+            this.expandLabel.SmartColor = this.minimizeLabel.SmartColor = AppSetting.COLOR_CPANEL_BODY_LINKCOLOR.ColorValue;
 
             this.expandLabel.Action = new SubpageSimple( this.expandLabel.Name, SubpageUpdates.EXPAND_ALL_EXPANDERS, expandLabel.Text );
             this.minimizeLabel.Action = new SubpageSimple( this.minimizeLabel.Name, SubpageUpdates.COLLAPSE_ALL_EXPANDERS, minimizeLabel.Text );
