@@ -33,6 +33,10 @@ namespace meldanix.stubs.browser
 			view_.WrapContents = false;
 			Controls.Add( view_ );
 			AutoScroll = true;
+			// Like the control it stands in for, the page is drawn on its own, not on what the
+			// control lies on: black on white, as a page that sets no colours shows.
+			BackColor = Color.White;
+			ForeColor = Color.Black;
 			ScrollBarsEnabled = true;
 			AllowNavigation = true;
 			// Like the control it stands in for, a page is loaded after the call that asks for it
