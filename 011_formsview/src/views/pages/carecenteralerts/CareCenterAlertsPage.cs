@@ -120,6 +120,9 @@ namespace formsview.views.pages.carecenteralerts {
         /// holds.
         /// </summary>
         private void DisplayAlerts() {
+            // A display queued before the page was replaced (and disposed) finds nothing to show.
+            if (IsDisposed)
+                return;
             ScriptletLoader loader = MainController.Instance.ScriptletLoader;
             int totalAlertsDisplayed = 0;
             int totalIssues = 0;
