@@ -108,14 +108,17 @@ static void setEvent(intptr_t event)
 	void *(*classFromName)(void *, const char *, const char *) = (void *(*)(void *, const char *, const char *))dlsym(RTLD_DEFAULT, "mono_class_from_name");
 	void *(*methodFromName)(void *, const char *, int) = (void *(*)(void *, const char *, int))dlsym(RTLD_DEFAULT, "mono_class_get_method_from_name");
 	void *(*invoke)(void *, void *, void **, void **) = (void *(*)(void *, void *, void **, void **))dlsym(RTLD_DEFAULT, "mono_runtime_invoke");
-	void *klass, *method, *args[1] = { &event }, *exception = NULL;
-	if (!rootDomain || !attach || !corlib || !classFromName || !methodFromName || !invoke)
+	void (*detach)(void *) = (void (*)(void *))dlsym(RTLD_DEFAULT, "mono_thread_detach");
+	void *klass, *method, *thread, *args[1] = { &event }, *exception = NULL;
+	if (!rootDomain || !attach || !detach || !corlib || !classFromName || !methodFromName || !invoke)
 		return;
-	attach(rootDomain());
+	thread = attach(rootDomain());
 	klass = classFromName(corlib(), "System.Threading", "NativeEventCalls");
 	method = klass ? methodFromName(klass, "SetEvent_internal", 1) : NULL;
 	if (method)
 		invoke(method, NULL, args, &exception);
+	/* The thread leaves the runtime before it ends, as a thread attached to it must. */
+	detach(thread);
 }
 
 static void *watchKey(void *arg)
