@@ -7,8 +7,9 @@ namespace meldanix.views.custom.controls.carecenter
 {
 	/// <summary>
 	/// The computer's product number, and (unless hidden) its serial number, BIOS version and
-	/// warranty end, each under its label. A value the engine does not give is the one cached
-	/// in the settings (RegistrySetting), or "unknown".
+	/// warranty end, each after its label, all on one line: the pages give it a strip one line
+	/// high (the Care Center home's summary box above its alerts banner). A value the engine
+	/// does not give is the one cached in the settings (RegistrySetting), or "unknown".
 	/// </summary>
 	public class SystemSummaryTable : DoubleBufferedTableLayoutPanel
 	{
@@ -19,7 +20,7 @@ namespace meldanix.views.custom.controls.carecenter
 		public SystemSummaryTable()
 		{
 			AutoSize = true;
-			ColumnCount = 2;
+			RowCount = 1;
 			Fill();
 		}
 
@@ -57,21 +58,21 @@ namespace meldanix.views.custom.controls.carecenter
 		{
 			SuspendLayout();
 			Controls.Clear();
-			RowStyles.Clear();
-			RowCount = 0;
-			AddRow( "SystemSummaryTable.warranty.product", Value( DeviceCapability.System(), "t1_product", RegistrySetting.SYSTEM_SUMMARY_WARRANTY_PRODUCT ) );
+			ColumnStyles.Clear();
+			ColumnCount = 0;
+			AddField( "SystemSummaryTable.warranty.product", Value( DeviceCapability.System(), "t1_product", RegistrySetting.SYSTEM_SUMMARY_WARRANTY_PRODUCT ) );
 			if ( showSerial_ )
 			{
-				AddRow( "SystemSummaryTable.warranty.serial", Value( DeviceCapability.OEMInfo(), "OEMSerial", RegistrySetting.SYSTEM_SUMMARY_WARRANTY_SERIAL ) );
+				AddField( "SystemSummaryTable.warranty.serial", Value( DeviceCapability.OEMInfo(), "OEMSerial", RegistrySetting.SYSTEM_SUMMARY_WARRANTY_SERIAL ) );
 			}
 			if ( showBios_ )
 			{
-				AddRow( "SystemSummaryTable.warranty.bios", Value( DeviceCapability.SMBIOS_Struct(), "t0_ver", RegistrySetting.SYSTEM_SUMMARY_WARRANTY_BIOS ) );
+				AddField( "SystemSummaryTable.warranty.bios", Value( DeviceCapability.SMBIOS_Struct(), "t0_ver", RegistrySetting.SYSTEM_SUMMARY_WARRANTY_BIOS ) );
 			}
 			if ( showWarranty_ )
 			{
 				string endDate = WarrantyUtil.EndDate;
-				AddRow( "SystemSummaryTable.warranty.label", string.IsNullOrEmpty( endDate ) ? MeldanixLocalization.GetString( "SystemSummaryTable.warranty.undefined" ) : endDate );
+				AddField( "SystemSummaryTable.warranty.label", string.IsNullOrEmpty( endDate ) ? MeldanixLocalization.GetString( "SystemSummaryTable.warranty.undefined" ) : endDate );
 			}
 			ResumeLayout();
 		}
@@ -86,7 +87,7 @@ namespace meldanix.views.custom.controls.carecenter
 			return string.IsNullOrEmpty( value ) ? MeldanixLocalization.GetString( "SystemSummaryTable.warranty.undefined" ) : value;
 		}
 
-		private void AddRow( string labelKey, string value )
+		private void AddField( string labelKey, string value )
 		{
 			var label = new SmartLabel();
 			label.AutoSize = true;
@@ -94,10 +95,11 @@ namespace meldanix.views.custom.controls.carecenter
 			var text = new SmartLabel();
 			text.AutoSize = true;
 			text.Text = value;
-			RowStyles.Add( new RowStyle( SizeType.AutoSize ) );
-			Controls.Add( label, 0, RowCount );
-			Controls.Add( text, 1, RowCount );
-			RowCount++;
+			ColumnStyles.Add( new ColumnStyle( SizeType.AutoSize ) );
+			ColumnStyles.Add( new ColumnStyle( SizeType.AutoSize ) );
+			Controls.Add( label, ColumnCount, 0 );
+			Controls.Add( text, ColumnCount + 1, 0 );
+			ColumnCount += 2;
 		}
 	}
 }
