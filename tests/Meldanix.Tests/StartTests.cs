@@ -191,6 +191,12 @@ namespace Meldanix.Tests
 			Assert.Equal( "", ShownInTheStyle( style, ShowTheHeadersPlaceholders ) );
 		}
 
+		[Fact]
+		public void TheCarePackHomesSummaryBoxLeavesItsAlertsBannerClear()
+		{
+			Assert.Equal( "False", ShownInTheStyle( "CarePack", ShowTheHomesSummaryOverItsBanner ) );
+		}
+
 		/// <summary>
 		/// What start, run in the style, shows. A start of its own, as each run of the program
 		/// has: the skins' panels stay subscribed to the managers that would outlive a start.
@@ -236,6 +242,14 @@ namespace Meldanix.Tests
 				ExecutePageAction( "ShowSystemHealthPage" );
 				ILayout layout = (ILayout)( (IMainWindow)Application.OpenForms[0] ).Layout;
 				return layout.LinkPanelVisibility + " " + layout.FooterVisibility;
+			} );
+		}
+
+		private static void ShowTheHomesSummaryOverItsBanner()
+		{
+			StartInTheStyle( delegate {
+				Control[] controls = Forms.All( Page() ).ToArray();
+				return controls.Single( c => c.Name == "systemSummaryBox" ).Bounds.IntersectsWith( controls.Single( c => c.Name == "alertsBanner1" ).Bounds ).ToString();
 			} );
 		}
 
