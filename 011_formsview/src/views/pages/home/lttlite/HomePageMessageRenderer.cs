@@ -99,7 +99,9 @@ namespace formsview.views.pages.home.lttlite
             {
                 welcomePanel.UpdatedVisual += (c, d) =>
                 {
-                    CaptureImage(false);
+                    // Raised on a thread-pool thread: the capture runs on the UI thread, as the
+                    // message timer's does.
+                    MainController.Instance.Invoke(delegate() { CaptureImage(false); });
                 };
                 CaptureImage(true);
             };
