@@ -22,6 +22,7 @@ namespace meldanix.models.messages
 		private readonly object mutex_ = new object();
 		private readonly Dictionary<string, List<PanelMessage>> categories_ = new Dictionary<string, List<PanelMessage>>();
 		private readonly List<string> loading_ = new List<string>();
+		private readonly HashSet<string> watchedGroups_ = new HashSet<string>();
 		private List<ExecuteOperationDelegate> observers_ = new List<ExecuteOperationDelegate>();
 		private readonly Dictionary<string, List<ExecuteCategoryOperationDelegate>> categoryObservers_ = new Dictionary<string, List<ExecuteCategoryOperationDelegate>>();
 
@@ -220,11 +221,17 @@ namespace meldanix.models.messages
 
 		/// <summary>
 		/// The user closed the message's group for now (for some days, or for good); dismissing
-		/// it later is a change of the messages.
+		/// it later is a change of the messages, watched once for each group.
 		/// </summary>
 		private bool IsDismissed( PanelMessage message )
 		{
-			return DismissFlag.IsRemindMeLater( message.Group ) || DismissFlag.Get( message.Group, delegate { Changed( null ); } );
+			bool firstRead;
+			lock ( mutex_ )
+			{
+				firstRead = watchedGroups_.Add( message.Group );
+			}
+			bool dismissed = DismissFlag.Get( message.Group, firstRead ? delegate { Changed( null ); } : (ExecuteOperationDelegate)null );
+			return DismissFlag.IsRemindMeLater( message.Group ) || dismissed;
 		}
 
 		private static bool IsDownloaded( string categoryId )
