@@ -253,7 +253,7 @@ namespace Meldanix.Tests
 		}
 
 		[Fact]
-		public void ADismissedMessageLeavesTheMessagesAndTheirObserverHearsOfIt()
+		public void ADismissedMessageLeavesTheMessagesAndTheNewOnesUntilShownAgainAndTheirObserverHearsOfIt()
 		{
 			string cache = Path.Combine( folder_, "data", "critical" );
 			Directory.CreateDirectory( cache );
@@ -267,10 +267,21 @@ namespace Meldanix.Tests
 			Assert.True( main_.Pump( () => loaded ) );
 
 			ISummarizableMessage message = Assert.Single( MessageCollection.Instance.GetAllIMSMessages( delegate { changed = true; } ) );
+			Assert.Single( MessageCollection.Instance.GetAllNewMessages( null ) );
 			DismissFlag.Set( message.Group, true );
 
 			Assert.True( changed );
 			Assert.Empty( MessageCollection.Instance.GetAllIMSMessages( null ) );
+			Assert.Empty( MessageCollection.Instance.GetAllNewMessages( null ) );
+
+			// Shown again (the messages' "show dismissed" link), it is back, and a second dismissal
+			// is heard of as the first was.
+			DismissFlag.ResetAllDismissedFlags();
+			Assert.Single( MessageCollection.Instance.GetAllNewMessages( null ) );
+			changed = false;
+			MessageCollection.Instance.GetAllIMSMessages( delegate { changed = true; } );
+			DismissFlag.Set( message.Group, true );
+			Assert.True( changed );
 		}
 
 		#region helpers

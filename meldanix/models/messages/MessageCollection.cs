@@ -99,7 +99,7 @@ namespace meldanix.models.messages
 
 		public List<ISummarizableMessage> GetAllNewMessages( ExecuteOperationDelegate onReload )
 		{
-			return All( onReload ).FindAll( message => message.IsNew ).ConvertAll( message => (ISummarizableMessage)message );
+			return All( onReload ).FindAll( message => message.IsNew && !IsDismissed( message ) ).ConvertAll( message => (ISummarizableMessage)message );
 		}
 
 		public List<ISummarizableMessage> GetAllSupportMessages( ExecuteOperationDelegate onReload )
@@ -221,7 +221,8 @@ namespace meldanix.models.messages
 
 		/// <summary>
 		/// The user closed the message's group for now (for some days, or for good); dismissing
-		/// it later is a change of the messages, watched once for each group.
+		/// it later (or showing it again) is a change of the messages, watched once for each group
+		/// until it comes.
 		/// </summary>
 		private bool IsDismissed( PanelMessage message )
 		{
@@ -230,7 +231,15 @@ namespace meldanix.models.messages
 			{
 				firstRead = watchedGroups_.Add( message.Group );
 			}
-			bool dismissed = DismissFlag.Get( message.Group, firstRead ? delegate { Changed( null ); } : (ExecuteOperationDelegate)null );
+			ExecuteOperationDelegate onChange = delegate
+			{
+				lock ( mutex_ )
+				{
+					watchedGroups_.Remove( message.Group );
+				}
+				Changed( null );
+			};
+			bool dismissed = DismissFlag.Get( message.Group, firstRead ? onChange : null );
 			return DismissFlag.IsRemindMeLater( message.Group ) || dismissed;
 		}
 
