@@ -432,7 +432,16 @@ partial class asapicsharpPINVOKE {
       Call(spec.Script.TestRunObservers, i, () => new object[] { Ptr(spec.RunModel) });
     }
 
+    /// <summary>A script counts as running until its run's last events have gone out.</summary>
     private static void Run(ScriptModel s) {
+      try {
+        RunToEnd(s);
+      } finally {
+        lock (running) running.Remove(s);
+      }
+    }
+
+    private static void RunToEnd(ScriptModel s) {
       s.Started = System.DateTime.UtcNow;
       s.Outcome = Result("TESTINGINPROGRESS");
       List<SpecModel> specs;
@@ -463,10 +472,7 @@ partial class asapicsharpPINVOKE {
         s.Ended = System.DateTime.UtcNow;
         Store.LogScript(s, specs);
       } finally {
-        lock (running) {
-          running.Remove(s);
-          s.Running = false;
-        }
+        lock (running) s.Running = false;
       }
       if (s.Aborting) FireScript(s, 4);
       FireScript(s, 6);

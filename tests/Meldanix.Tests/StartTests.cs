@@ -66,10 +66,14 @@ namespace Meldanix.Tests
 					}
 					finally
 					{
-						// The tasks queued behind this one still find the window open.
-						Application.OpenForms[0].BeginInvoke( new MethodInvoker( delegate {
-							MainController.Instance.ActionManager.Execute( new ExitAction( false ) );
-						} ) );
+						// The tasks queued behind this one still find the window open, unless the
+						// check closed it.
+						if ( Application.OpenForms.Count > 0 )
+						{
+							Application.OpenForms[0].BeginInvoke( new MethodInvoker( delegate {
+								MainController.Instance.ActionManager.Execute( new ExitAction( false ) );
+							} ) );
+						}
 					}
 				};
 				MainController.Instance.QueueAsynchronousProcess( step );
@@ -83,6 +87,16 @@ namespace Meldanix.Tests
 		private static void ExecutePageAction( string name )
 		{
 			MainController.Instance.ActionManager.Execute( (PelviMex.Actions.IAction)Activator.CreateInstance( Formsview.GetType( "formsview.controllers.actions.pagenav." + name ), true ) );
+		}
+
+		/// <summary>A script of the first test of the first device of the capability.</summary>
+		private static Script FirstTestOf( DeviceCapability capability )
+		{
+			uint iterator = 0;
+			Device device = asapi.asapicsharp.iterateDevices( ref iterator, capability );
+			Script script = new Script();
+			script.append( new TestRunSpec( device, device.firstTest() ) );
+			return script;
 		}
 
 		private static Control Page()
@@ -127,6 +141,27 @@ namespace Meldanix.Tests
 			} );
 			Assert.Equal( MeldanixLocalization.GetString( "TestResult.-4" ), caption );
 			Assert.True( MainController.Instance.ExitInitiated );
+		}
+
+		[Fact]
+		public void ClosingTheMainWindowDuringATestEndsTheAbortedRunBeforeTheWindowsGo()
+		{
+			Script script = null;
+			string left = null;
+			StartBehindTheCheck( new string[0], delegate {
+				if ( script == null )
+				{
+					script = FirstTestOf( DeviceCapability.Memory() );
+					MainController.Instance.ActionManager.Execute( (PelviMex.Actions.IAction)Activator.CreateInstance( Formsview.GetType( "formsview.controllers.actions.pagenav.ShowScriptRunningPage" ), script ) );
+				}
+				return asapi.asapicsharp.areTestsRunning();
+			}, delegate {
+				// The close box: the window's FormClosing exits, aborting the running tests; the run
+				// has ended and told the pages before the windows go.
+				Application.OpenForms[0].Close();
+				left = Application.OpenForms.Count + " windows, running " + asapi.asapicsharp.areTestsRunning() + ", " + script.result().toString();
+			} );
+			Assert.Equal( "0 windows, running False, USERABORTED", left );
 		}
 
 		[Fact]
@@ -343,10 +378,7 @@ namespace Meldanix.Tests
 			StartBehindTheCheck( new string[0], delegate {
 				if ( script == null )
 				{
-					uint iterator = 0;
-					Device drive = asapi.asapicsharp.iterateDevices( ref iterator, DeviceCapability.Optical() );
-					script = new Script();
-					script.append( new TestRunSpec( drive, drive.firstTest() ) );
+					script = FirstTestOf( DeviceCapability.Optical() );
 					script.run();
 				}
 				return AlertsCache.Instance.EngineAlerts.Count > 0;

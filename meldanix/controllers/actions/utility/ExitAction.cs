@@ -20,11 +20,11 @@ namespace meldanix.controllers.actions.utility
 
 		/// <summary>
 		/// The close buttons of the windows drawn without a title bar say so with fromCloseButton;
-		/// their exit is the same.
+		/// theirs is a user's exit, which stops the running tests as the windows' close boxes do.
 		/// </summary>
 		public ExitAction( bool abortRunningTests, bool fromCloseButton )
 		{
-			abortRunningTests_ = abortRunningTests;
+			abortRunningTests_ = abortRunningTests || fromCloseButton;
 		}
 
 		public void Execute()
@@ -33,6 +33,13 @@ namespace meldanix.controllers.actions.utility
 			if ( abortRunningTests_ && asapicsharp.areTestsRunning() )
 			{
 				ScriptRunner.instance().abort();
+				// The aborted run ends and tells its observers, which Invoke onto this thread,
+				// while the windows they update are still there.
+				while ( asapicsharp.areTestsRunning() )
+				{
+					Application.DoEvents();
+					System.Threading.Thread.Sleep( 10 );
+				}
 			}
 			// The windows are closed, which ends the UI loop of the main window. Mono's
 			// Application.Exit would also leave a quit message for another thread's loop.
