@@ -99,7 +99,7 @@ namespace Meldanix.Tests
 			return script;
 		}
 
-		private static Control Page()
+		internal static Control Page()
 		{
 			IMainWindow window = (IMainWindow)Application.OpenForms[0];
 			return ( (ILayout)window.Layout ).PagePanelControl;
@@ -236,7 +236,7 @@ namespace Meldanix.Tests
 		/// What start, run in the style, shows. A start of its own, as each run of the program
 		/// has: the skins' panels stay subscribed to the managers that would outlive a start.
 		/// </summary>
-		private static object ShownInTheStyle( string style, CrossAppDomainDelegate start )
+		internal static object ShownInTheStyle( string style, CrossAppDomainDelegate start )
 		{
 			AppDomain run = AppDomain.CreateDomain( style, null, AppDomain.CurrentDomain.SetupInformation );
 			try
@@ -296,7 +296,7 @@ namespace Meldanix.Tests
 			} );
 		}
 
-		private static void StartInTheStyle( Func<string> shown )
+		internal static void StartInTheStyle( Func<string> shown )
 		{
 			AppSetting.MAIN_PAGE_STYLE.StringValue = (string)AppDomain.CurrentDomain.GetData( "style" );
 			try

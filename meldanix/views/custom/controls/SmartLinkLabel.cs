@@ -141,6 +141,17 @@ namespace meldanix.views.custom.controls
 			}
 		}
 
+		/// <summary>
+		/// Mono's LinkLabel moves the measured text of its links by the alignment a second time, so
+		/// a link not aligned top left is drawn, and answers clicks, beside its text; there it
+		/// reads as top left, while its text keeps the alignment that was set.
+		/// </summary>
+		public override ContentAlignment TextAlign
+		{
+			get { return Type.GetType( "Mono.Runtime" ) != null ? ContentAlignment.TopLeft : base.TextAlign; }
+			set { base.TextAlign = value; }
+		}
+
 		public string ToolTipText
 		{
 			get { return SmartControl.GetToolTip( this ); }

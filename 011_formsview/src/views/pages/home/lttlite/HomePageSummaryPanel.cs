@@ -32,6 +32,12 @@ namespace formsview.views.pages.home.lttlite
         private SmartLinkLabel countryLabel;
         private SmartLinkLabel showDismissedLink;
         private SmartLabel noMessagesLabel;
+        /// <summary>
+        /// Where the bottom right anchors keep the link to show dismissed messages, from the
+        /// panel's bottom right corner. Mono lays out no hidden anchored control, so the link
+        /// takes this place again when it is shown.
+        /// </summary>
+        private Size showDismissedLinkOffset;
 
         private readonly List<HomePageSummaryItem> items = new List<HomePageSummaryItem>();
         private readonly Dictionary<string, HomePageSummaryItem> scriptletItems = new Dictionary<string, HomePageSummaryItem>();
@@ -42,6 +48,7 @@ namespace formsview.views.pages.home.lttlite
         public HomePageSummaryPanel()
         {
             InitializeComponent();
+            showDismissedLinkOffset = ClientSize - (Size)showDismissedLink.Location;
             SetStyle(ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor |
                 ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
             BackColor = Color.Transparent;
@@ -357,6 +364,7 @@ namespace formsview.views.pages.home.lttlite
             // Passing itself as the callback keeps the link's visibility current when dismiss
             // flags change.
             bool ShouldShow = DismissFlag.AreAnyDismissed(SetShowDismissedVisibility);
+            showDismissedLink.Location = (Point)(ClientSize - showDismissedLinkOffset);
             showDismissedLink.Visible = ShouldShow;
         }
 

@@ -111,6 +111,11 @@ namespace formsview.views.pages.home.lttlite
         private LttLiteCategoryBar categoryBar;
         private formsview.views.custom.controls.webbrowser.WebBrowserCoverflow coverFlow;
         private HomePageSummaryPanel summaryPanel;
+        /// <summary>
+        /// How much smaller than the page its anchors keep the summary panel. Mono lays out no
+        /// hidden anchored control, so the panel takes this size again when it is shown.
+        /// </summary>
+        private Size summaryPanelInset;
 
         // Construct/dispose
 
@@ -119,6 +124,7 @@ namespace formsview.views.pages.home.lttlite
         public LttLiteHomePage()
         {
             InitializeComponent();
+            summaryPanelInset = ClientSize - summaryPanel.Size;
 
             renderers = new Dictionary<string, List<HomePageMessageRenderer>>();
             alertPanels = new Dictionary<string, IAlertPanel>();
@@ -693,6 +699,7 @@ namespace formsview.views.pages.home.lttlite
                 {
                     lastSelectedCategory = categoryBar.SelectedCategoryId; //store the last loaded tab
                     coverFlow.Visible = false;
+                    summaryPanel.Size = ClientSize - summaryPanelInset;
                     summaryPanel.Visible = true;
                     categoryBar.ArrowsVisible = false;
                 }
