@@ -22,6 +22,7 @@ namespace meldanix.views.custom.controls
 		private bool titleStyle_;
 		private SmartLinkLabelBehavior behavior_ = SmartLinkLabelBehavior.Normal;
 		private readonly Color[] defaultColors_;
+		private static readonly bool onMono_ = Type.GetType( "Mono.Runtime" ) != null;
 
 		public SmartLinkLabel()
 		{
@@ -148,7 +149,7 @@ namespace meldanix.views.custom.controls
 		/// </summary>
 		public override ContentAlignment TextAlign
 		{
-			get { return Type.GetType( "Mono.Runtime" ) != null ? ContentAlignment.TopLeft : base.TextAlign; }
+			get { return onMono_ ? ContentAlignment.TopLeft : base.TextAlign; }
 			set { base.TextAlign = value; }
 		}
 
