@@ -72,9 +72,9 @@ namespace PelviMex.GAPI.Forms
                 int viewPortHeight = (int)scrollableParent.VerticalScroll.GetType().BaseType.InvokeMember("PageSize", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.GetProperty, null, scrollableParent.VerticalScroll, null);
 
                 // The viewport starts at the scrollable control's location mapped to screen
-                // through its own parent, so that parent must not be null.
+                // through its own parent; a top-level control's location is already in screen space.
                 var parentScrollRegion = new System.Drawing.Rectangle(
-                    scrollableParent.Parent.PointToScreen(scrollableParent.Location), 
+                    scrollableParent.Parent != null ? scrollableParent.Parent.PointToScreen(scrollableParent.Location) : scrollableParent.Location, 
                     new System.Drawing.Size(viewPortWidth, viewPortHeight));
 
                 // check visibility in scrollable region.
