@@ -199,10 +199,11 @@ namespace PelviMex.GAPI
                     });
 
 
-                    // Handlers are attached only when no live info exists, so an element hidden
-                    // and shown again keeps one handler pair per registration.
-                    if (!AlreadyRegistered(element))
+                    // Handlers are attached only the first time an element is seen, so an element
+                    // hidden and shown again keeps a single handler pair.
+                    if (!ElementInfos.ContainsKey(element))
                     {
+                        ElementInfos[element] = null;
                         frameworkElement.IsEnabledChanged += createElementInfo;
                         frameworkElement.IsVisibleChanged += createElementInfo;
                     }
@@ -238,8 +239,9 @@ namespace PelviMex.GAPI
                             };
                         }
 
-                        if (!AlreadyRegistered(element))
+                        if (!ElementInfos.ContainsKey(element))
                         {
+                            ElementInfos[element] = null;
                             parent.IsVisibleChanged += createElementInfo;
                             frameworkContentElement.IsEnabledChanged += createElementInfo;
                         }
