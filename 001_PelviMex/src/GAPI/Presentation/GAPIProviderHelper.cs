@@ -225,7 +225,16 @@ namespace PelviMex.GAPI.Presentation
 			// An explicit scroll viewer wins; otherwise the nearest ancestor with a live
 			// scroll-bar track is used.
 			var scrollViewer = _scrollViewer ?? GetScrollViewerAncestor(parent);
-			var sAreaRect = !(scrollViewer == null) ? (Rect?) new Rect(scrollViewer.PointToScreen(new Point(0, 0)), new Size(scrollViewer.ViewportWidth, scrollViewer.ViewportHeight)) : null;
+			Rect? sAreaRect = null;
+			try
+			{
+				sAreaRect = !(scrollViewer == null) ? (Rect?) new Rect(scrollViewer.PointToScreen(new Point(0, 0)), new Size(scrollViewer.ViewportWidth, scrollViewer.ViewportHeight)) : null;
+			}
+			catch(InvalidOperationException ie)
+			{
+				//swallow silently; the bounds are then left unclipped
+				LOG.Info("Swallowed exception: " + ie);
+			}
 
 			// Bounds partly outside the viewport are clipped to the visible part; fully inside
 			// ones are left untouched.
