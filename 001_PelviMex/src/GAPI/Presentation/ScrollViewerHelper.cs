@@ -46,7 +46,7 @@ namespace PelviMex.GAPI.Presentation
             {
                 // When it returns early, this handler stays attached and tries again on the next
                 // scroll.
-                if (verticalScrollBar.Track == null) return; //When the scroll's content is small the scroll bar will not have vertical track
+                if (verticalScrollBar.Track == null) { eventHandler(a, b); return; } //When the scroll's content is small the scroll bar will not have vertical track
                 MouseEventHandler gotHandler = null, lostHandler = null;
                 // Got and lost capture re-arm each other, so every drag opens and closes exactly
                 // one registration transaction.
@@ -72,6 +72,7 @@ namespace PelviMex.GAPI.Presentation
                 //this only runs once
                 sv.ScrollChanged -= initialEventHandler;
                 sv.ScrollChanged += eventHandler;
+                eventHandler(a, b);
             };
             eventHandler = (a, b) =>
                 {
