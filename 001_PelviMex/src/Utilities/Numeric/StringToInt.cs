@@ -15,7 +15,7 @@ namespace PelviMex.Utilities.Numeric
         {
             // Only spelled-out prefixes count; "k" or "MB" are treated as no prefix, and trailing
             // word characters are ignored.
-            Regex r = new Regex(@"(?<mantissa>[-.,0-9eE]+)\s*(?<prefix>pico|nano|micro|milli|kilo|mega|giga|tera|peta)?\w*");
+            Regex r = new Regex(@"(?<mantissa>[-.,]*[0-9][-.,0-9eE]*)\s*(?<prefix>pico|nano|micro|milli|kilo|mega|giga|tera|peta)?\w*");
 
             Dictionary<String, double> map = new Dictionary<String, double>(){
                 {"pico", 1e-12 }, {"nano", 1e-9}, {"micro", 1e-6}, {"milli", 1e-3}, {"kilo", 1e3}, {"mega", 1e6}, {"giga", 1e9}, {"tera", 1e12}, {"peta", 1e15}
