@@ -26,9 +26,8 @@ namespace PelviMex.Utilities
             var os = Core.Instance.SystemInformation.Devices.GetFirstProperty("OperatingSystem", "OSName", false).ToLower();
             foreach (var candidate in oses)
             {
-                // Matching runs the other way round: the machine's OS name must appear inside a
-                // candidate, case-insensitively.
-                if (candidate.ToLower().Contains(os))
+                // A candidate must appear inside the machine's OS name, case-insensitively.
+                if (os.Contains(candidate.ToLower()))
                 {
                     return true;
                 }
