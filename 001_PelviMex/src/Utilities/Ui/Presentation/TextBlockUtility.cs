@@ -51,16 +51,31 @@ namespace PelviMex.Utilities.Ui.Presentation
         /// </param>
         public static void AddTooltipIfTrimmedOnChanged(TextBlock textBlock, bool checkNow)
         {
-            // Both the size and the text subscriptions stay attached for the lifetime of the text
-            // block; nothing here removes them.
+            // The size subscription stays attached for the lifetime of the text block; the text
+            // subscription is detached while the block is unloaded and attached again when it loads.
             textBlock.SizeChanged += AddTooltipIfTrimmedImp;
             var dpd = DependencyPropertyDescriptor.FromProperty(TextBlock.TextProperty, typeof(TextBlock));
             dpd.AddValueChanged(textBlock, AddTooltipIfTrimmedImp);
+            textBlock.Unloaded += OnTextBlockUnloaded;
+            textBlock.Loaded += OnTextBlockLoaded;
             // Pass false to defer the first check until the first size or text change.
             if (checkNow)
             {
                 AddTooltipIfTrimmed(textBlock);
             }
+        }
+
+        private static void OnTextBlockUnloaded(object sender, RoutedEventArgs e)
+        {
+            var dpd = DependencyPropertyDescriptor.FromProperty(TextBlock.TextProperty, typeof(TextBlock));
+            dpd.RemoveValueChanged(sender, AddTooltipIfTrimmedImp);
+        }
+
+        private static void OnTextBlockLoaded(object sender, RoutedEventArgs e)
+        {
+            var dpd = DependencyPropertyDescriptor.FromProperty(TextBlock.TextProperty, typeof(TextBlock));
+            dpd.RemoveValueChanged(sender, AddTooltipIfTrimmedImp);
+            dpd.AddValueChanged(sender, AddTooltipIfTrimmedImp);
         }
 
         /// <summary>
