@@ -217,7 +217,7 @@ namespace PelviMex.Utilities.Ui.Presentation
 
             this.mouseCaptured = false;
 
-            if (this.offsets.Count > 0)
+            if (this.offsets.Count > 0 && !this.overThumbBar)
             {
                 // Average step per sample from oldest to newest; samples of 100 then 60 over 10
                 // entries give delta 4, which scrolls downward.
