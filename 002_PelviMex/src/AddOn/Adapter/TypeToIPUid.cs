@@ -91,8 +91,11 @@ namespace PelviMex.AddOn.Adapter
         {
             Type typeRequested = typeof(T);
             object adapter;
-            if (adapters.TryGetValue(typeRequested, out adapter))
-                return adapter as T;
+            lock (this)
+            {
+                if (adapters.TryGetValue(typeRequested, out adapter))
+                    return adapter as T;
+            }
 
             ConstructorInfoAndTypes constructorInfoAndTypes;
             if (knownAdapterConstructors.TryGetValue(typeRequested, out constructorInfoAndTypes))
@@ -112,7 +115,7 @@ namespace PelviMex.AddOn.Adapter
                     newAdapter = constructorInfoAndTypes.ConstructorInfo.Invoke(new object[] { this.adapted });
                 // The constructor runs outside the lock, so two threads may both build an adapter.
                 // The recheck keeps the first one stored, so every caller gets the same instance.
-                // The lookup at the top of this method is not locked.
+                // The lookup at the top of this method takes the same lock.
                 lock (this)
                 {
                     adapters.TryGetValue(typeRequested, out adapter);
