@@ -129,6 +129,7 @@ namespace meldanix.models.scriptlet
                 NewsAndInformation = FilesystemCategory("NewsAndInformation", "news");
                 Solution = FilesystemCategory("Solution", "solutions");
                 Troubleshooter = new Category("Troubleshooter", "solutions\\troubleshooters", null, true, false);
+                allCategories_.Add("Troubleshooter", Troubleshooter);
                 Telrivo = FilesystemCategory("Telrivo", "telrivo");
                 MessagePreview = DownloadedCategory("MessagePreview", "critical");
                 PopupOffer = DownloadedCategory("PopupOffer", "popup", PriorityDecays.YES);
