@@ -1462,8 +1462,8 @@ namespace meldanix.models.scriptlet
       request.SetResponses(
         delegate(string response, HttpStatusCode status)
         {
-          // Both callbacks fire only when a response body exists. Otherwise the request stays in
-          // the pending list.
+          // The success callback fires only when a response body exists. The failure callback
+          // always fires, with an empty body when there is none.
           if (request.Response != null)
           {
             ProcessAjaxResponse(functionToExecuteOnSuccess, request, request.Response);
@@ -1474,6 +1474,10 @@ namespace meldanix.models.scriptlet
           if (request.Response != null)
           {
             ProcessAjaxResponse(functionToExecuteOnFailure, request, request.Response);
+          }
+          else
+          {
+            ProcessAjaxResponse(functionToExecuteOnFailure, request, "");
           }
         }
       );
@@ -1502,6 +1506,10 @@ namespace meldanix.models.scriptlet
           if (request.Response != null)
           {
             ProcessAjaxResponse(functionToExecuteOnFailure, request, request.Response);
+          }
+          else
+          {
+            ProcessAjaxResponse(functionToExecuteOnFailure, request, "");
           }
         }
       );
