@@ -146,6 +146,10 @@ namespace meldanix.models.scriptlet
         public static void RemoveMessageReceivedDate(string messageName)
         {
             string theKey = Namespace + MessageDateKey(messageName);
+            lock (cachedValues_)
+            {
+                cachedValues_.Remove(MessageDateKey(messageName));
+            }
             if (DataStore().contains(theKey))
             {
                 DataStore().remove(theKey);
