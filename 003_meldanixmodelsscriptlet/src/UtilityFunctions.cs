@@ -63,7 +63,7 @@ namespace meldanix.models.scriptlet
 
       LOG.Error("Could not find file required in web browser control: " + resourceName);
 
-      return UtilityFunctions.ConvertResourceNameToFileUrl(Application.StartupPath +
+      return UtilityFunctions.ConvertResourceNameToFileUrlSafe(Application.StartupPath +
         @"/Images/img64_64/fail.png");
     }
 
@@ -228,11 +228,12 @@ namespace meldanix.models.scriptlet
     public static string ReplaceUrlPattern(StringBuilder html)
     {
       MatchCollection matches = urlPattern_.Matches(html.ToString());
-      foreach (Match match in matches)
+      for (int i = matches.Count - 1; i >= 0; --i)
       {
-        string resourceName = match.Groups[1].Value.Trim();
+        Group group = matches[i].Groups[1];
+        string resourceName = group.Value.Trim();
         string actualUrl = ConvertResourceNameToFileUrl(resourceName);
-        html = html.Replace(resourceName, actualUrl);
+        html = html.Remove(group.Index, group.Length).Insert(group.Index, group.Value.Replace(resourceName, actualUrl));
       }
 
       return html.ToString();
