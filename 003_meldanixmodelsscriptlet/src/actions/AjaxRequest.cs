@@ -152,8 +152,9 @@ namespace meldanix.models.scriptlet.actions {
                         LOG.Warn("The web request failed for url " + url_ + ": " + e.Message);
                         if (response != null)
                             response.Close();
-                        // On a web error no callback is called and both delegates stay set.
-                        return;
+                        // On a web error the failure callback below gets the server's status, if any.
+                        HttpWebResponse errorResponse = e.Response as HttpWebResponse;
+                        status_ = errorResponse != null ? errorResponse.StatusCode : default(HttpStatusCode);
                     } finally {
                         // Runs on success and on WebException alike, so the slot is always given
                         // back once taken.
@@ -164,44 +165,54 @@ namespace meldanix.models.scriptlet.actions {
                     return;
                 }
 
-                responseStream = response.GetResponseStream();
-                // The server may compress because of the Accept-Encoding header above, so the
-                // stream is unwrapped here. The encoding is checked by substring, so a value like
-                // "x-gzip" also matches.
-                if (response.ContentEncoding.ToLower().Contains("gzip")) {
-                    responseStream = new GZipStream(responseStream, CompressionMode.Decompress);
-                } else if (response.ContentEncoding.ToLower().Contains("deflate")) {
-                    responseStream = new DeflateStream(responseStream, CompressionMode.Decompress);
-                }
+                try {
+                    if (response != null) {
+                        responseStream = response.GetResponseStream();
+                        // The server may compress because of the Accept-Encoding header above, so the
+                        // stream is unwrapped here. The encoding is checked by substring, so a value like
+                        // "x-gzip" also matches.
+                        if (response.ContentEncoding.ToLower().Contains("gzip")) {
+                            responseStream = new GZipStream(responseStream, CompressionMode.Decompress);
+                        } else if (response.ContentEncoding.ToLower().Contains("deflate")) {
+                            responseStream = new DeflateStream(responseStream, CompressionMode.Decompress);
+                        }
 
-                // Images are written to the cache as raw bytes and response_ stays null.
-                if (response.ContentType.StartsWith("image/")) {
-                    SaveResponseToCache(responseStream);
-                } else if (response.ContentType.StartsWith("application/octet-stream")) {
-                    // Octet-stream bodies are decoded with the system ANSI code page; everything
-                    // else is decoded as UTF-8.
-                    reader = new StreamReader(responseStream, Encoding.Default);
-                    response_ = reader.ReadToEnd();
-                    SaveResponseToCache();
-                } else {
-                    reader = new StreamReader(responseStream, Encoding.UTF8);
-                    response_ = reader.ReadToEnd();
-                    SaveResponseToCache();
+                        // Images are written to the cache as raw bytes and response_ stays null.
+                        if (response.ContentType.StartsWith("image/")) {
+                            SaveResponseToCache(responseStream);
+                        } else if (response.ContentType.StartsWith("application/octet-stream")) {
+                            // Octet-stream bodies are decoded with the system ANSI code page; everything
+                            // else is decoded as UTF-8.
+                            reader = new StreamReader(responseStream, Encoding.Default);
+                            response_ = reader.ReadToEnd();
+                            SaveResponseToCache();
+                        } else {
+                            reader = new StreamReader(responseStream, Encoding.UTF8);
+                            response_ = reader.ReadToEnd();
+                            SaveResponseToCache();
+                        }
+                    }
+                } catch (Exception e) {
+                    LOG.Warn("Reading the response failed for url " + url_ + ": " + e.Message);
+                    status_ = default(HttpStatusCode);
+                } finally {
+                    if (reader != null)
+                        reader.Close();
+                    if (responseStream != null)
+                        responseStream.Close();
+                    if (response != null)
+                        response.Close();
                 }
-
-                if (reader != null)
-                    reader.Close();
-                if (responseStream != null)
-                    responseStream.Close();
-                if (response != null)
-                    response.Close();
 
             } else {
-                // With no internet this failure callback runs, then status_ is still its default
-                // (0, not OK), so the failure callback below runs a second time.
+                // With no internet only this failure callback runs, and the delegates are cleared
+                // here.
                 if (onFailure_ != null) {
                     onFailure_("", HttpStatusCode.NotFound);
                 }
+                onSuccess_ = null;
+                onFailure_ = null;
+                return;
             }
 
             // A non-OK status from a completed fetch goes to onFailure together with the body
@@ -245,6 +256,7 @@ namespace meldanix.models.scriptlet.actions {
                             break;
                         } catch (IOException e) {
                             LOG.Warn("IO Error occured while writing to the AjaxRequest cache. This may be because multiple requests to the same URL. " + e.Message);
+                            if (e is PathTooLongException || e is DirectoryNotFoundException) break;
                             Thread.Sleep(100);
                         }
                     }
@@ -271,6 +283,7 @@ namespace meldanix.models.scriptlet.actions {
                     deleteFile = false;
                 } catch (IOException e) {
                     LOG.Info("Swallowed exception: " + e);
+                    if (file != null) file.Close();
                     GetCachedResponse();
                 } finally {
                     if (file != null) {
