@@ -172,7 +172,7 @@ namespace meldanix.models.scriptlet.controller
                         }
                         // if it has been reset, there may be only one state, which
                         // may have a bottom value
-                        else if (state.Count == 1)
+                        else if (state.Count <= 1)
                         {
                             return false;
                         }                        
