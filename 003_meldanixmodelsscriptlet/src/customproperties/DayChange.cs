@@ -39,18 +39,17 @@ namespace meldanix.models.scriptlet.customproperties
         }
         private static void StartTimer()
         {
-            // Only one timer is ever created; after the first run it fires every 24 hours from
-            // that point.
+            // Only one timer is ever created; each run sets it again for the next local midnight.
             if (timer_ == null)
             {
                 System.DateTime nextMidnight = DateTime.Today.AddDays(1);
-                System.DateTime now = DateTime.Now;
+                System.DateTime now = DateTime.UtcNow;
                 // At 22:30 the first tick is due 1.5 hours later, at 00:00.
-                System.TimeSpan span = nextMidnight.Subtract(now);
+                System.TimeSpan span = nextMidnight.ToUniversalTime().Subtract(now);
 
                 timer_ = new System.Threading.Timer(new System.Threading.TimerCallback(RunAtMidnight),
                                                      null, span,
-                                                     TimeSpan.FromDays(1));
+                                                     TimeSpan.FromMilliseconds(-1));
 
             }
         }
@@ -63,6 +62,7 @@ namespace meldanix.models.scriptlet.customproperties
             {
                 work = new List<ExecuteOperationDelegate>(midnightOps_);
                 midnightOps_.Clear();
+                timer_.Change(DateTime.Today.AddDays(1).ToUniversalTime().Subtract(DateTime.UtcNow), TimeSpan.FromMilliseconds(-1));
             }
             foreach (ExecuteOperationDelegate exop in work)
             {
