@@ -89,6 +89,16 @@ namespace meldanix.models.scriptlet.json
 				return DateTimeToString((asapi.DateTime)o);
 			}
 
+			if (t == typeof(Single) || t == typeof(Byte) || t == typeof(SByte) || t == typeof(Decimal))
+			{
+				return Convert.ToString(o, CultureInfo.InvariantCulture);
+			}
+
+			if (t.IsEnum)
+			{
+				return StringToString(o.ToString());
+			}
+
 			// Now, go for the buffet of objects: IList, IDictionary, or plain old Objects.
 
 			IList l = o as IList;
