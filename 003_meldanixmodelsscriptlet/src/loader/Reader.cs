@@ -259,6 +259,9 @@ namespace meldanix.models.scriptlet.loader
         private void ClearExistingData()
         {
             name_ = null;
+            libraryCode_ = "";
+            redirects_.Clear();
+            values_.Clear();
             checks_.Clear();
             bodyHtmls_.Clear();
             allScripts_.Clear();
