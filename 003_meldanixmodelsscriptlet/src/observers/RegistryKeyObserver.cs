@@ -46,6 +46,27 @@ namespace meldanix.models.scriptlet.observers
                 resetArray_.Set();
             }
 
+            public void Remove(WaitHandle handle)
+            {
+                // Both the array and the list are rebuilt and swapped in, so a waiter holding the
+                // old pair still sees matching indices.
+                int index = Array.IndexOf(waitHandles_, handle);
+                if (index <= 0)
+                    return;
+
+                WaitHandle[] newWaitHandles = new WaitHandle[waitHandles_.Length - 1];
+                for (int i = 0, j = 0; i < waitHandles_.Length; ++i)
+                    if (i != index)
+                        newWaitHandles[j++] = waitHandles_[i];
+
+                List<ExecuteOperationDelegate> newOperations = new List<ExecuteOperationDelegate>(operations_);
+                newOperations.RemoveAt(index);
+                operations_ = newOperations;
+                waitHandles_ = newWaitHandles;
+
+                resetArray_.Set();
+            }
+
             public bool HasMoreSpace
             {
                 get
@@ -62,7 +83,14 @@ namespace meldanix.models.scriptlet.observers
                 {
                     // A timeout returns WaitHandle.WaitTimeout (258), which is above any valid
                     // index and falls into the sleep branch.
-                    int index = WaitHandle.WaitAny(waitHandles_, 500, true);
+                    WaitHandle[] handles;
+                    List<ExecuteOperationDelegate> operations;
+                    lock (mutex_)
+                    {
+                        handles = waitHandles_;
+                        operations = operations_;
+                    }
+                    int index = WaitHandle.WaitAny(handles, 500, true);
 
                     // Exiting the application.
                     if (MainControllerStorage.Get.ExitInitiated)
@@ -72,9 +100,9 @@ namespace meldanix.models.scriptlet.observers
                     // on the new array.
                     if (index != 0)
                     {
-                        if (index < operations_.Count)
+                        if (index < operations.Count)
                         {
-                            ExecuteOperationDelegate lookForChanges = operations_[index];
+                            ExecuteOperationDelegate lookForChanges = operations[index];
                             if (lookForChanges != null)
                             {
                                 // The callback runs on this waiter thread, not on the UI thread.
@@ -124,13 +152,30 @@ namespace meldanix.models.scriptlet.observers
 
         private IntPtr registryKey_;
         private WaitHandle event_;
+        private volatile bool disposed_;
 
         
         public RegistryKeyObserver(string key, string value, ExecuteOperationDelegate onChange)
         {
             this.registryKey_ = this.OpenRegistryKey(key, value);
             this.event_ = CreateEvent(this.registryKey_);
-            AddEventToCluster(this.event_, onChange);
+            AddEventToCluster(this.event_, delegate
+            {
+                if (this.disposed_)
+                    return;
+                this.Rearm();
+                onChange();
+            });
+        }
+
+        private void Rearm()
+        {
+            RegNotifyChangeKeyValue(
+                this.registryKey_,
+                true,
+                REG_NOTIFY_CHANGE_NAME | REG_NOTIFY_CHANGE_ATTRIBUTES | REG_NOTIFY_CHANGE_LAST_SET,
+                this.event_.SafeWaitHandle.DangerousGetHandle(),
+                true);
         }
 
         
@@ -226,6 +271,15 @@ namespace meldanix.models.scriptlet.observers
 
         public void Dispose()
         {
+            lock (mutex_)
+            {
+                if (this.disposed_)
+                    return;
+                this.disposed_ = true;
+                foreach (EventCluster cluster in eventClusters_)
+                    cluster.Remove(this.event_);
+                RegCloseKey(this.registryKey_);
+            }
         }
 
         private static void AddEventToCluster(WaitHandle eventHandle, ExecuteOperationDelegate onChange)
