@@ -267,6 +267,7 @@ namespace meldanix.models.scriptlet.scripts
         ScriptObserver scriptObserver_;
         TestRunObserver testRunObserver_;
         JavaScriptQueueInterface jscriptQueue_;
+        int runId_;
         object mutex_ = new object();
 
         internal Runner()
@@ -286,10 +287,12 @@ namespace meldanix.models.scriptlet.scripts
                 if (!isRunningScript_)
                 {
                     isRunningScript_ = true;
+                    runId_++;
+                    int runId = runId_;
                     permission = new RunPermission(
-                        new ExecuteOperationDelegate(ReleasePermission),
+                        delegate { ReleasePermission(runId); },
                         new RunPermission.RunScriptDelegate(RunScript),
-                        new ExecuteOperationDelegate(AbortScript));
+                        delegate { AbortScript(runId); });
                 }
                 else
                 {
@@ -297,6 +300,20 @@ namespace meldanix.models.scriptlet.scripts
                 }
             }
             return permission;
+        }
+
+        /// <summary>
+        /// Releases only if the given run is still the current one.
+        /// </summary>
+        void ReleasePermission(int runId)
+        {
+            lock (mutex_)
+            {
+                if (runId == runId_)
+                {
+                    ReleasePermission();
+                }
+            }
         }
 
         /// <summary>
@@ -330,6 +347,11 @@ namespace meldanix.models.scriptlet.scripts
         /// </summary>
         void RunScript(Description script, JavaScriptQueueInterface jscriptQueue)
         {
+            int runId;
+            lock (mutex_)
+            {
+                runId = runId_;
+            }
             jscriptQueue_ = jscriptQueue;
             scriptToRun_ = script;
             SetupCallbacks(script.Callbacks, jscriptQueue_);
@@ -343,7 +365,7 @@ namespace meldanix.models.scriptlet.scripts
             // when it finishes.
             runningScript_.loadFromString(script.Script.OuterXml);
             IAction action = ActionFactoryManager.Get.CreateRunScriptAction(
-                runningScript_, new ExecuteOperationDelegate(ReleasePermission));
+                runningScript_, delegate { ReleasePermission(runId); });
             ActionFactoryManager.Get.ExecuteAction(action);
         }
 
@@ -390,6 +412,20 @@ namespace meldanix.models.scriptlet.scripts
                 cleanup.Append("  " + originalCallbackFunction + " = null; \n");
                 cleanup.Append("} \n");
                 queue.AddJavaScript(cleanup.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Aborts only if the given run is still the current one.
+        /// </summary>
+        void AbortScript(int runId)
+        {
+            lock (mutex_)
+            {
+                if (runId == runId_)
+                {
+                    AbortScript();
+                }
             }
         }
 
