@@ -234,8 +234,8 @@ namespace meldanix.models.scriptlet.views
         }
 
         /// <summary>
-        /// Each assignment creates a new temp file and navigates to its ".html" twin; the old path
-        /// is overwritten without deletion, so only the latest pair is cleaned up.
+        /// Each assignment creates a new temp file and navigates to its ".html" twin; the previous
+        /// pair is deleted first, so only the latest pair remains.
         /// </summary>
         private string HtmlForScriptlet
         {
@@ -243,6 +243,7 @@ namespace meldanix.models.scriptlet.views
             {
                 lock (this)
                 {
+                    CleanupTempFile();
                     // GetTempFileName creates an empty file at this path, so two files exist per
                     // page: the empty one and the ".html" one.
                     tempFilePath_ = Path.GetTempFileName();
