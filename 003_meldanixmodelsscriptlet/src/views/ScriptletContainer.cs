@@ -270,14 +270,14 @@ namespace meldanix.models.scriptlet.views
             // then, see if we find the style...
             if (location == ScriptletLocation.Offer)
             {
-                // The position must contain digits somewhere. Convert.ToInt32 still throws on
-                // input like "a3", and a null attribute would throw inside IsMatch.
+                // The position must contain digits somewhere and parse as a whole number. A
+                // missing or unparsable attribute is treated as having no numeric position.
                 string posString = scriptlet.Scriptlet.ScriptletController.getAttribute("position");
 
                 Regex isNumber = new Regex(@"\d+");
-                if (isNumber.IsMatch(posString))
+                int position;
+                if (posString != null && isNumber.IsMatch(posString) && int.TryParse(posString, out position))
                 {
-                    int position = Convert.ToInt32(posString);
                     DisplayOffer(scriptlet, position);
                 }
                 else
