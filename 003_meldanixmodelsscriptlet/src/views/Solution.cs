@@ -133,8 +133,9 @@ namespace meldanix.models.scriptlet.views
                     if (!foundDestination)
                     {
                         // If every earlier entry redirected, or none was loaded, the back button
-                        // leaves the solution. changeScriptlet below still runs afterwards.
+                        // leaves the solution and nothing below runs.
                         PageChanger.ChangePage("BackButton");
+                        return;
                     }
 
                     string subState = stateCollection.GetFromTop(regionName, "subroutine-state");
