@@ -134,6 +134,7 @@ namespace PelviMex.AddOns.Categories.Health
         private BatteryInfo GetBatteryInfo(bool primary)
         {
             BatteryInfo battery = null;
+            int unlocatedCount = 0;
 
             DeviceAccumulatorCallback ac = properties =>
             {
@@ -142,9 +143,13 @@ namespace PelviMex.AddOns.Categories.Health
                 // Found a battery
                 if ((primary && batteryAPILocation == "1") || (!primary && batteryAPILocation == "2") ||
                     (String.IsNullOrEmpty(batteryAPILocation) && primary && battery == null) ||
-                    (String.IsNullOrEmpty(batteryAPILocation) && !primary && battery != null))
+                    (String.IsNullOrEmpty(batteryAPILocation) && !primary && battery == null && unlocatedCount == 1))
                 {
                     battery = new BatteryInfo(properties);
+                }
+                if (String.IsNullOrEmpty(batteryAPILocation))
+                {
+                    ++unlocatedCount;
                 }
             };
 
@@ -294,7 +299,7 @@ namespace PelviMex.AddOns.Categories.Health
             private bool RMAStatus(String health, BatteryCondition condition, string api, string warrantyPeriod)
             {
                 // Scenarios that could result in RMA
-                if (health != "2" && condition == BatteryCondition.PermanentError)
+                if (health != "2" && condition != BatteryCondition.PermanentError)
                 {
                     return false;
                 }
