@@ -16,9 +16,10 @@ namespace PelviMex.AddOns.Test
     public class SimpleTemplatedView : IView, IViewTemplateData, ILabeled
     {
         RedrawTemplateDelegate redrawDelegate;
+        Thread redrawThread;
 
         /// <summary>
-        /// Loops forever on a foreground thread and calls the redraw delegate set in
+        /// Loops forever on a background thread and calls the redraw delegate set in
         /// AddBodyToContainer.
         /// </summary>
         private void ThreadCallback(object o)
@@ -51,10 +52,14 @@ namespace PelviMex.AddOns.Test
             // delegate.
             redrawDelegate = viewContainer.SetTemplate(this);
 
-            // The thread is not a background thread, so it keeps the process alive until it is
-            // stopped.
-            Thread t = new Thread(new ParameterizedThreadStart(ThreadCallback));
-            t.Start();
+            // The thread is a background thread, so it does not keep the process alive. Only one
+            // is started; later calls just replace the delegate it uses.
+            if (redrawThread == null)
+            {
+                redrawThread = new Thread(new ParameterizedThreadStart(ThreadCallback));
+                redrawThread.IsBackground = true;
+                redrawThread.Start();
+            }
         }
 
         #endregion
