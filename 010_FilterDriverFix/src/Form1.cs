@@ -101,7 +101,7 @@ namespace FilterDriverFix
                 RegistryKey serviceKey = Registry.LocalMachine;
                 String path = @"SYSTEM\CurrentControlSet\services";
                 path += @"\" + filterName;
-                serviceKey = serviceKey.OpenSubKey(path, true);
+                serviceKey = serviceKey.OpenSubKey(path);
                 if (serviceKey != null)
                 {
                     String imagepath = (String)serviceKey.GetValue("ImagePath");
@@ -110,10 +110,17 @@ namespace FilterDriverFix
                         String windir = Environment.GetEnvironmentVariable("windir");
                         if (windir.Length > 0)
                         {
-                            // A non-empty ImagePath decides the result on its own, taken relative
-                            // to windir; the system32\Drivers fallback below is not tried when
-                            // that file is missing.
-                            result = File.Exists(windir + @"\" + imagepath);
+                            // A non-empty ImagePath decides the result on its own, resolved
+                            // against windir when relative; the system32\Drivers fallback below
+                            // is not tried when that file is missing.
+                            String resolved = Environment.ExpandEnvironmentVariables(imagepath);
+                            if (resolved.StartsWith(@"\SystemRoot\", StringComparison.OrdinalIgnoreCase))
+                                resolved = windir + resolved.Substring(11);
+                            else if (resolved.StartsWith(@"\??\"))
+                                resolved = resolved.Substring(4);
+                            if (!Path.IsPathRooted(resolved))
+                                resolved = windir + @"\" + resolved;
+                            result = File.Exists(resolved);
                             return result;
                         }
                     }
@@ -130,7 +137,7 @@ namespace FilterDriverFix
             catch (Exception e)
             {
                 Console.WriteLine("Debug::isFilterDriverPresent::exception: " + e.Message);
-                return false;
+                return true;
             }
         }
 
