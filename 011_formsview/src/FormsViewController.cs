@@ -444,16 +444,17 @@ namespace formsview
             if (UseFastStartup() && !MainController.Instance.CommandLineManager.HasGivenOption("backgroundmon"))
             {
                 // The start page waits for the first paint of the new link panel, so the shell
-                // appears before the page loads. newLink must not be null on this path; styles
-                // that create no link panel, such as Veldarex and SystemTools, would fail here.
+                // appears before the page loads. Styles that create no link panel, such as
+                // Veldarex and SystemTools, wait for the first paint of the new header instead.
+                UserControl paintTarget = newLink ?? newHeader;
                 PaintEventHandler handler = null;
                 handler = delegate(object a, PaintEventArgs b) {
                    // The handler removes itself before showing the page so that repaints do not
                    // open the start page again.
-                   newLink.Paint -= handler;
+                   paintTarget.Paint -= handler;
                     this.ShowStartingPage(null, null);
                 };
-                newLink.Paint += handler;
+                paintTarget.Paint += handler;
             }
             else
             {
