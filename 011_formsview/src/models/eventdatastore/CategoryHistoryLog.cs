@@ -421,7 +421,7 @@ namespace formsview.models.eventdatastore {
 
 				// The tooltip is filled only when both kinds of data finished without
 				// cancellation. After a cancelled run the cache entries may still be null.
-				if (!bgw.CancellationPending) {
+				if (!bgw.CancellationPending && toolTips[dayIndex] != null) {
 					// And set the tooltip data after the operation has not been canceled (the view model will always succeed, as the controller will check the cancellation before starting any operation)
 					toolTips[dayIndex].UpdateSystemChangesData(	cachedChanges[SystemChangeType.Software][dayIndex],
 																cachedChanges[SystemChangeType.Hardware][dayIndex]);
@@ -552,14 +552,17 @@ namespace formsview.models.eventdatastore {
 
 		private List<CriticalEvent> GetDataForDay(int dayIndex, BackgroundWorker bgw) {
 			lock (dayLocks[dayIndex]) {
-				// The list is created before the loop, so it stays cached even if cancellation
-				// stops the loop early.
+				// The list is cached only when the loop was not cancelled, so a cancelled run
+				// parses the day again on the next call.
 				if (cachedData[dayIndex] == null) {
-					cachedData[dayIndex] = new List<CriticalEvent>();
+					List<CriticalEvent> events = new List<CriticalEvent>();
 					foreach (asapi.AlertLog log in alertLogs[dayIndex]) {
 						if ((bgw == null) || !bgw.CancellationPending) {
-							cachedData[dayIndex].Add(new CriticalEvent(log));
+							events.Add(new CriticalEvent(log));
 						}
+					}
+					if ((bgw == null) || !bgw.CancellationPending) {
+						cachedData[dayIndex] = events;
 					}
 				}
 			}
