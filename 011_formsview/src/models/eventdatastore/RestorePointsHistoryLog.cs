@@ -130,7 +130,7 @@ namespace formsview.models.eventdatastore
 					// Parsed with DateTime.Parse in the current culture, so the property text must
 					// be in a form that culture accepts.
 					DateTime restoreTime = DateTime.Parse( timeProperty.value().toString() );
-					if ( restoreTime >= StartDate && restoreTime <= EndDate )
+					if ( restoreTime.Date >= StartDate && restoreTime.Date <= EndDate )
 					{
 						int dayIndex = ( restoreTime - StartDate ).Days;
 						SystemRestorePoint restorePoint = new SystemRestorePoint( restoreTime, descriptionProperty.value().toString() );
