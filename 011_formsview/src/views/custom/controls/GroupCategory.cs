@@ -227,7 +227,7 @@ namespace formsview.views.custom.controls
 			this.tableLayoutPanel1.ColumnCount = 2;
 			this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle());
 			this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle());
-			this.tableLayoutPanel1.Controls.Add(this.categoryItemHolder, 0, 1);
+			this.tableLayoutPanel1.Controls.Add(this.categoryItemHolder, 1, 1);
 			this.tableLayoutPanel1.Controls.Add(this.categoryName, 1, 0);
 			this.tableLayoutPanel1.Controls.Add(this.groupImage, 0, 0);
 			this.tableLayoutPanel1.Dock = DockStyle.Fill;
