@@ -71,11 +71,11 @@ namespace formsview.views.custom.controls
                 // row's device, so other devices in the file are not run.
                 Script sToRun = new Script();
                 sToRun.setPasses(s.passes());
-                // An empty description falls back to the device name; otherwise the description is
-                // used as a localization key.
+                // An empty description falls back to the device name, when there is a device; otherwise
+                // the description is used as a localization key.
                 if (s.description() == "")
                 {
-                    sToRun.setDescription(device.name());    
+                    sToRun.setDescription(device != null ? device.name() : s.description());    
                 }
                 else
                 {
