@@ -146,6 +146,17 @@ namespace formsview.views.custom.controls.webbrowser
         {
             // The list indexer throws unless index is below slides.Count. SetNumberOfSlides
             // reserves null placeholders for slides that arrive later.
+            HomePageMessageRenderer oldSlide = slides[index];
+            if (oldSlide != null)
+            {
+                RemoveEventHandlers(oldSlide);
+                Controls.Remove(oldSlide.ImageControl);
+                Controls.Remove(oldSlide.InteractiveControl.GetControl());
+                if (selectedSlide == oldSlide)
+                {
+                    selectedSlide = null;
+                }
+            }
             slides[index] = slide;
             AddSlideImp(slide);
         }
@@ -186,7 +197,7 @@ namespace formsview.views.custom.controls.webbrowser
         {
             if (e.KeyCode == Keys.Right)
             {
-                if (slides.IndexOf(selectedSlide) < slides.Count - 1)
+                if (slides.IndexOf(selectedSlide) < slides.Count - 1 && slides[slides.IndexOf(selectedSlide) + 1] != null)
                 {
                     // The outgoing slide is switched to its alternate view before the selection
                     // moves, because slide_AnimationFinished only ever restores the selected
@@ -200,7 +211,7 @@ namespace formsview.views.custom.controls.webbrowser
             }
             else if (e.KeyCode == Keys.Left)
             {
-                if (slides.IndexOf(selectedSlide) > 0)
+                if (slides.IndexOf(selectedSlide) > 0 && slides[slides.IndexOf(selectedSlide) - 1] != null)
                 {
                     selectedSlide.SetAltVisible();
                     selectedSlide = slides[slides.IndexOf(selectedSlide) - 1];
@@ -257,12 +268,12 @@ namespace formsview.views.custom.controls.webbrowser
                 // The queue runs oldest to newest, so first - last > 0 means the pointer was still
                 // moving left at release. A flick also needs at least 20 pixels since the current
                 // reference point before it steps.
-                if (first - last > 0 && diff < -20 && slides.IndexOf(selectedSlide) < slides.Count - 1)
+                if (first - last > 0 && diff < -20 && slides.IndexOf(selectedSlide) < slides.Count - 1 && slides[slides.IndexOf(selectedSlide) + 1] != null)
                 {
                     selectedSlide = slides[slides.IndexOf(selectedSlide) + 1];
                     OnSelectionChanged(slides.IndexOf(selectedSlide));
                 }
-                else if (first - last < 0 && diff > 20 && slides.IndexOf(selectedSlide) > 0)
+                else if (first - last < 0 && diff > 20 && slides.IndexOf(selectedSlide) > 0 && slides[slides.IndexOf(selectedSlide) - 1] != null)
                 {
                     selectedSlide = slides[slides.IndexOf(selectedSlide) - 1];
                     OnSelectionChanged(slides.IndexOf(selectedSlide));
@@ -311,7 +322,7 @@ namespace formsview.views.custom.controls.webbrowser
                     // sign of the dividend, so -41 % 80 is -41.
                     setLocation(diff % 80);
                 }
-                if (diff > 40 && slides.IndexOf(selectedSlide) > 0)
+                if (diff > 40 && slides.IndexOf(selectedSlide) > 0 && slides[slides.IndexOf(selectedSlide) - 1] != null)
                 {
                     // Moving the reference point by one 80 pixel step keeps diff between about -40
                     // and 40 after each change, so one long drag can step through several slides.
@@ -323,7 +334,7 @@ namespace formsview.views.custom.controls.webbrowser
                     setZOrder();
 
                 }
-                else if (diff < -40 && slides.IndexOf(selectedSlide) < slides.Count - 1)
+                else if (diff < -40 && slides.IndexOf(selectedSlide) < slides.Count - 1 && slides[slides.IndexOf(selectedSlide) + 1] != null)
                 {
                     currentMouseXPosition -= 80;
                     selectedSlide = slides[slides.IndexOf(selectedSlide) + 1];
@@ -592,14 +603,24 @@ namespace formsview.views.custom.controls.webbrowser
                     {
                         selectedSlide = slides[1];
                     }
+                    else
+                    {
+                        selectedSlide = null;
+                    }
                 }
                 RemoveEventHandlers(slide);
-                Controls.Remove(slide.ImageControl);
-                Controls.Remove(slide.InteractiveControl.GetControl());
+                if (slide != null)
+                {
+                    Controls.Remove(slide.ImageControl);
+                    Controls.Remove(slide.InteractiveControl.GetControl());
+                }
                 slides.RemoveAt(index);
 
                 //If we removed an item in the middle of the list of slides, we want to animate how the list changes
-                animateSlides();
+                if (selectedSlide != null)
+                {
+                    animateSlides();
+                }
             }
         }
 
