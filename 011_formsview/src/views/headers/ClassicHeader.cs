@@ -185,6 +185,8 @@ namespace formsview.views.headers {
             foreach (string detail in hardwareDetail.Split(new char[] { ';' }))
             {
                 var configuration = detail.Split(',');
+                if (configuration.Length < 2)
+                    continue;
                 var title = MeldanixLocalization.GetString(configuration[0]);
                 string val;
                 if (configuration.Length == 2)
