@@ -54,6 +54,8 @@ namespace formsview.views.headers.carecenter
             }
             else
             {
+                homePictureBox.Visible = true;
+                returnToWelcomeLink.Visible = true;
                 titleLabel.Text = meldanix.models.properties.MeldanixLocalization.GetString("title");
             }
             
