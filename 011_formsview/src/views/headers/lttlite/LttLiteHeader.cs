@@ -86,9 +86,9 @@ namespace formsview.views.headers.lttlite
             settingsLink.SmartColor = poweredByMeldanixLabel.SmartColor = productValue.SmartColor = serialValue.SmartColor =
                 biosValue.SmartColor = warrantyValue.SmartColor = Color.FromArgb(Convert.ToInt32("FFAAAAAA", 16));
 
-            // In the NOT_YET_ENUMERATED state the values are read at once. Otherwise the header
+            // Outside the NOT_YET_ENUMERATED state the values are read at once. Otherwise the header
             // waits for the enumeration-finished event before reading them.
-            if (MainController.Instance.EnumerationManager.MachineEnumeratedState == EnumerationState.NOT_YET_ENUMERATED)
+            if (MainController.Instance.EnumerationManager.MachineEnumeratedState != EnumerationState.NOT_YET_ENUMERATED)
             {
                 UpdateValues();
             }
