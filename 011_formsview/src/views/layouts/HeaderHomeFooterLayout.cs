@@ -112,22 +112,18 @@ namespace formsview.views.layouts
         {
             get
             {
-                // Requires a footer control to be set; with Panel2 empty, Controls[0] throws.
-                // Visible also reads false while Panel2 is collapsed or any parent is hidden.
-                if (DoubleBufferedSplitContainer2.Panel2.Controls[0].Visible)
-                    return PanelVisibility.VISIBLE;
-                return PanelVisibility.HIDDEN;
+                return DoubleBufferedSplitContainer2.Panel2Collapsed ? PanelVisibility.HIDDEN : PanelVisibility.VISIBLE;
             }
             set
             {
-                // Changes the collapse state only when the requested value differs from what the
-                // footer currently reports.
-                if (DoubleBufferedSplitContainer2.Panel2.Controls[0].Visible && value == PanelVisibility.HIDDEN)
+                // Changes the collapse state only when the requested value differs from the
+                // current collapse state of the footer panel.
+                if (!DoubleBufferedSplitContainer2.Panel2Collapsed && value == PanelVisibility.HIDDEN)
                 {
                     // Collapsing gives the footer's height to the page panel above it.
                     DoubleBufferedSplitContainer2.Panel2Collapsed = true;
                 }
-                else if (!DoubleBufferedSplitContainer2.Panel2.Controls[0].Visible && value == PanelVisibility.VISIBLE)
+                else if (DoubleBufferedSplitContainer2.Panel2Collapsed && value == PanelVisibility.VISIBLE)
                 {
                     DoubleBufferedSplitContainer2.Panel2Collapsed = false;
                 }
