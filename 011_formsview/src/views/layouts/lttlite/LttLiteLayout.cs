@@ -148,14 +148,16 @@ namespace formsview.views.layouts.lttlite
                 {
                     // Forcing lets the height apply even from the collapsed 1 px state.
                     AdjustLinkPanelHeight(true);
-                    // Expects a link control to be hosted, because the getter returns null for an
-                    // empty panel.
-                    this.LinkPanelControl.Visible = true;
+                    // The getter returns null for an empty panel, so only a hosted link control is
+                    // shown.
+                    if (this.LinkPanelControl != null)
+                        this.LinkPanelControl.Visible = true;
                 }
                 else
                 {
                     this.linkPanel.Height = 1;
-                    this.LinkPanelControl.Visible = false;
+                    if (this.LinkPanelControl != null)
+                        this.LinkPanelControl.Visible = false;
                 }
             }
         }
