@@ -124,12 +124,14 @@ namespace formsview.views.pages.advancedtools
                         // Index 2 refills runonCombo with the quarterly list of 90 days, so
                         // day-of-quarter indexes beyond 31 are valid here.
                         frequencyCombo.SelectedIndex = 2;
-                        runonCombo.SelectedIndex = next.Day - 1; // am assuming one-base
+                        var dayIndex = next.Day - 1; // am assuming one-base
                         // This adds the lengths of the earlier months in the quarter to turn
                         // day-of-month into day-of-quarter. For example, 3 May gives index 2, plus
                         // 30 for April, which makes 32, i.e. day 33 of the quarter.
-                        if ((next.Month - 1) % 3 >= 1) { runonCombo.SelectedIndex += DateTime.DaysInMonth(next.AddMonths(-1).Year, next.AddMonths(-1).Month); }
-                        if ((next.Month - 1) % 3 >= 2) { runonCombo.SelectedIndex += DateTime.DaysInMonth(next.AddMonths(-2).Year, next.AddMonths(-2).Month); }
+                        if ((next.Month - 1) % 3 >= 1) { dayIndex += DateTime.DaysInMonth(next.AddMonths(-1).Year, next.AddMonths(-1).Month); }
+                        if ((next.Month - 1) % 3 >= 2) { dayIndex += DateTime.DaysInMonth(next.AddMonths(-2).Year, next.AddMonths(-2).Month); }
+                        // Days past the end of the list (91 or 92) select its last item.
+                        runonCombo.SelectedIndex = Math.Min(dayIndex, runonCombo.Items.Count - 1);
                         runatCombo.SelectedIndex = next.Hour;
                     }
                     if (backgroundTask.Frequency == MeldanixTask.TaskFrequency.LastDay)
