@@ -170,7 +170,7 @@ namespace formsview.views.pages.benchmarks
             get { return _value; }
             set
             {
-                if (this.Value < 0 || value > 100)
+                if (value < 0 || value > 100)
                 {
                     throw new ArgumentOutOfRangeException("Value", "Value must be between 0 & 100");
                 }
@@ -192,7 +192,7 @@ namespace formsview.views.pages.benchmarks
             get { return _smallValue1; }
             set
             {
-                if (this.Value < 0 || value > 100)
+                if (value < 0 || value > 100)
                 {
                     throw new ArgumentOutOfRangeException("Value", "SmallValue1 must be between 0 & 100");
                 }
@@ -213,7 +213,7 @@ namespace formsview.views.pages.benchmarks
             get { return _smallValue2; }
             set
             {
-                if (this.Value < 0 || value > 100)
+                if (value < 0 || value > 100)
                 {
                     throw new ArgumentOutOfRangeException("Value", "SmallValue2 must be between 0 & 100");
                 }
@@ -232,7 +232,7 @@ namespace formsview.views.pages.benchmarks
             get { return _smallValue3; }
             set
             {
-                if (this.Value < 0 || value > 100)
+                if (value < 0 || value > 100)
                 {
                     throw new ArgumentOutOfRangeException("Value", "SmallValue3 must be between 0 & 100");
                 }
