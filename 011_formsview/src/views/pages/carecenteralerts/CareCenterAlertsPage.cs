@@ -17,6 +17,7 @@ using meldanix.helpers.externalinterfaces;
 namespace formsview.views.pages.carecenteralerts {
     internal class CareCenterAlertsPage : ActionItemDisplayPage {
         private List<string> displayedScriptletNames_ = new List<string>();
+        private List<string> alertPassNames_ = new List<string>();
         private bool showAllAlerts;
         private bool informationLoaded;
 
@@ -124,6 +125,8 @@ namespace formsview.views.pages.carecenteralerts {
             if (IsDisposed)
                 return;
             ScriptletLoader loader = MainController.Instance.ScriptletLoader;
+            List<string> previousAlertPassNames = alertPassNames_;
+            alertPassNames_ = new List<string>();
             int totalAlertsDisplayed = 0;
             int totalIssues = 0;
             bool hasIgnoredAlerts = false;
@@ -156,6 +159,12 @@ namespace formsview.views.pages.carecenteralerts {
                 RemoveScriptlet("EmptyAlertPage");
             }
 
+            foreach (string previousName in previousAlertPassNames) {
+                if (!alertPassNames_.Contains(previousName)) {
+                    RemoveScriptlet(previousName);
+                }
+            }
+
             Text = MeldanixLocalization.GetString("CUIWindow.tablink.alerts");
             // The tab title shows the issue count, not the alert count, and only when something is
             // displayed. With only the summary item shown, the count can be (0).
@@ -168,6 +177,7 @@ namespace formsview.views.pages.carecenteralerts {
             foreach (ViewableScriptlet tick in allScriptlets) {
                 if (tick.Scriptlet.Status == status) {
                     DisplayScriptlet(tick);
+                    alertPassNames_.Add(tick.Name);
                     alertCount++;
                     // Only failed checks that aren't ignored count toward the issue total. An
                     // alert with 5 failed checks, 2 of them ignored, adds 3 issues but 1 alert.
