@@ -40,10 +40,10 @@ namespace formsview.views.pages.contact
 
             this.titlePictureBox.Image = ImageManagerFactory.GetImage48("system_information");
 
-            // The relative path resolves against the process working directory, not the
-            // executable's folder. A missing file throws from the constructor and the page is
-            // never created.
-            string source = System.IO.File.ReadAllText("Configuration\\contact.properties");
+            // The relative path resolves against the executable's folder. A missing file
+            // leaves the page with an empty document.
+            string contactPath = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Configuration\\contact.properties");
+            string source = File.Exists(contactPath) ? System.IO.File.ReadAllText(contactPath) : string.Empty;
             // The file text is rendered as an HTML document. The assignment must follow
             // InitializeComponent, which creates webBrowser1.
             webBrowser1.DocumentText = source;
