@@ -270,8 +270,8 @@ namespace formsview.views.pages.device {
             // Tiles are only re-flowed when the column count actually changed.
             if(oldCount != deviceLayoutPanel.ColumnCount) { 
                 int currentColumn = 0;
-                // Re-flow starts at row 2, below the title row.
-                int currentRow    = 2;
+                // Re-flow starts at row 1, below the title row.
+                int currentRow    = 1;
                 foreach(Control c in deviceLayoutPanel.Controls) {
                     // SmartLabel controls (the devices title, which spans every column) keep their
                     // cell; every other control is placed again in order, left to right.
@@ -285,8 +285,8 @@ namespace formsview.views.pages.device {
                         }
                     }
                 }
-                // The row count is set to the row the re-flow stopped on.
-                deviceLayoutPanel.RowCount = currentRow;
+                // The row count covers every row the re-flow used, including a partially filled last row.
+                deviceLayoutPanel.RowCount = Math.Max(2, currentColumn > 0 ? currentRow + 1 : currentRow);
             }
         }
 
