@@ -127,9 +127,9 @@ namespace formsview.views.pages.device
             if (hasImage)
             {
                 Graphics gr = e.Graphics;
-                Rectangle r = e.ClipRectangle;
-                // Right-aligns the image within the clip rectangle. For example, a 751-wide clip
-                // and a 200-wide image give x = 551. An image wider than the clip is drawn at 0.
+                Rectangle r = scrollingPanel.ClientRectangle;
+                // Right-aligns the image within the panel's client area. For example, a 751-wide
+                // area and a 200-wide image give x = 551. An image wider than the area is drawn at 0.
                 float x = (r.Width > rightJustifiedBannerImage.Width) ? r.Width - rightJustifiedBannerImage.Width : 0;
                 // Right-to-left languages draw the image at the left edge instead.
                 if(MeldanixLocalization.IsRTLLanguage)
