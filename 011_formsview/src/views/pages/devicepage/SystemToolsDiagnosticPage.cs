@@ -15,9 +15,8 @@ namespace formsview.views.pages.devicepage
             }
 
             // Only the first child and its first child are consulted; any further groups or
-            // containers under the key are ignored. Indexing assumes at least one child, as an
-            // empty list would throw rather than return null.
-            var group = specs.Children[0] as meldanix.models.script.conditionalscripts.ScriptGroup;
+            // containers under the key are ignored. An empty child list yields null.
+            var group = specs.Children.Count == 0 ? null : specs.Children[0] as meldanix.models.script.conditionalscripts.ScriptGroup;
             if (group is null)
             {
                 return null;
@@ -25,7 +24,7 @@ namespace formsview.views.pages.devicepage
 
             // A first child of another type yields null here, so the entry is left off the page
             // instead of failing.
-            var scriptContainer = group.Children[0] as meldanix.models.script.conditionalscripts.ScriptContainer;
+            var scriptContainer = group.Children.Count == 0 ? null : group.Children[0] as meldanix.models.script.conditionalscripts.ScriptContainer;
             if (scriptContainer is null)
             {
                 return null;
