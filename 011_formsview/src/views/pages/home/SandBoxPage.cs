@@ -1456,6 +1456,7 @@ namespace formsview.views.pages.home
             {
                 DriveScanner.OnScanStopped -= new DriveStatistics.UpdateEvent(ScanStopped);
                 DriveScanner.StopScan();
+                DriveScanner = null;
             }
 
             textBox.Text = "";
@@ -1633,6 +1634,7 @@ namespace formsview.views.pages.home
             scanButton.Text = "Start Scan";
             driveComboBox.Enabled = true;
             progressTimer.Stop();
+            DriveScanner = null;
         }
 
         private void UpdateProgressBar(Dictionary<string, DriveStatistics.DirectoryDetail> cache)
