@@ -65,8 +65,8 @@ namespace formsview.views.pages.home.carecenter
                 InitializeNewsBox();
 
                 // register for scriptlet events after all scriptlets are loaded
-                MainController.Instance.ScriptletLoader.LoadCategory(Category.HealthActionItem, (List<ViewableScriptlet> list) => { TriggerSetButtonContents(list); return null; });
-                MainController.Instance.ScriptletLoader.LoadCategory(Category.SecurityActionItem, (List<ViewableScriptlet> list) => { TriggerSetButtonContents(list); return null; });
+                MainController.Instance.ScriptletLoader.LoadCategory(Category.HealthActionItem, TriggerSetButtonContents);
+                MainController.Instance.ScriptletLoader.LoadCategory(Category.SecurityActionItem, TriggerSetButtonContents);
 
                 // The buttons start disabled in InitializeButtons and are enabled only once every
                 // scriptlet category has loaded. This stops navigation to pages whose content is
@@ -124,6 +124,7 @@ namespace formsview.views.pages.home.carecenter
                 loader.UnregisterLoadCallback(Category.HealthActionItem, TriggerSetButtonContents);
                 loader.UnregisterLoadCallback(Category.SecurityActionItem, TriggerSetButtonContents);
                 MainController.Instance.UnregisterAllScriptletLoadingComplete("CareCenterHomePage");
+                AlertsCache.Instance.OnAlertsChanged -= (AlertsCache.AlertsChangedHandler)SetButtonContents;
             }
             base.Dispose(disposing);
         }
@@ -400,6 +401,7 @@ namespace formsview.views.pages.home.carecenter
             else
             {
                 this.systemHealthButton.ButtonMessage = MeldanixLocalization.GetString("Homebutton.systemhealth.good");
+                this.systemHealthButton.ShowFixLink = false;
             }
 
             asapi.ScriptLog hardwareScan = EventDataStoreStorage.Get.GetMostRecentHardwareScan();
@@ -443,6 +445,7 @@ namespace formsview.views.pages.home.carecenter
             else
             {
                 this.systemSecurityButton.ButtonMessage = MeldanixLocalization.GetString("Homebutton.systemsecurity.good");
+                this.systemSecurityButton.ShowFixLink = false;
             }
             
             this.diagAndToolsButton.ButtonMessage = MeldanixLocalization.GetString("Homebutton.diagntools.desc");
