@@ -743,7 +743,7 @@ namespace formsview.views.pages.home.lttlite
 
             // The footer is rewritten only if the last-scan link is currently showing. Otherwise
             // the new time appears the next time that link rotates in.
-            if ( currentFooterLinkIndex == footerLinks.IndexOf( lastScanLink ) )
+            if ( lastScanLink != null && currentFooterLinkIndex == footerLinks.IndexOf( lastScanLink ) )
             {
                 MainController.Instance.Invoke( new ExecuteOperationDelegate( delegate()
                 {
