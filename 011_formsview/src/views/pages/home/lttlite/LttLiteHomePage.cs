@@ -324,11 +324,14 @@ namespace formsview.views.pages.home.lttlite
                         // It is inserted because the default behavior of this method
                         // is to insert the renderer into the coverflow in the middle
                         // of its position.
-                        renderers[message.CategoryId].Insert(idx, renderer);
+                        lock (newMessageQueue)
+                        {
+                            renderers[message.CategoryId].Insert(idx, renderer);
 
-                        // once we add the message we can remove it from the newElementsQueue
-                        if (this.newMessageQueue.Contains(message.Name))
-                            this.newMessageQueue.Remove(message.Name);
+                            // once we add the message we can remove it from the newElementsQueue
+                            if (this.newMessageQueue.Contains(message.Name))
+                                this.newMessageQueue.Remove(message.Name);
+                        }
 
                         // This supports categories that we dynamically add
                         // after they've been discovered
@@ -613,7 +616,10 @@ namespace formsview.views.pages.home.lttlite
                 {
                     if (message.Name == renderers[i].MessageName)
                     {
-                        renderers.RemoveAt(i);
+                        lock (newMessageQueue)
+                        {
+                            renderers.RemoveAt(i);
+                        }
                         if (categoryBar.SelectedCategoryId == message.CategoryId)
                         {
                             coverFlow.RemoveAt(i);
@@ -646,7 +652,8 @@ namespace formsview.views.pages.home.lttlite
                 // Only renderers of the selected category are found here. A capture from another
                 // category gives -1 and adds no slide, but it still advances the rendered-slide
                 // counter below.
-                int index = renderers[categoryBar.SelectedCategoryId].IndexOf(renderer);
+                List<HomePageMessageRenderer> selectedRenderers = renderers[categoryBar.SelectedCategoryId];
+                int index = selectedRenderers != null ? selectedRenderers.IndexOf(renderer) : -1;
                 if (index >= 0)
                 {
                 	if (insert)
