@@ -238,13 +238,12 @@ namespace formsview.views.pages.home.systemtools {
         private ScriptletContainer adPanel_;
 
         /// <summary>
-        /// Called only after InitializeAdvertisementPanel has created adPanel_; under PELVITIA that
-        /// panel is not built, so adPanel_ stays null.
+        /// Under PELVITIA the ad panel is not built, so adPanel_ stays null and no offer is shown.
         /// </summary>
         private void DisplayOffers(List<ViewableScriptlet> scripts) {
             // Only the first offer is shown, in the expanded style. "Offers" is completed even
             // when the list is empty, so a missing offer never keeps the buttons disabled.
-            if (scripts.Count > 0) {
+            if (scripts.Count > 0 && adPanel_ != null) {
                 ViewableScriptlet scriptlet = scripts[0];
                 scriptlet.Scriptlet.Style = DisplayStyle.ExpandedOffer;
                 adPanel_.DisplayScriptlet(scriptlet);
