@@ -207,6 +207,9 @@ namespace formsview.views.pages.home.systemtools
                 _backBuffer = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
             }
             Graphics graphics = Graphics.FromImage(_backBuffer);
+            PaintEventArgs bufferArgs = new PaintEventArgs(graphics, this.ClientRectangle);
+            base.OnPaintBackground(bufferArgs);
+            base.OnPaint(bufferArgs);
             graphics.Dispose();
             e.Graphics.DrawImageUnscaled(_backBuffer, 0, 0);
         }
