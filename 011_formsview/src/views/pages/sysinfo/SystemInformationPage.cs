@@ -321,8 +321,9 @@ namespace formsview.views.pages.sysinfo
             }   
     
             bool saved = false;
-            // Only a successful open of the file or cancelling the dialog ends this loop. An
-            // access error shows a message and then goes round again.
+            // Only a successful open of the file, cancelling the dialog, or an access error in
+            // desktop autosave ends this loop. Otherwise an access error shows a message and then
+            // goes round again.
             while (!saved)
             {
                 try
@@ -363,7 +364,7 @@ namespace formsview.views.pages.sysinfo
                     StreamWriter sw = new StreamWriter(filename);
                     // saved becomes true only once the stream has opened. An
                     // UnauthorizedAccessException from the constructor leaves it false, so the
-                    // loop retries.
+                    // loop retries unless saving to the desktop.
                     saved = true;			
                     sw.Write(content);
                     sw.Close();
@@ -381,6 +382,10 @@ namespace formsview.views.pages.sysinfo
                     MeldanixMessageBox.Show(fn + Environment.NewLine + MeldanixLocalization.GetString("TestLog.save.file.readonly.error"),                         
                         MeldanixLocalization.GetString("TestResultsPage.save"),
                         MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    if (AppSetting.AUTOSAVE_FILE_LOCATION.StringValue == "Desktop")
+                    {
+                        break;
+                    }
                 }
             }          
         }
