@@ -298,6 +298,8 @@ namespace formsview.views.pages.testing.scriptconfirmation {
                                 // selection is applied directly instead of through the event.
                                 radioButton.Checked = true;
                                 displayString = radioButton.Text;
+                                timeBased = scriptContainer.TimeBased;
+                                windowed = scriptContainer.Windowed;
                                 ReplaceScriptWith(scriptContainer.Script, scriptContainer.LockToDevice);
                             }
                             radioButton.CheckedChanged += new System.EventHandler(this.ScriptRadioButton_CheckedChanged);
