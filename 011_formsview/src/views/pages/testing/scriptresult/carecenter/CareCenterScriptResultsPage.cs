@@ -283,6 +283,9 @@ namespace formsview.views.pages.testing.scriptresult.carecenter {
                     break;
                 }
             }
+            if (selectedComboIndex == multiPassCombo.Items.Count) {
+                multiPassCombo.Items.Add(Convert.ToInt32(this.script.passes()));
+            }
             multiPassCombo.SelectedIndex = selectedComboIndex;
             multiPassCombo.Width = 45;
 
