@@ -315,6 +315,9 @@ namespace formsview.views.pages.testing.scriptrunning.lttlite {
 		/// </summary>
 		/// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
 		protected override void Dispose(bool disposing) {
+			if (disposing && (testObserverWrapper != null)) {
+				testObserverWrapper.OnTestStateChanged -= new meldanix.models.scriptlet.external.TestRunObserverEventHandlerDelegate(HandleTestChange);
+			}
 			if (disposing && (components != null)) {
 				components.Dispose();
 			}
