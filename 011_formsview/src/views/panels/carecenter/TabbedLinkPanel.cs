@@ -161,7 +161,11 @@ namespace formsview.views.panels.carecenter
         /// </summary>
         void ActionManager_OnPageActionExecuted(object source, PageActionExecutedEvtArgs args)
         {
-            if (args.PageAction is ShowSystemHealthPage)
+            if (args.PageAction is ShowHomePage)
+            {
+                selectedTabIdx = 0;
+            }
+            else if (args.PageAction is ShowSystemHealthPage)
             {
                 selectedTabIdx = 1;
             }
