@@ -276,8 +276,8 @@ namespace formsview.views.windows.main
                     // LParam packs the cursor's screen position, x in the low 16 bits and y in the
                     // next 16.
                     var x = m.LParam.ToInt64();
-                    var lowOrder = (int)(x & 0xffff);
-                    var highOrder = (int)(x >> 16) & 0xffff;
+                    var lowOrder = (int)unchecked((short)(x & 0xffff));
+                    var highOrder = (int)unchecked((short)((x >> 16) & 0xffff));
                     Point screenPoint = new Point(lowOrder, highOrder);
                     var nc = _HitTestNca(Bounds, screenPoint);
                     m.Result = (IntPtr)nc;
