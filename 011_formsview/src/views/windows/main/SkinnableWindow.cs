@@ -606,6 +606,8 @@ namespace formsview.views.windows.main
 
         int resizemargin = 8;
 
+        Timer unStickCursorTimer;
+
         /// <summary>
         /// Distance from the cursor to the grabbed edge, recorded at press time. With the 8-pixel
         /// margin, right and bottom give -8..-1 (press at x = 890 on a 896-wide form gives -6), and
@@ -773,10 +775,13 @@ namespace formsview.views.windows.main
                         //should it get stuck on SizeNWSE or something and if the other mechanisms
                         //(mouse move) fail to detect a change in position
 
-                        Timer t = new Timer();
-                        t.Interval = 50;
-                        t.Tick += new EventHandler(this.unStickCursor_Tick);
-                        t.Start();
+                        if (unStickCursorTimer == null)
+                        {
+                            unStickCursorTimer = new Timer();
+                            unStickCursorTimer.Interval = 50;
+                            unStickCursorTimer.Tick += new EventHandler(this.unStickCursor_Tick);
+                        }
+                        unStickCursorTimer.Start();
                     }
 
                 }
