@@ -73,7 +73,7 @@ namespace meldanix.systemmonitor.CustomControls
         {
             if (AutoSizeVertical)
             {
-                CreateGraphics();
+                CreateGraphics().Dispose();
                 Size stringSizeWithSetWidth = TextRenderer.MeasureText(this.Text, this.Font, new Size(Width, int.MaxValue), TextFormatFlags.WordBreak);
                 Size biggestWordSize = TextRenderer.MeasureText(this.Text, this.Font, new Size(0, int.MaxValue), TextFormatFlags.WordBreak);
 
