@@ -59,7 +59,8 @@ namespace meldanix.systemmonitor
         /// <param name="volumeDevice">The volume device to show.</param>
         private void InitializeData(Device volumeDevice)
         {
-            m_volumeLabel.Text = DevicesInterface.getPropertyByKeyFromDevice(volumeDevice, DRIVE_LETTER).getValue() + ":";
+            Property driveProp = DevicesInterface.getPropertyByKeyFromDevice(volumeDevice, DRIVE_LETTER);
+            m_volumeLabel.Text = (driveProp != null) ? driveProp.getValue() + ":" : "";
 
             Property prop = DevicesInterface.getPropertyByKeyFromDevice(volumeDevice, VOLUME_NAME);
             m_volumeSizeLabel.Text = "";
