@@ -184,11 +184,12 @@ namespace meldanix.systemmonitor.ui {
         private void AddCpuProperty(Control c) {
             // Column and row come from the panel's current control count, which includes the five
             // designer controls. With those five, the first added label goes to column 0 of row
-            // RowCount; the count becomes 6, 6 / 2 % 2 is 1, so no row is added yet. Adding
+            // RowCount; the count becomes 6, which is even, so no row is added yet. The second
+            // goes to column 2 and the count becomes 7, so a new row follows. Adding
             // controls to this panel elsewhere shifts every later placement.
-            cpuPropertiesPanel.Controls.Add(c, cpuPropertiesPanel.Controls.Count / 2 % 2, cpuPropertiesPanel.RowCount);
+            cpuPropertiesPanel.Controls.Add(c, (cpuPropertiesPanel.Controls.Count + 1) % 2 * 2, cpuPropertiesPanel.RowCount);
             cpuPropertiesPanel.SetColumnSpan(c, 2);
-            if (cpuPropertiesPanel.Controls.Count / 2 % 2 == 0) {
+            if (cpuPropertiesPanel.Controls.Count % 2 == 1) {
                 cpuPropertiesPanel.RowCount++;
                 cpuPropertiesPanel.RowStyles.Add(new RowStyle());
             }
