@@ -210,6 +210,7 @@ namespace meldanix.systemmonitor.ui
                 if ((!m_dockeeMoving && near != false) || m_initialDock ==true)
                 {
                     m_docked = true;
+                    m_initialDock = false;
                 }
                 if (m_docked && IsWindowVisible(m_mainUIWindowHandle))
                 {
