@@ -265,9 +265,9 @@ namespace meldanix.systemmonitor.ui
         private void m_runUiLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             String appName = "pcdrcui.exe";
-            // The tool is resolved against the current working directory. Process.Start throws
+            // The tool is resolved against the program's install folder. Process.Start throws
             // Win32Exception if the file is not there.
-            String basePath = System.IO.Directory.GetCurrentDirectory();
+            String basePath = Application.StartupPath;
 
             System.Diagnostics.ProcessStartInfo proc = new System.Diagnostics.ProcessStartInfo(basePath + "\\" + appName);
             System.Diagnostics.Process.Start(proc);
