@@ -21,6 +21,7 @@ namespace meldanix.systemmonitor {
     /// </summary>
     static int s_sbSize = 1024*10;
     static StringBuilder s_sb = new StringBuilder(s_sbSize);
+    static readonly object s_sbLock = new object();
 
     /**
      * When access to the C++ device stub layer is made, 
@@ -33,6 +34,8 @@ namespace meldanix.systemmonitor {
     public static Device[] getAllDevices() {
       // A false result is taken to mean the XML did not fit, so the capacity doubles until the
       // native call succeeds; a call that fails for any other reason never leaves this loop.
+      string xml;
+      lock (s_sbLock) {
       while (!getAllDevicesXml(s_sb, s_sbSize))
       {
         s_sbSize *= 2;
@@ -40,7 +43,8 @@ namespace meldanix.systemmonitor {
       }
 
       // The buffer is reused, so only its current contents after a successful call are parsed.
-      string xml = s_sb.ToString();
+      xml = s_sb.ToString();
+      }
       XmlDocument doc = new XmlDocument();
       // LoadXml throws on malformed text, and that exception reaches the caller unhandled.
       doc.LoadXml(xml);
