@@ -178,10 +178,19 @@ namespace PelviMex.GAPI.Presentation
                 }
             }
 
-            Rect? svRectInScreenCoords =
-                sv != null ?
-                    new Rect(sv.PointToScreen(new Point(0,0)), new Size(sv.ViewportWidth, sv.ViewportHeight)) :
-                    (Rect?)null;
+            Rect? svRectInScreenCoords = null;
+            try
+            {
+                svRectInScreenCoords =
+                    sv != null ?
+                        new Rect(sv.PointToScreen(new Point(0,0)), new Size(sv.ViewportWidth, sv.ViewportHeight)) :
+                        (Rect?)null;
+            }
+            catch (InvalidOperationException ex)
+            {
+                //swallow silently; the bounds are then left unclipped
+                LOG.Info("Swallowed exception: " + ex);
+            }
 
             // problem for elements from xmal?  PointToScreen invalid
             // operation exception for linked labels!

@@ -49,6 +49,7 @@ namespace PelviMex.GAPI.Presentation
                 // Stays subscribed until a scroll happens with the track created.
                 if (verticalScrollBar.Track == null)
                 {
+                    eventHandler(a, b);
                     return;
                 }
 
@@ -96,6 +97,7 @@ namespace PelviMex.GAPI.Presentation
                 // From now on each scroll updates directly, unless a drag or resize suppresses it.
                 sv.ScrollChanged -= initialEventHandler;
                 sv.ScrollChanged += eventHandler;
+                eventHandler(a, b);
 
                 return;
             };
