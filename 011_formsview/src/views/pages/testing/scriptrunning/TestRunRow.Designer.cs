@@ -22,6 +22,10 @@ namespace formsview.views.pages.testing.scriptrunning
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && (testObserverWrapper != null))
+            {
+                testObserverWrapper.OnTestStateChanged -= new meldanix.models.scriptlet.external.TestRunObserverEventHandlerDelegate(HandleTestChange);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

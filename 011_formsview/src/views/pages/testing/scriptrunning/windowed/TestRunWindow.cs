@@ -209,6 +209,10 @@ namespace formsview.views.pages.testing.scriptrunning.windowed
 				{
 						if( disposing )
 						{
+								if (testObserverWrapper != null)
+								{
+										testObserverWrapper.OnTestStateChanged -= new TestRunObserverEventHandlerDelegate(OnTestStateChanged);
+								}
 								if (components != null) 
 								{
 										components.Dispose();
