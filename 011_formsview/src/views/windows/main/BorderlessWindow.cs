@@ -33,6 +33,7 @@ namespace formsview.views.windows.main
         private bool showContentsWhileDragging = false;
         private bool resizing = false;
         private edge resizeEdge = edge.None;
+        private Timer unStickCursorTimer;
         private Point? dragOffset = null;
         private Form borderForm = null;
 
@@ -329,13 +330,16 @@ namespace formsview.views.windows.main
 
                     // start timer that restores the default cursor
                     // once the mouse has left the border
-                    Timer t = new Timer();
                     // Every 50 ms the timer checks whether the cursor has left the border and
                     // resets the cursor. The form's MouseMove alone does not fire once the pointer
                     // is over a child control or outside the window.
-                    t.Interval = 50;
-                    t.Tick += new EventHandler(this.unStickCursor_Tick);
-                    t.Start();
+                    if (unStickCursorTimer == null)
+                    {
+                        unStickCursorTimer = new Timer();
+                        unStickCursorTimer.Interval = 50;
+                        unStickCursorTimer.Tick += new EventHandler(this.unStickCursor_Tick);
+                    }
+                    unStickCursorTimer.Start();
                 }
             }
         }
