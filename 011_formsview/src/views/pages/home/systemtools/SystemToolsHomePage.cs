@@ -578,6 +578,7 @@ namespace formsview.views.pages.home.systemtools {
 
         protected override void Dispose(bool disposing) {
             if (disposing) {
+                AlertsCache.Instance.OnAlertsChanged -= SetButtonContents;
                 // The navigation handler is removed only when components exists; the removal is
                 // wrapped so a failure while tearing down the page is logged rather than thrown.
                 if (components != null) {
