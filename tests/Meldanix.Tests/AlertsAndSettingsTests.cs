@@ -214,6 +214,20 @@ namespace Meldanix.Tests
 		}
 
 		[Fact]
+		public void ItsPaneShowsAQuarterlyScanOnTheQuartersLastDay()
+		{
+			// 30 June is day 91 of its quarter, past the pane's list of 90 days.
+			Assert.True( MeldanixTask.TaskFromAppSettingString( AppSetting.SCHEDULED_TASKS.StringValue ).CreateNew( new DateTime( DateTime.Today.Year + 1, 6, 30, 10, 0, 0 ), MeldanixTask.TaskFrequency.Quarterly, 0 ) );
+
+			Type paneType = typeof( AlertsCache ).Assembly.GetType( "formsview.views.pages.advancedtools.BackgroundScanSettingPane" );
+			using ( UserControl pane = (UserControl)Activator.CreateInstance( paneType, true ) )
+			{
+				ComboBox runOn = (ComboBox)paneType.GetField( "runonCombo", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( pane );
+				Assert.Equal( runOn.Items.Count - 1, runOn.SelectedIndex );
+			}
+		}
+
+		[Fact]
 		public void AScheduleWhoseStartHasPassedRunsNextOnTheLastDayOfTheComingMonth()
 		{
 			DateTime start = DateTime.Today.AddDays( 1 - DateTime.Today.Day ).AddMonths( -2 ).AddHours( 10 );

@@ -227,6 +227,24 @@ namespace Meldanix.Tests
 		}
 
 		[Fact]
+		public void TheCareCenterResultsPageOffersARunsOwnPassCountForTheRetest()
+		{
+			Device modem = Described( DeviceCapability.Modem(), "Test modem" );
+			Script script = new Script();
+			script.append( new TestRunSpec( modem, modem.firstTest() ) );
+			script.setPasses( 3 );
+			UIScriptContainer container = new UIScriptContainer( script, modem );
+			Run( container, null );
+
+			Type pageType = typeof( UIScriptContainer ).Assembly.GetType( "formsview.views.pages.testing.scriptresult.carecenter.CareCenterScriptResultsPage" );
+			using ( var page = (System.Windows.Forms.Control)Activator.CreateInstance( pageType, container ) )
+			{
+				var passes = (System.Windows.Forms.ComboBox)pageType.GetField( "multiPassCombo", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic ).GetValue( page );
+				Assert.Equal( 3U, Convert.ToUInt32( passes.SelectedItem ) );
+			}
+		}
+
+		[Fact]
 		public void RetestRunsTheScriptAgainFromNotStarted()
 		{
 			Device modem = Described( DeviceCapability.Modem(), "Test modem" );

@@ -115,11 +115,12 @@ namespace Meldanix.Tests
 		public void LeavesAWholeChainAsItIs()
 		{
 			InstallDriver( "presentdrv", @"system32\Drivers\presentdrv.sys" );
-			SetFilters( "UpperFilters", "presentdrv" );
+			InstallDriver( "rootdrv", @"\SystemRoot\system32\Drivers\rootdrv.sys" );
+			SetFilters( "UpperFilters", "presentdrv", "rootdrv" );
 
 			Assert.Equal( 0, RunFilterDriverFix() );
 
-			Assert.Equal( new[] { "presentdrv" }, Filters( "UpperFilters" ) );
+			Assert.Equal( new[] { "presentdrv", "rootdrv" }, Filters( "UpperFilters" ) );
 			Assert.Null( Filters( "LowerFilters" ) );
 		}
 	}

@@ -34,6 +34,19 @@ namespace Meldanix.Tests
 		}
 
 		[Fact]
+		public void AMessageRemovedBeforeItsSlideIsCapturedLeavesTheCoverflowAsItWas()
+		{
+			Type coverflowType = typeof( LttLiteCategoryBar ).Assembly.GetType( "formsview.views.custom.controls.webbrowser.WebBrowserCoverflow" );
+			using ( var coverflow = (Control)Activator.CreateInstance( coverflowType, true ) )
+			{
+				coverflowType.GetMethod( "SetNumberOfSlides" ).Invoke( coverflow, new object[] { 2 } );
+				coverflowType.GetMethod( "RemoveAt" ).Invoke( coverflow, new object[] { 1 } );
+
+				Assert.Empty( coverflow.Controls );
+			}
+		}
+
+		[Fact]
 		public void OnAPageSmallerThanDesignedTheMessagesPanelAndAfterADismissalItsLinkToShowThemAgainLieInside()
 		{
 			Assert.Equal( "smaller: panel in page True, link in panel True, link at its text True", StartTests.ShownInTheStyle( "LTTLite", ShowTheMessagesTabAndDismiss ) );

@@ -126,6 +126,15 @@ namespace Meldanix.Tests
 		}
 
 		[Fact]
+		public void ASecondBatteryInRedFailsTheStatus()
+		{
+			var loader = LoadOn( Device( "Battery", "BatteryName", "Main battery", "BatteryHealthInternal", "0" ),
+				Device( "Battery", "BatteryName", "Second battery", "BatteryHealthInternal", "2" ) );
+
+			Assert.Equal( ActionItemStatus.Fail, StatusOf<HealthCategoryType>( loader, "BatteryStatusAddOn" ) );
+		}
+
+		[Fact]
 		public void ABatteryThatTellsNothingOfItselfFails()
 		{
 			var loader = LoadOn( Device( "Battery", "BatteryHealthInternal", "0" ) );

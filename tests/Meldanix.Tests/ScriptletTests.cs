@@ -173,7 +173,19 @@ namespace Meldanix.Tests
 				key.Flush();
 
 				Assert.True( main_.Pump( () => scriptlet.getCheckResult( "on" ) == CheckResultStatus.PresentedCheckFailed ) );
+
+				// The key is watched again after each change.
+				key.SetValue( "On", "1" );
+				key.Flush();
+
+				Assert.True( main_.Pump( () => scriptlet.getCheckResult( "on" ) == CheckResultStatus.Passed ) );
 			}
+		}
+
+		[Fact]
+		public void APagesMissingImageIsDroppedFromItsStyleAndTheRestOfThePageStays()
+		{
+			Assert.Equal( "div{background:url()} no_such_image.png", UtilityFunctions.ReplaceUrlPattern( new System.Text.StringBuilder( "div{background:url(no_such_image.png)} no_such_image.png" ) ) );
 		}
 
 		[Fact]

@@ -179,6 +179,24 @@ namespace Meldanix.Tests
 		}
 
 		[Fact]
+		public void AVolumeWithNoDriveLetterIsShownByItsName()
+		{
+			HandTree( "30" );
+			int drive = AddDevice( Root, "HARDDRIVE", "Backup drive", "disk1", "TotalCapacityMB", "1024", "DOUBLE" );
+			AddDevice( drive, "VOLUME", "Mounted", "disk1/m",
+				"Name", "Mounted", "STRING",
+				"TotalCapacityMB", "1024", "DOUBLE",
+				"PercentCapacityUsed", "5", "INT" );
+
+			using ( var form = new SystemMonitorForm( new Controller() ) )
+			{
+				Control mounted = Find( form, "VolumeDisplay", 2 );
+				Assert.Equal( new[] { "", "Mounted  1.0 GB", "5%" },
+					new[] { Find( mounted, "m_volumeLabel" ).Text, Find( mounted, "m_volumeSizeLabel" ).Text, Find( mounted, "m_percentageLabel" ).Text } );
+			}
+		}
+
+		[Fact]
 		public void EachTickShowsTheTreeAsItIsThen()
 		{
 			HandTree( "30" );
