@@ -81,7 +81,7 @@ namespace formsview.views.pages.home.carecenter
 
                 // A change in the alerts cache recounts the issues and rewrites the button
                 // messages without waiting for a scriptlet reload.
-                AlertsCache.Instance.OnAlertsChanged += (AlertsCache.AlertsChangedHandler)SetButtonContents;
+                AlertsCache.Instance.OnAlertsChanged += SetButtonContents;
 
                 // setup a callback for displaying red/green x's
                 AlertsCache.Instance.mgrScriptCategoryResults.RegisterScriptletChangeForCategory(Category.HealthActionItem, UpdateHealthButtonImage);
@@ -124,7 +124,7 @@ namespace formsview.views.pages.home.carecenter
                 loader.UnregisterLoadCallback(Category.HealthActionItem, TriggerSetButtonContents);
                 loader.UnregisterLoadCallback(Category.SecurityActionItem, TriggerSetButtonContents);
                 MainController.Instance.UnregisterAllScriptletLoadingComplete("CareCenterHomePage");
-                AlertsCache.Instance.OnAlertsChanged -= (AlertsCache.AlertsChangedHandler)SetButtonContents;
+                AlertsCache.Instance.OnAlertsChanged -= SetButtonContents;
             }
             base.Dispose(disposing);
         }
