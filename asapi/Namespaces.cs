@@ -1,4 +1,4 @@
-// Namespaces of the engine's other wrapper modules that 003 and 011 import; none of their types
+// Namespaces of the engine's other wrapper modules that the scriptlets and the views import; none of their types
 // is used.
 namespace asapi.helpers {
 }

@@ -1,3 +1,3 @@
-// The namespace meldanix.Utility, which 003 imports; none of its types is used.
+// The namespace meldanix.Utility, which the scriptlets import; none of its types is used.
 namespace meldanix.Utility {
 }

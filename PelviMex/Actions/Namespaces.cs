@@ -1,4 +1,4 @@
-// Namespaces of the action runtime that 011 imports; none of their types is used.
+// Namespaces of the action runtime that the views import; none of their types is used.
 namespace PelviMex.Actions.Java {
 }
 

@@ -29,7 +29,7 @@ namespace PelviMex.Loader
 		public event AddOnLoadedEventHandler AddOnLoaded;
 
 		/// <summary>
-		/// Loads the add-ons of the assembly that holds the runtime (the program's, with 007's).
+		/// Loads the add-ons of the assembly that holds the runtime (the program's, with the PelviMex.AddOns categories).
 		/// </summary>
 		public AddOnLoader() : this(typeof(AddOnLoader).Assembly)
 		{

@@ -1,4 +1,4 @@
-// Stand-in for the native diagnostic engine behind 012 (asapicsharp): the categorizer and help.
+// Stand-in for the native diagnostic engine (asapicsharp): the categorizer and help.
 // A categorizer groups the enumerated devices (all but the system root) by their type: one
 // category node per device type, in the order the devices come, holding a device node per device;
 // a node's script runs every diagnostic of the devices under it. After them come the UI element

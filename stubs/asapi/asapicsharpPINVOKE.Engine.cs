@@ -1,4 +1,4 @@
-// Stand-in for the native diagnostic engine behind 012 (asapicsharp): the entry points written by
+// Stand-in for the native diagnostic engine (asapicsharp): the entry points written by
 // hand, and the runtime the generated ones (asapicsharpPINVOKE.cs) use. This part holds the
 // connection, the licence check, the locale and the observers' callbacks; the machine model is in
 // asapicsharpPINVOKE.Machine.cs, test runs in .Scripts.cs, the event data store in .Store.cs and

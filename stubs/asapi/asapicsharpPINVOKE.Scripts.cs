@@ -1,4 +1,4 @@
-// Stand-in for the native diagnostic engine behind 012 (asapicsharp): scripts and test runs. A
+// Stand-in for the native diagnostic engine (asapicsharp): scripts and test runs. A
 // script is built from test run specs or loaded from a script XML file (a Script element whose
 // TestSets name devices by capability and tests by key); it runs on a worker thread, pass after
 // pass, telling its ScriptObservers and TestRunObservers. A test fails on a device the machine

@@ -1,4 +1,4 @@
-// Stand-in for the native diagnostic engine behind 012 (asapicsharp): the event data store and the
+// Stand-in for the native diagnostic engine (asapicsharp): the event data store and the
 // alerts. The store is the file events.xml in the folder MELDANIX_DATA_DIR names (default
 // "Meldanix" under the user's application-data folder): the application runs, each script run
 // with its test runs (and the values benchmarks measured), alerts, scriptlet results, saved

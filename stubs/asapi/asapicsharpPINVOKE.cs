@@ -1,4 +1,4 @@
-// Stand-in for the native diagnostic engine behind 012 (asapicsharp), one entry point a line:
+// Stand-in for the native diagnostic engine (asapicsharp), one entry point a line:
 // objects live in meldanix.NativeHeap (one handle each, freed by delete_X), the enum-like values
 // (AlertType, TestResult...) are EnumValue constants, and directors keep their delegates. Every
 // other entry point answers plainly (nothing, false, 0, an empty string, a null object). An entry

@@ -1,4 +1,4 @@
-// Stand-in for the native libDataStore behind 013 (datastorecsharp): the application-state store,
+// Stand-in for the native libDataStore (datastorecsharp): the application-state store,
 // a table of keyed values with groups and entry times kept in an XML file, so that its values
 // survive a restart. The store files lie in the folder named by the MELDANIX_DATA_DIR variable,
 // else in "Meldanix" under the user's application-data folder; DataStoreSettings can name others.

@@ -1,4 +1,4 @@
-// Stand-in for the native libDiskScanner behind 005: it scans a folder tree of this machine with
+// Stand-in for the native libDiskScanner: it scans a folder tree of this machine with
 // System.IO on a worker thread and hands each file to the progress observer, then the tree of
 // folders and files with their sizes to the scan observer. The tree stays until
 // FolderData.DeleteFolderData / DeleteFileAttributes free it.

@@ -1,4 +1,4 @@
-// Stand-in for the native libOSWindows behind 006 (oswindowscsharp): the Vista diagnostic events
+// Stand-in for the native libOSWindows (oswindowscsharp): the Vista diagnostic events
 // of the Windows event log, the PC speaker, the network properties dialog and Windows help. This
 // machine has none of them: the event log holds no diagnostic events, and beeps, dialogs and help
 // do not happen.

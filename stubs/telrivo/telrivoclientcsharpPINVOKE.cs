@@ -1,4 +1,4 @@
-// Stand-in for the native telrivoclient library behind 014: the client of the content-payload
+// Stand-in for the native telrivoclient library: the client of the content-payload
 // database. The database is the file payloads.xml in the folder the client is opened on (the
 // program names it from its profilePath setting); a relative folder lies under the stand-ins' data
 // folder (MELDANIX_DATA_DIR, else "Meldanix" under the user's application-data folder). Each

@@ -16,7 +16,7 @@ using Xunit;
 namespace Meldanix.Tests
 {
 	/// <summary>
-	/// The action-item view of a category: the action items of 007's add-ons of the category, with
+	/// The action-item view of a category: the action items of the PelviMex.AddOns add-ons of the category, with
 	/// their status, above the category's scriptlets.
 	/// </summary>
 	public class ActionItemViewTests : IDisposable

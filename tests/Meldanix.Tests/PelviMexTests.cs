@@ -15,7 +15,7 @@ using Xunit;
 namespace Meldanix.Tests
 {
 	/// <summary>
-	/// The PelviMex add-on runtime (the loader and 007's add-ons on the system information given)
+	/// The PelviMex add-on runtime (the loader and the PelviMex.AddOns add-ons on the system information given)
 	/// and GAPI, which publishes the pages' actionable elements to the automation client.
 	/// </summary>
 	public class PelviMexTests : IDisposable
@@ -29,7 +29,7 @@ namespace Meldanix.Tests
 		}
 
 		/// <summary>
-		/// Loads 007's add-ons on a machine whose devices are the ones given (section, properties).
+		/// Loads the PelviMex.AddOns add-ons on a machine whose devices are the ones given (section, properties).
 		/// </summary>
 		private static AddOnLoader LoadOn( params KeyValuePair<string, Dictionary<string, string>>[] devices )
 		{
@@ -61,7 +61,7 @@ namespace Meldanix.Tests
 		}
 
 		[Fact]
-		public void TheLoaderFinds007sAddOnsByTheirAttributes()
+		public void TheLoaderFindsTheAddOnsByTheirAttributes()
 		{
 			var loader = new AddOnLoader();
 

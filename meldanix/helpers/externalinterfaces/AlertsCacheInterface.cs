@@ -97,7 +97,7 @@ namespace meldanix.helpers.externalinterfaces
 		, NotRelevant
 		, Fail
 		, Pass
-		// The names 003 uses. A check's own result: true is a fact, false a failure; a check
+		// The names the scriptlets use. A check's own result: true is a fact, false a failure; a check
 		// that could not answer, whose script failed or was aborted has no pass or fail.
 		, RESULT_BASED_ON_FACT = Pass
 		, RESULT_TRUE_BUT_NOT_CERTAIN = Fail
