@@ -407,16 +407,21 @@ namespace Meldanix.Tests
 		[Fact]
 		public void AHomePageBuiltAfterTheActionItemsLoadedEnablesItsButtons()
 		{
-			bool enabled = false;
+			// A start of its own: the scriptlet loader outlives a start, and one that ended while
+			// the action items ran leaves them loading.
+			Assert.Equal( true, ShownInTheStyle( "Formsview", BuildTheHomePageOnceTheActionItemsLoaded ) );
+		}
+
+		private static void BuildTheHomePageOnceTheActionItemsLoaded()
+		{
 			StartBehindTheCheck( new string[0], () => MainController.Instance.ScriptletLoader.IsCategoryComplete( meldanix.models.scriptlet.Category.HealthActionItem ) &&
 				MainController.Instance.ScriptletLoader.IsCategoryComplete( meldanix.models.scriptlet.Category.SecurityActionItem ), delegate {
 				Type type = Formsview.GetType( "formsview.views.pages.home.carecenter.CareCenterHomePage" );
 				using ( Control page = (Control)Activator.CreateInstance( type, true ) )
 				{
-					enabled = ( (Control)type.GetField( "systemHealthButton", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( page ) ).Enabled;
+					AppDomain.CurrentDomain.SetData( "shown", ( (Control)type.GetField( "systemHealthButton", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( page ) ).Enabled );
 				}
 			} );
-			Assert.True( enabled );
 		}
 
 		[Fact]
