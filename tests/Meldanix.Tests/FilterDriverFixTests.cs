@@ -10,7 +10,7 @@ namespace Meldanix.Tests
 {
 	public class FilterDriverFixTests : IDisposable
 	{
-		// Spelled as Form1 spells it: Mono's registry keeps one cache a spelling of a key's path.
+		// Spelled as FilterDriverFixForm spells it: Mono's registry keeps one cache a spelling of a key's path.
 		private const string ClassKey = @"SYSTEM\\CurrentControlSet\\Control\\Class\\{4D36E965-E325-11CE-BFC1-08002BE10318}";
 		private const string ServicesKey = @"SYSTEM\CurrentControlSet\services";
 
@@ -91,7 +91,7 @@ namespace Meldanix.Tests
 						}
 					};
 					closer.Start();
-					new filterdriverfix::FilterDriverFix.Form1();
+					new filterdriverfix::FilterDriverFix.FilterDriverFixForm();
 				}
 			} );
 			return messages;

@@ -231,7 +231,7 @@ namespace meldanix.systemmonitor.ui
             }
         }
 
-        private void Form1_Resize(object sender, EventArgs e)
+        private void SystemMonitorForm_Resize(object sender, EventArgs e)
         {
             // Minimizing hides the window. With ShowInTaskbar off, the tray icon is the only way
             // back.

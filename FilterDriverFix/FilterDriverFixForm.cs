@@ -11,13 +11,13 @@ using meldanix.models.properties;
 
 namespace FilterDriverFix
 {
-    public class Form1 : Form
+    public class FilterDriverFixForm : Form
     {
         private bool uppperFilterBroken = false;
         private bool lowerFilterBroken = false;
         private IContainer components = null;
 
-        public Form1()
+        public FilterDriverFixForm()
         {
 
             this.VisibleChanged += new System.EventHandler(this.OnVisibleChanged);
