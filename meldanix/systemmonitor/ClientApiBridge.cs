@@ -35,15 +35,16 @@ namespace meldanix.systemmonitor {
       // A false result is taken to mean the XML did not fit, so the capacity doubles until the
       // native call succeeds; a call that fails for any other reason never leaves this loop.
       string xml;
-      lock (s_sbLock) {
-      while (!getAllDevicesXml(s_sb, s_sbSize))
+      lock (s_sbLock)
       {
-        s_sbSize *= 2;
-        s_sb = new StringBuilder(s_sbSize);
-      }
+        while (!getAllDevicesXml(s_sb, s_sbSize))
+        {
+          s_sbSize *= 2;
+          s_sb = new StringBuilder(s_sbSize);
+        }
 
-      // The buffer is reused, so only its current contents after a successful call are parsed.
-      xml = s_sb.ToString();
+        // The buffer is reused, so only its current contents after a successful call are parsed.
+        xml = s_sb.ToString();
       }
       XmlDocument doc = new XmlDocument();
       // LoadXml throws on malformed text, and that exception reaches the caller unhandled.
