@@ -290,9 +290,9 @@ namespace meldanix.models.scriptlet.scripts
                     runId_++;
                     int runId = runId_;
                     permission = new RunPermission(
-                        delegate { ReleasePermission(runId); },
+                        delegate { IfCurrentRun(runId, ReleasePermission); },
                         new RunPermission.RunScriptDelegate(RunScript),
-                        delegate { AbortScript(runId); });
+                        delegate { IfCurrentRun(runId, AbortScript); });
                 }
                 else
                 {
@@ -303,15 +303,16 @@ namespace meldanix.models.scriptlet.scripts
         }
 
         /// <summary>
-        /// Releases only if the given run is still the current one.
+        /// Runs the operation (a release or an abort) only if the given run is still the current
+        /// one, so an old permission leaves a later run alone.
         /// </summary>
-        void ReleasePermission(int runId)
+        void IfCurrentRun(int runId, ExecuteOperationDelegate operation)
         {
             lock (mutex_)
             {
                 if (runId == runId_)
                 {
-                    ReleasePermission();
+                    operation();
                 }
             }
         }
@@ -365,7 +366,7 @@ namespace meldanix.models.scriptlet.scripts
             // when it finishes.
             runningScript_.loadFromString(script.Script.OuterXml);
             IAction action = ActionFactoryManager.Get.CreateRunScriptAction(
-                runningScript_, delegate { ReleasePermission(runId); });
+                runningScript_, delegate { IfCurrentRun(runId, ReleasePermission); });
             ActionFactoryManager.Get.ExecuteAction(action);
         }
 
@@ -412,20 +413,6 @@ namespace meldanix.models.scriptlet.scripts
                 cleanup.Append("  " + originalCallbackFunction + " = null; \n");
                 cleanup.Append("} \n");
                 queue.AddJavaScript(cleanup.ToString());
-            }
-        }
-
-        /// <summary>
-        /// Aborts only if the given run is still the current one.
-        /// </summary>
-        void AbortScript(int runId)
-        {
-            lock (mutex_)
-            {
-                if (runId == runId_)
-                {
-                    AbortScript();
-                }
             }
         }
 
