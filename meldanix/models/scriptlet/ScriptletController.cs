@@ -1492,34 +1492,7 @@ namespace meldanix.models.scriptlet
 
     public void DownloadProxyDescription(String url, String functionToExecuteOnSuccess, String functionToExecuteOnFailure)
     {
-      AjaxRequest request = new AjaxRequest(url, false);
-      request.SetResponses(
-        delegate(string response, HttpStatusCode status)
-        {
-          if (request.Response != null)
-          {
-            ProcessAjaxResponse(functionToExecuteOnSuccess, request, request.Response);
-          }
-        },
-        delegate(string response, HttpStatusCode status)
-        {
-          if (request.Response != null)
-          {
-            ProcessAjaxResponse(functionToExecuteOnFailure, request, request.Response);
-          }
-          else
-          {
-            ProcessAjaxResponse(functionToExecuteOnFailure, request, "");
-          }
-        }
-      );
-
-      lock (ajaxRequests_)
-      {
-        ajaxRequests_.Add(request);
-      }
-
-      request.Run();
+      GetAjaxResponse(url, functionToExecuteOnSuccess, functionToExecuteOnFailure, false);
     }
 
     public void DownloadImage(String url, String functionToExecuteOnSuccess, String functionToExecuteOnFailure)
