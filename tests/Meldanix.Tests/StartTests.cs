@@ -207,6 +207,12 @@ namespace Meldanix.Tests
 		}
 
 		[Fact]
+		public void TheLttLiteLayoutDrawsTheBackgroundItIsGivenBehindTheHomePage()
+		{
+			Assert.Equal( System.Drawing.Color.Red.ToArgb().ToString(), ShownInTheStyle( "LTTLite", DrawTheLayoutOverARedBackground ) );
+		}
+
+		[Fact]
 		public void TheVeldaRexStylesHomePageOffersTheBenchmarksAndTheScriptEditorAndOpensTheBenchmarks()
 		{
 			Assert.Equal( "Full System Test, Custom Test Script, Benchmarks: BenchmarksPage", ShownInTheStyle( "VeldaRex", OpenTheBenchmarksFromTheHomePage ) );
@@ -258,6 +264,25 @@ namespace Meldanix.Tests
 				Control page = Page() is CareCenterPage ? Page().Controls[0] : Page();
 				return string.Join( " ", new Control[] { Application.OpenForms[0], layout.HeaderPanelControl, layout.LinkPanelControl, layout.FooterPanelControl, page }
 					.Select( c => c == null ? "-" : c.GetType().Name ) );
+			} );
+		}
+
+		private static void DrawTheLayoutOverARedBackground()
+		{
+			StartInTheStyle( delegate {
+				Control layout = (Control)( (IMainWindow)Application.OpenForms[0] ).Layout;
+				using ( System.Drawing.Bitmap red = new System.Drawing.Bitmap( layout.Width, layout.Height ) )
+				using ( System.Drawing.Bitmap drawn = new System.Drawing.Bitmap( layout.Width, layout.Height ) )
+				{
+					using ( System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage( red ) )
+					{
+						graphics.Clear( System.Drawing.Color.Red );
+					}
+					( (ILayout)layout ).BackgroundImage = red;
+					layout.DrawToBitmap( drawn, new System.Drawing.Rectangle( 0, 0, layout.Width, layout.Height ) );
+					// The page keeps a margin at the bottom, where the layout itself shows.
+					return drawn.GetPixel( layout.Width / 2, layout.Height - 5 ).ToArgb().ToString();
+				}
 			} );
 		}
 

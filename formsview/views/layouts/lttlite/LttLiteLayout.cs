@@ -1,8 +1,10 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
+using meldanix.controllers;
 using meldanix.views.custom.controls;
 using meldanix.views.layouts;
+using formsview.controllers.actions.pagenav;
 
 namespace formsview.views.layouts.lttlite
 {
@@ -26,6 +28,21 @@ namespace formsview.views.layouts.lttlite
             SetStyle(ControlStyles.UserPaint |
             ControlStyles.OptimizedDoubleBuffer, true);
             this.BackgroundImageLayout = ImageLayout.Stretch;
+            doubleBufferedTableLayoutPanel1.BackColor = Color.Transparent;
+            MainController.Instance.ActionManager.OnPageActionExecuted += ActionManager_OnPageActionExecuted;
+        }
+
+        /// <summary>
+        /// The background shows behind the home page only, and a repaint follows only when that
+        /// changes.
+        /// </summary>
+        private void ActionManager_OnPageActionExecuted(object sender, PageActionExecutedEvtArgs e)
+        {
+            if (showBackground != e.PageAction is ShowHomePage)
+            {
+                showBackground = e.PageAction is ShowHomePage;
+                Invalidate();
+            }
         }
 
         public UserControl HeaderPanelControl
@@ -232,6 +249,7 @@ namespace formsview.views.layouts.lttlite
             {
                 components.Dispose();
             }
+            MainController.Instance.ActionManager.OnPageActionExecuted -= ActionManager_OnPageActionExecuted;
             base.Dispose(disposing);
         }
 
