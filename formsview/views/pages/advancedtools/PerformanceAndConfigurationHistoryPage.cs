@@ -66,10 +66,6 @@ namespace formsview.views.pages.advancedtools
 
             this.scanReportTimeline.CategoryEntryClicked += new CategoryHistoryLogEventHandler( scanReportTimeline_CategoryEntryClicked );
 
-            List<IAction> sequence = new List<IAction>();
-            actionSequencesToBringIntoView.Add( sequence );
-            sequence.Add( this.minimizeLabel.Action );
-
             this.backButton.Text = MeldanixLocalization.GetString( "back" );
             // The title comes from whichever action is current while the page is being built, so
             // the page must be constructed after the action that opens it has become current.
@@ -83,6 +79,10 @@ namespace formsview.views.pages.advancedtools
 
             this.expandLabel.Action = new SubpageSimple( this.expandLabel.Name, SubpageUpdates.EXPAND_ALL_EXPANDERS, expandLabel.Text );
             this.minimizeLabel.Action = new SubpageSimple( this.minimizeLabel.Name, SubpageUpdates.COLLAPSE_ALL_EXPANDERS, minimizeLabel.Text );
+
+            List<IAction> sequence = new List<IAction>();
+            actionSequencesToBringIntoView.Add( sequence );
+            sequence.Add( this.minimizeLabel.Action );
 
             this.actionableElements = new Control[]{ this.expandLabel, this.minimizeLabel };
 
