@@ -200,6 +200,22 @@ namespace Meldanix.Tests
 			Assert.Contains( "SolutionSlowComputer", Load( Category.Solution ) );
 		}
 
+		[Fact]
+		public void AMalformedTroubleshooterLeavesTheOthersToFinishLoading()
+		{
+			CopyShipped( "solutions" );
+			CopyShipped( Path.Combine( "solutions", "troubleshooters" ) );
+			File.WriteAllText( Path.Combine( folder_, "scriptlets", "solutions", "troubleshooters", "broken.troubleshooter" ), "<troubleshooter>" );
+			// A loader of its own: the program's loads its troubleshooters once.
+			object loader = Activator.CreateInstance( typeof( ScriptletLoader ).Assembly.GetType( "meldanix.models.scriptlet.troubleshooter.Loader" ), true );
+			bool loaded = false;
+			loader.GetType().GetMethod( "LoadAllTroubleshooters", new[] { typeof( ExecuteOperationDelegate ) } ).Invoke( loader, new object[] { (ExecuteOperationDelegate)delegate { loaded = true; } } );
+
+			// The broken file's error leaves the queued work, as the program's timer does.
+			Assert.IsType<System.Xml.XmlException>( Record.Exception( () => main_.Pump( () => loaded ) ) );
+			Assert.True( main_.Pump( () => loaded ), "the troubleshooters did not finish loading" );
+		}
+
 		#region helpers
 
 		/// <summary>

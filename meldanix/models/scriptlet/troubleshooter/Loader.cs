@@ -109,39 +109,44 @@ namespace meldanix.models.scriptlet.troubleshooter
     {
       lock (mutex_)
       {
-        Reader r = new Reader(path);
+        try
+        {
+          Reader r = new Reader(path);
 
-        // Is is already loaded?
-        if (allTroubleshooters_.ContainsKey(r.Name))
-        {
-          Troubleshooter t = allTroubleshooters_[r.Name];
-          t.Reload(r);
-        }
-        // First load
-        else
-        {
-          Troubleshooter t = new Troubleshooter(r);
-          if (allTroubleshooters_.ContainsKey(t.Name))
+          // Is is already loaded?
+          if (allTroubleshooters_.ContainsKey(r.Name))
           {
-            // This would be a problem.
-            throw new ApplicationException("Multiple Troubleshooters named " + t.Name +
-              " exist.");
+            Troubleshooter t = allTroubleshooters_[r.Name];
+            t.Reload(r);
           }
-          allTroubleshooters_.Add(t.Name, t);
-
-          FileWatcher.Create(t.Name, path,
-            delegate
+          // First load
+          else
+          {
+            Troubleshooter t = new Troubleshooter(r);
+            if (allTroubleshooters_.ContainsKey(t.Name))
             {
-              LoadFileAsync(path);
+              // This would be a problem.
+              throw new ApplicationException("Multiple Troubleshooters named " + t.Name +
+                " exist.");
             }
-          );
-        }
+            allTroubleshooters_.Add(t.Name, t);
 
-        --unloadedCount_;
-        if (unloadedCount_ == 0 && onComplete_ != null)
+            FileWatcher.Create(t.Name, path,
+              delegate
+              {
+                LoadFileAsync(path);
+              }
+            );
+          }
+        }
+        finally
         {
-          onComplete_();
-          onComplete_ = null;
+          --unloadedCount_;
+          if (unloadedCount_ == 0 && onComplete_ != null)
+          {
+            onComplete_();
+            onComplete_ = null;
+          }
         }
       }
     }
